@@ -1,0 +1,45 @@
+using Android.App;
+using Android.Content;
+using TalteNor.Model;
+using TalteNor.ViewModel.Interfaces;
+using System.Threading.Tasks;
+using Xamarin.Essentials;
+
+[assembly: Xamarin.Forms.Dependency(typeof(TalteNor.Droid.AndroidAlert))]
+namespace TalteNor.Droid
+{
+    /// <summary>
+    /// Registered through the assembly attribute so Xamarin.Forms DependencyService can resolve it
+    /// for IAlert.
+    /// </summary>
+    public class AndroidAlert : IAlert
+    {
+        public Task<CapacityResult> ShowCapacityDialog(string title, string message)
+        {
+            // The task completes only from one of the three button handlers below.
+            var tcs = new TaskCompletionSource<CapacityResult>();
+
+            // Needs Platform.CurrentActivity to be set, since the dialog is built on the current
+            // activity.
+            var eventArgs = new AlertDialog.Builder(Platform.CurrentActivity);
+            eventArgs.SetTitle(title);
+            eventArgs.SetMessage(message);
+            eventArgs.SetPositiveButton("Yes", (senderAlert, args) =>
+            {
+                tcs.SetResult(CapacityResult.Yes);
+            });
+            eventArgs.SetNegativeButton("Cancel", (senderAlert, args) =>
+            {
+                tcs.SetResult(CapacityResult.Cancel);
+            });
+            eventArgs.SetNeutralButton("Calendar", (senderAlery, args) =>
+            {
+                tcs.SetResult(CapacityResult.Calendar);
+            });
+            Dialog dialog = eventArgs.Create();
+            dialog.Show();
+
+            return tcs.Task;
+        }
+    }
+}

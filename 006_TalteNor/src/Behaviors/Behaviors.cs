@@ -1,0 +1,12 @@
+namespace TalteNor.Behaviors
+{
+    public class Behaviors
+    {
+        /// <summary>
+        /// An empty constructor, so creating one sets up no state.
+        /// </summary>
+        public Behaviors()
+        {
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using System;
+using SolleVia.Mobile.Data.Model;
+
+namespace TalteNor
+{
+    public interface IApplePay
+    {
+        event EventHandler<ApplePayEventArgs> OnApplePayEvent;
+
+        /// <summary>
+        /// CanPay and CanPayNet are separate checks; results arrive through OnApplePayEvent, not a
+        /// return value.
+        /// </summary>
+        bool CanPay();
+
+        bool CanPayNet();
+
+        void MakeApplePay(OpenOrder order);
+    }
+}

@@ -1,0 +1,7 @@
+using _Microsoft.Android.Resource.Designer;
+
+namespace TalteNor.Droid;
+
+public class Resource : ResourceConstant
+{
+}
