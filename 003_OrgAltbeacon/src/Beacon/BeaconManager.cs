@@ -1903,7 +1903,7 @@ namespace Org.Altbeacon.Beacon {
 				__args [1] = new JniArgumentValue (native_message);
 				// The Throwable is passed by reference, and a null t becomes a null Java
 				// reference.
-				__args [2] = new JniArgumentValue (t == null ? IntPtr.Zero : ((global::Java.Lang.Object) t).Handle);
+				__args [2] = new JniArgumentValue (t == null ? IntPtr.Zero : t.Handle);
 				_members.StaticMethods.InvokeVoidMethod (__id, __args);
 			} finally {
 				JNIEnv.DeleteLocalRef (native_tag);

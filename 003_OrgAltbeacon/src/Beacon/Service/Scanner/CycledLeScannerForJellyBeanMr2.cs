@@ -46,7 +46,7 @@ namespace Org.Altbeacon.Beacon.Service.Scanner
         {
             // A Java-side construction of a managed subclass may already have attached a peer.
             // Returning here avoids creating a second Java object for the same wrapper.
-            if (((global::Java.Interop.IJavaPeerable) this).Handle != IntPtr.Zero)
+            if (((global::Java.Lang.Object) this).Handle != IntPtr.Zero)
                 return;
 
             try {

@@ -46,7 +46,7 @@ namespace Org.Altbeacon.Beacon.Service.Scanner
         {
             // When a peer was already attached during Java-side construction of a subclass, no
             // second Java object is created.
-            if (((global::Java.Interop.IJavaPeerable) this).Handle != IntPtr.Zero)
+            if (((global::Java.Lang.Object) this).Handle != IntPtr.Zero)
                 return;
 
             try {

@@ -41,7 +41,7 @@ namespace Org.Altbeacon.Beacon.Service.Scanner
         [global::Android.Runtime.Register (".ctor", "()V", "")]
         public unsafe DistinctPacketDetector () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
         {
-            if (((global::Java.Interop.IJavaPeerable) this).Handle != IntPtr.Zero)
+            if (((global::Java.Lang.Object) this).Handle != IntPtr.Zero)
                 return;
 
             try {
