@@ -5,7 +5,6 @@ using Java.Interop;
 
 namespace Org.Altbeacon.Beacon
 {
-    [Obsolete("deprecated")]
     [Register("org/altbeacon/beacon/BeaconConsumer", "", "Org.Altbeacon.Beacon.IBeaconConsumerInvoker")]
     public interface IBeaconConsumer : IJavaObject, IDisposable, IJavaPeerable
     {

@@ -7,7 +7,6 @@ namespace Org.Altbeacon.Beacon {
 	/// Wraps a Java object that implements org.altbeacon.beacon.BeaconConsumer when no managed
 	/// class binds its concrete class, and forwards each call to it.
 	/// </summary>
-	[Obsolete]
 	[global::Android.Runtime.Register ("org/altbeacon/beacon/BeaconConsumer", DoNotGenerateAcw=true)]
 	internal partial class IBeaconConsumerInvoker : global::Java.Lang.Object, IBeaconConsumer {
 		static readonly JniPeerMembers _members = new XAPeerMembers ("org/altbeacon/beacon/BeaconConsumer", typeof (IBeaconConsumerInvoker));

@@ -79,7 +79,7 @@ namespace Com.Belderel.Tableservice {
 				// A null managed argument is passed as a null Java reference rather than skipped,
 				// so the Java method always receives two arguments.
 				__args [0] = new JniArgumentValue ((call == null) ? IntPtr.Zero : ((global::Java.Lang.Object) call).Handle);
-				__args [1] = new JniArgumentValue ((t == null) ? IntPtr.Zero : ((global::Java.Lang.Object) t).Handle);
+				__args [1] = new JniArgumentValue ((t == null) ? IntPtr.Zero : t.Handle);
 				_members.InstanceMethods.InvokeAbstractVoidMethod (__id, this, __args);
 			} finally {
 				// Keeps both wrappers alive until the Java call returns, so the GC cannot collect
