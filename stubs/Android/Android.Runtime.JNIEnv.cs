@@ -22,7 +22,6 @@ namespace Android.Runtime
 		public static IntPtr GetMethodID (IntPtr kls, string name, string signature) => IntPtr.Zero;
 
 		public static IntPtr StartCreateInstance (string jniClassName, string signature, params JValue[] constructorParameters) => IntPtr.Zero;
-		public static IntPtr StartCreateInstance (Type type, string signature, params JValue[] constructorParameters) => IntPtr.Zero;
 		public static void FinishCreateInstance (IntPtr instance, string signature, params JValue[] constructorParameters) { }
 
 		public static unsafe void CallVoidMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) { }
@@ -31,24 +30,18 @@ namespace Android.Runtime
 		public static bool CallBooleanMethod (IntPtr jobject, IntPtr jmethod) => default;
 		public static unsafe int CallIntMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) => default;
 		public static int CallIntMethod (IntPtr jobject, IntPtr jmethod) => default;
-		public static unsafe long CallLongMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) => default;
-		public static long CallLongMethod (IntPtr jobject, IntPtr jmethod) => default;
 		public static unsafe double CallDoubleMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) => default;
 		public static double CallDoubleMethod (IntPtr jobject, IntPtr jmethod) => default;
 		public static unsafe IntPtr CallObjectMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) => IntPtr.Zero;
 		public static IntPtr CallObjectMethod (IntPtr jobject, IntPtr jmethod) => IntPtr.Zero;
 
 		public static IntPtr NewArray (byte[]? array) => IntPtr.Zero;
-		public static IntPtr NewArray (int[]? array) => IntPtr.Zero;
-		public static IntPtr NewArray (long[]? array) => IntPtr.Zero;
-		public static IntPtr NewArray (double[]? array) => IntPtr.Zero;
 		public static IntPtr NewArray (string[]? array) => IntPtr.Zero;
 		public static IntPtr NewArray<T> (T[]? array) => IntPtr.Zero;
 		public static Array? GetArray (IntPtr array_ptr, JniHandleOwnership transfer, Type element_type) => null;
 
 		public static void CopyArray (byte[] src, IntPtr dest) { }
 		public static void CopyArray (IntPtr src, byte[] dest) { }
-		public static void CopyArray (string[] src, IntPtr dest) { }
 		public static void CopyArray (IntPtr src, string[] dest) { }
 		public static void CopyArray<T> (T[] src, IntPtr dest) { }
 		public static void CopyArray<T> (IntPtr src, T[] dest) { }

@@ -19,8 +19,6 @@ namespace Java.Interop
 		}
 
 		public IntPtr Handle { get; }
-
-		public bool IsValid => Handle != IntPtr.Zero;
 	}
 
 	public partial struct JniArgumentValue
@@ -29,15 +27,10 @@ namespace Java.Interop
 		readonly double d;
 
 		public JniArgumentValue (bool value) { this.value = value ? 1 : 0; d = 0; }
-		public JniArgumentValue (sbyte value) { this.value = value; d = 0; }
-		public JniArgumentValue (char value) { this.value = value; d = 0; }
-		public JniArgumentValue (short value) { this.value = value; d = 0; }
 		public JniArgumentValue (int value) { this.value = value; d = 0; }
 		public JniArgumentValue (long value) { this.value = value; d = 0; }
-		public JniArgumentValue (float value) { this.value = 0; d = value; }
 		public JniArgumentValue (double value) { this.value = 0; d = value; }
 		public JniArgumentValue (IntPtr value) { this.value = (long) value; d = 0; }
-		public JniArgumentValue (JniObjectReference value) { this.value = (long) value.Handle; d = 0; }
 	}
 
 	/// <summary>A Java class. Without a Java VM its reference is always null.</summary>
@@ -71,15 +64,8 @@ namespace Java.Interop
 	public partial class JniPeerMembers
 	{
 		public JniPeerMembers (string jniPeerTypeName, Type managedPeerType)
-			: this (jniPeerTypeName, managedPeerType, false)
 		{
-		}
-
-		public JniPeerMembers (string jniPeerTypeName, Type managedPeerType, bool isInterface)
-		{
-			JniPeerTypeName = jniPeerTypeName;
 			ManagedPeerType = managedPeerType;
-			IsInterface = isInterface;
 			JniPeerType = new JniType (jniPeerTypeName);
 			InstanceMethods = new JniInstanceMethods (this);
 			InstanceFields = new JniInstanceFields (this);
@@ -87,9 +73,7 @@ namespace Java.Interop
 			StaticFields = new JniStaticFields (this);
 		}
 
-		public string JniPeerTypeName { get; }
 		public Type ManagedPeerType { get; }
-		public bool IsInterface { get; }
 		public JniType JniPeerType { get; }
 		public JniInstanceMethods InstanceMethods { get; }
 		public JniInstanceFields InstanceFields { get; }
@@ -110,11 +94,6 @@ namespace Java.Interop
 
 			public unsafe void InvokeAbstractVoidMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) { }
 			public unsafe bool InvokeAbstractBooleanMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
-			public unsafe sbyte InvokeAbstractSByteMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
-			public unsafe int InvokeAbstractInt32Method (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
-			public unsafe long InvokeAbstractInt64Method (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
-			public unsafe float InvokeAbstractSingleMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
-			public unsafe double InvokeAbstractDoubleMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
 			public unsafe JniObjectReference InvokeAbstractObjectMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
 
 			public unsafe void InvokeVirtualVoidMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) { }
@@ -122,17 +101,12 @@ namespace Java.Interop
 			public unsafe sbyte InvokeVirtualSByteMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
 			public unsafe int InvokeVirtualInt32Method (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
 			public unsafe long InvokeVirtualInt64Method (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
-			public unsafe float InvokeVirtualSingleMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
 			public unsafe double InvokeVirtualDoubleMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
 			public unsafe JniObjectReference InvokeVirtualObjectMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
 
 			public unsafe void InvokeNonvirtualVoidMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) { }
 			public unsafe bool InvokeNonvirtualBooleanMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
-			public unsafe sbyte InvokeNonvirtualSByteMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
 			public unsafe int InvokeNonvirtualInt32Method (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
-			public unsafe long InvokeNonvirtualInt64Method (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
-			public unsafe float InvokeNonvirtualSingleMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
-			public unsafe double InvokeNonvirtualDoubleMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
 			public unsafe JniObjectReference InvokeNonvirtualObjectMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
 		}
 
@@ -147,11 +121,8 @@ namespace Java.Interop
 
 			public unsafe void InvokeVoidMethod (string encodedMember, JniArgumentValue* parameters) { }
 			public unsafe bool InvokeBooleanMethod (string encodedMember, JniArgumentValue* parameters) => default;
-			public unsafe sbyte InvokeSByteMethod (string encodedMember, JniArgumentValue* parameters) => default;
 			public unsafe int InvokeInt32Method (string encodedMember, JniArgumentValue* parameters) => default;
 			public unsafe long InvokeInt64Method (string encodedMember, JniArgumentValue* parameters) => default;
-			public unsafe float InvokeSingleMethod (string encodedMember, JniArgumentValue* parameters) => default;
-			public unsafe double InvokeDoubleMethod (string encodedMember, JniArgumentValue* parameters) => default;
 			public unsafe JniObjectReference InvokeObjectMethod (string encodedMember, JniArgumentValue* parameters) => default;
 		}
 
@@ -168,13 +139,11 @@ namespace Java.Interop
 			public bool GetBooleanValue (string encodedMember, IJavaPeerable self) => default;
 			public int GetInt32Value (string encodedMember, IJavaPeerable self) => default;
 			public long GetInt64Value (string encodedMember, IJavaPeerable self) => default;
-			public double GetDoubleValue (string encodedMember, IJavaPeerable self) => default;
 			public JniObjectReference GetObjectValue (string encodedMember, IJavaPeerable self) => default;
 
 			public void SetValue (string encodedMember, IJavaPeerable self, bool value) { }
 			public void SetValue (string encodedMember, IJavaPeerable self, int value) { }
 			public void SetValue (string encodedMember, IJavaPeerable self, long value) { }
-			public void SetValue (string encodedMember, IJavaPeerable self, double value) { }
 			public void SetValue (string encodedMember, IJavaPeerable self, JniObjectReference value) { }
 		}
 
@@ -191,13 +160,11 @@ namespace Java.Interop
 			public bool GetBooleanValue (string encodedMember) => default;
 			public int GetInt32Value (string encodedMember) => default;
 			public long GetInt64Value (string encodedMember) => default;
-			public double GetDoubleValue (string encodedMember) => default;
 			public JniObjectReference GetObjectValue (string encodedMember) => default;
 
 			public void SetValue (string encodedMember, bool value) { }
 			public void SetValue (string encodedMember, int value) { }
 			public void SetValue (string encodedMember, long value) { }
-			public void SetValue (string encodedMember, double value) { }
 			public void SetValue (string encodedMember, JniObjectReference value) { }
 		}
 	}
