@@ -2,6 +2,8 @@
 // not served here): hooks the named event of the element it is attached to and runs Command with
 // CommandParameter (or, when that is null, the event's arguments).
 using System;
+using System.Linq;
+using System.Linq.Expressions;
 using System.Reflection;
 using System.Windows.Input;
 using Microsoft.Maui.Controls;
@@ -73,7 +75,14 @@ public class EventToCommandBehavior : Behavior<VisualElement>
 
         var eventInfo = view.GetType().GetRuntimeEvent(EventName)
             ?? throw new ArgumentException($"{nameof(EventToCommandBehavior)}: no event named '{EventName}' on {view.GetType().Name}");
-        hookedHandler = handlerMethod.CreateDelegate(eventInfo.EventHandlerType!, this);
+        // A handler of the event's own delegate type that passes sender and arguments on as objects,
+        // so events with value-type arguments can be hooked too.
+        var parameters = eventInfo.EventHandlerType!.GetMethod("Invoke")!.GetParameters()
+            .Select(p => Expression.Parameter(p.ParameterType, p.Name)).ToArray();
+        var arguments = parameters.Select(p => (Expression)Expression.Convert(p, typeof(object)))
+            .Concat(Enumerable.Repeat<Expression>(Expression.Constant(null), 2)).Take(2);
+        hookedHandler = Expression.Lambda(eventInfo.EventHandlerType,
+            Expression.Call(Expression.Constant(this), handlerMethod, arguments), parameters).Compile();
         eventInfo.AddEventHandler(view, hookedHandler);
         hookedEvent = eventInfo;
     }
