@@ -17,6 +17,7 @@ namespace SolleVia.Mobile.Data
         private readonly string _url;
         private readonly HttpClientHandler _handler = new HttpClientHandler();
         private const string Nointernetmessage = "No internet connection is available. Try again later.";
+        private IWafService _wafService;
 
         /// <summary>
         /// Initializes a new instance of the <see cref="MembershipServiceAsync"/> class.
@@ -35,6 +36,26 @@ namespace SolleVia.Mobile.Data
         #endregion
 
         #region IMembership Implementation
+        /// <summary>
+        /// Every request made after this carries the service's current token as x-aws-waf-token.
+        /// </summary>
+        public void SetWafService(IWafService wafService)
+        {
+            _wafService = wafService;
+        }
+
+        private void AddWafToken(HttpClient client)
+        {
+            var token = _wafService?.GetToken();
+            if (!string.IsNullOrEmpty(token))
+                client.DefaultRequestHeaders.Add("x-aws-waf-token", token);
+        }
+
+        public Task<ChangePasswordResult> UserChangePassword(ChangePasswordRequest request)
+        {
+            return UserChangePassword(new TalteNorUser { Name = request.UserName }, request.OldPassword, request.NewPassword);
+        }
+
         public async Task<ChangePasswordResult> UserChangePassword(TalteNorUser user, string oldPassword, string newPassword)
         {
             try
@@ -54,6 +75,7 @@ namespace SolleVia.Mobile.Data
                 var client = new HttpClient { BaseAddress = new Uri(_url, UriKind.Absolute) };
                 client.DefaultRequestHeaders.Accept.Clear();
                 client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
+                AddWafToken(client);
                 HttpResponseMessage response = await client.GetAsync(query.ToString());
 
                 if (response.IsSuccessStatusCode)
@@ -103,6 +125,7 @@ namespace SolleVia.Mobile.Data
                 var client = new HttpClient { BaseAddress = new Uri(_url, UriKind.Absolute) };
                 client.DefaultRequestHeaders.Accept.Clear();
                 client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
+                AddWafToken(client);
                 HttpResponseMessage response = await client.GetAsync(query.ToString());
 
                 if (response.IsSuccessStatusCode)
@@ -152,6 +175,7 @@ namespace SolleVia.Mobile.Data
                 var client = new HttpClient { BaseAddress = new Uri(_url, UriKind.Absolute) };
                 client.DefaultRequestHeaders.Accept.Clear();
                 client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
+                AddWafToken(client);
                 HttpResponseMessage response = await client.GetAsync(query.ToString());
 
                 if (response.IsSuccessStatusCode)
@@ -201,6 +225,7 @@ namespace SolleVia.Mobile.Data
                 var client = new HttpClient { BaseAddress = new Uri(_url, UriKind.Absolute) };
                 client.DefaultRequestHeaders.Accept.Clear();
                 client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
+                AddWafToken(client);
                 HttpResponseMessage response = await client.GetAsync(query.ToString());
 
                 if (response.IsSuccessStatusCode)
@@ -247,6 +272,7 @@ namespace SolleVia.Mobile.Data
                 var client = new HttpClient(_handler) { BaseAddress = new Uri(_url, UriKind.Absolute) };
                 client.DefaultRequestHeaders.Accept.Clear();
                 client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
+                AddWafToken(client);
                 var content = new StringContent(JsonConvert.SerializeObject(registration, 
                     new JsonSerializerSettings
                     {

@@ -161,6 +161,24 @@ namespace TalteNor.CheetahLoyalty.Model {
 		
 		[JsonProperty("BannerLink")]
 		public string BannerLink { get; set; }
+		
+		/// <summary>
+		/// Web colour of the offer's header, e.g. "#FAA31B".
+		/// </summary>
+		[JsonProperty("Background")]
+		public string Background { get; set; }
+		
+		/// <summary>
+		/// Where a notification about the offer leads: "quests", "rewards" or "home".
+		/// </summary>
+		[JsonProperty("Cta")]
+		public string Cta { get; set; }
+		
+		/// <summary>
+		/// The challenge whose completion unlocks the offer, if any.
+		/// </summary>
+		[JsonProperty("ChallengeID")]
+		public int? ChallengeID { get; set; }
 	}
 	
 	
@@ -334,6 +352,22 @@ namespace TalteNor.CheetahLoyalty.Model {
 		/// </summary>
 		[JsonProperty("responses")]
 		public System.Collections.Generic.List<OfferResponse> Responses { get; set; }
+		
+		/// <summary>
+		/// Set by the app, not the service: true for an offer loaded as a reward.
+		/// </summary>
+		[JsonProperty("is_reward")]
+		public bool IsReward { get; set; }
+		
+		/// <summary>
+		/// Set by the app from a completed challenge's usage window; when set they replace the
+		/// response dates.
+		/// </summary>
+		[JsonProperty("dorveren_expiry_start_date")]
+		public Nullable<System.DateTime> DorverenExpiryStateDate { get; set; }
+		
+		[JsonProperty("dorveren_expiry_end_date")]
+		public Nullable<System.DateTime> DorverenExpiryEndDate { get; set; }
 	}
 	
 	/// <summary>

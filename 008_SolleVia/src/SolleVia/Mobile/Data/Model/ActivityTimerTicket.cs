@@ -7,7 +7,7 @@ using SolleVia.Mobile.Data.Model.Client;
 
 namespace SolleVia.Mobile.Data.Model
 {
-    [TsClass]
+    [TypeLite.TsClass]
     public class ActivityTimerTicket : INotifyPropertyChanged
     {
         private int _ActivityTimerTicketCode;

@@ -578,6 +578,7 @@ namespace SolleVia.Mobile.Data.Model
         public Outlet()
         {
             this._ClosedOrders = new HashSet<ClosedOrder>();
+            this._OutletPickupAreas = new HashSet<OutletPickupArea>();
         }
 
         private int _nlOutletCode;
