@@ -1,5 +1,3 @@
-using SolleVia.Mobile.Data.Client;
-
 namespace TalteNor
 {
     public class AccessibilityFunctions

@@ -1,8 +1,7 @@
 using Newtonsoft.Json.Linq;
 using TalteNor.Helpers;
-using TalteNor.Restful;
-using Xamarin.Forms;
-using Xamarin.Forms.Xaml;
+using Microsoft.Maui.Controls.Xaml;
+using static TalteNor.Helpers.Enums;
 
 
 [assembly: XamlCompilation(XamlCompilationOptions.Compile)]
@@ -29,12 +28,12 @@ namespace TalteNor
 
             // All label and button font sizes come from these four values. label2 always stays 2
             // above label1 before the platform offsets are applied.
-            double label1 = Device.GetNamedSize(NamedSize.Small, typeof(Label));
+            double label1 = FontHelper.GetLegacyNamedFont(LegacyNamedFont.Small);
             double label2 = label1 + 2;
-            double label3 = Device.GetNamedSize(NamedSize.Large, typeof(Label));
-            double label4 = Device.GetNamedSize(NamedSize.Medium, typeof(Label)) + 2;
+            double label3 = FontHelper.GetLegacyNamedFont(LegacyNamedFont.Large);
+            double label4 = FontHelper.GetLegacyNamedFont(LegacyNamedFont.Medium) + 2;
 
-            if (Device.Idiom == TargetIdiom.Tablet)
+            if (DeviceInfo.Idiom == DeviceIdiom.Tablet)
             {
                 label3 = label3 + 2;
             }
@@ -91,14 +90,14 @@ namespace TalteNor
             Style primColoredTextStyle = new Style(typeof(Label))
             {
                 Setters = {
-                    new Setter { Property = Label.TextColorProperty, Value = Color.FromHex("#FAA31B") }
+                    new Setter { Property = Label.TextColorProperty, Value = Color.FromArgb("#FAA31B") }
         }
             };
 
             Style secColoredTextStyle = new Style(typeof(Label))
             {
                 Setters = {
-                    new Setter { Property = Label.TextColorProperty, Value = Color.FromHex("#0061AA") }
+                    new Setter { Property = Label.TextColorProperty, Value = Color.FromArgb("#0061AA") }
         }
             };
 
@@ -106,7 +105,7 @@ namespace TalteNor
             {
                 Setters = {
                    
-                    new Setter { Property = Label.TextColorProperty, Value = Color.White },
+                    new Setter { Property = Label.TextColorProperty, Value = Colors.White },
                     
         }
             };
@@ -114,7 +113,7 @@ namespace TalteNor
             Style blackColoredTextStyle = new Style(typeof(Label))
             {
                 Setters = {
-                    new Setter { Property = Label.TextColorProperty, Value = Color.Black }
+                    new Setter { Property = Label.TextColorProperty, Value = Colors.Black }
         }
             };
 
@@ -138,28 +137,28 @@ namespace TalteNor
             Style primColoredBgStyle = new Style(typeof(Label))
             {
                 Setters = {
-                    new Setter { Property = Label.BackgroundColorProperty, Value = Color.FromHex("#FAA31B") }
+                    new Setter { Property = Label.BackgroundColorProperty, Value = Color.FromArgb("#FAA31B") }
         }
             };
 
             Style secColoredBgStyle = new Style(typeof(Label))
             {
                 Setters = {
-                    new Setter { Property = Label.BackgroundColorProperty, Value = Color.FromHex("#0061AA") }
+                    new Setter { Property = Label.BackgroundColorProperty, Value = Color.FromArgb("#0061AA") }
         }
             };
 
             Style whiteColoredBgStyle = new Style(typeof(Label))
             {
                 Setters = {
-                    new Setter { Property = Label.BackgroundColorProperty, Value = Color.White }
+                    new Setter { Property = Label.BackgroundColorProperty, Value = Colors.White }
         }
             };
 
             Style blackColoredBgStyle = new Style(typeof(Label))
             {
                 Setters = {
-                    new Setter { Property = Label.BackgroundColorProperty, Value = Color.Black }
+                    new Setter { Property = Label.BackgroundColorProperty, Value = Colors.Black }
         }
             };
 
@@ -220,7 +219,7 @@ namespace TalteNor
             {
                 Setters = {
                     new Setter { Property = Label.FontSizeProperty, Value = label1 },
-                    new Setter { Property=Label.TextColorProperty,Value=Color.FromHex("#FAA31B")}
+                    new Setter { Property=Label.TextColorProperty,Value=Color.FromArgb("#FAA31B")}
         }
             };
 
@@ -228,7 +227,7 @@ namespace TalteNor
             {
                 Setters = {
                     new Setter { Property = Label.FontSizeProperty, Value = label2 },
-                    new Setter {Property=Label.TextColorProperty,Value=Color.FromHex("#FAA31B") }
+                    new Setter {Property=Label.TextColorProperty,Value=Color.FromArgb("#FAA31B") }
         }
             };
 
@@ -236,7 +235,7 @@ namespace TalteNor
             {
                 Setters = {
                     new Setter { Property = Label.FontSizeProperty, Value = label3 },
-                    new Setter { Property=Label.TextColorProperty,Value=Color.FromHex("#FAA31B")}
+                    new Setter { Property=Label.TextColorProperty,Value=Color.FromArgb("#FAA31B")}
         }
             };
 
@@ -244,7 +243,7 @@ namespace TalteNor
             {
                 Setters = {
                     new Setter { Property = Label.FontSizeProperty, Value = label4 },
-                    new Setter {Property=Label.TextColorProperty,Value=Color.FromHex("#FAA31B") }
+                    new Setter {Property=Label.TextColorProperty,Value=Color.FromArgb("#FAA31B") }
         }
             };
             
@@ -261,7 +260,7 @@ namespace TalteNor
             {
                 Setters = {
                     new Setter { Property = Label.FontSizeProperty, Value = label1 },
-                    new Setter {Property=Label.TextColorProperty,Value=Color.FromHex("#0061AA") }
+                    new Setter {Property=Label.TextColorProperty,Value=Color.FromArgb("#0061AA") }
         }
             };
 
@@ -269,7 +268,7 @@ namespace TalteNor
             {
                 Setters = {
                     new Setter { Property = Label.FontSizeProperty, Value = label2 },
-                    new Setter { Property=Label.TextColorProperty,Value=Color.FromHex("#0061AA")}
+                    new Setter { Property=Label.TextColorProperty,Value=Color.FromArgb("#0061AA")}
         }
             };
 
@@ -277,7 +276,7 @@ namespace TalteNor
             {
                 Setters = {
                     new Setter { Property = Label.FontSizeProperty, Value = label3 },
-                    new Setter {Property=Label.TextColorProperty,Value=Color.FromHex("#0061AA") }
+                    new Setter {Property=Label.TextColorProperty,Value=Color.FromArgb("#0061AA") }
         }
             };
 
@@ -285,7 +284,7 @@ namespace TalteNor
             {
                 Setters = {
                     new Setter { Property = Label.FontSizeProperty, Value = label4 },
-                    new Setter { Property=Label.TextColorProperty,Value=Color.FromHex("#0061AA")}
+                    new Setter { Property=Label.TextColorProperty,Value=Color.FromArgb("#0061AA")}
         }
             };
 
@@ -304,7 +303,7 @@ namespace TalteNor
             {
                 Setters = {
                     new Setter { Property = Label.FontSizeProperty, Value = label1 },
-                    new Setter { Property=Label.TextColorProperty,Value=Color.White}
+                    new Setter { Property=Label.TextColorProperty,Value=Colors.White}
         }
             };
 
@@ -312,7 +311,7 @@ namespace TalteNor
             {
                 Setters = {
                     new Setter { Property = Label.FontSizeProperty, Value = label2 },
-                    new Setter { Property=Label.TextColorProperty,Value=Color.White}
+                    new Setter { Property=Label.TextColorProperty,Value=Colors.White}
         }
             };
 
@@ -320,7 +319,7 @@ namespace TalteNor
             {
                 Setters = {
                     new Setter { Property = Label.FontSizeProperty, Value = label3 },
-                    new Setter { Property=Label.TextColorProperty,Value=Color.White}
+                    new Setter { Property=Label.TextColorProperty,Value=Colors.White}
         }
             };
 
@@ -328,7 +327,7 @@ namespace TalteNor
             {
                 Setters = {
                     new Setter { Property = Label.FontSizeProperty, Value = label4 },
-                    new Setter {Property=Label.TextColorProperty,Value=Color.White }
+                    new Setter {Property=Label.TextColorProperty,Value=Colors.White }
         }
             };
 
@@ -344,7 +343,7 @@ namespace TalteNor
             {
                 Setters = {
                     new Setter { Property = Label.FontSizeProperty, Value = label1 },
-                    new Setter { Property=Label.TextColorProperty,Value=Color.Black}
+                    new Setter { Property=Label.TextColorProperty,Value=Colors.Black}
         }
             };
 
@@ -352,7 +351,7 @@ namespace TalteNor
             {
                 Setters = {
                     new Setter { Property = Label.FontSizeProperty, Value = label2 },
-                    new Setter {Property=Label.TextColorProperty,Value=Color.Black }
+                    new Setter {Property=Label.TextColorProperty,Value=Colors.Black }
         }
             };
 
@@ -360,7 +359,7 @@ namespace TalteNor
             {
                 Setters = {
                     new Setter { Property = Label.FontSizeProperty, Value = label3 },
-                    new Setter { Property=Label.TextColorProperty,Value=Color.Black}
+                    new Setter { Property=Label.TextColorProperty,Value=Colors.Black}
         }
             };
 
@@ -368,7 +367,7 @@ namespace TalteNor
             {
                 Setters = {
                     new Setter { Property = Label.FontSizeProperty, Value = label4 },
-                    new Setter {Property=Label.TextColorProperty,Value=Color.Black }
+                    new Setter {Property=Label.TextColorProperty,Value=Colors.Black }
         }
             };
             
@@ -428,8 +427,8 @@ namespace TalteNor
             {
                 Setters = {
                     new Setter { Property = Button.FontSizeProperty, Value = label1 },
-                    new Setter { Property=Button.BackgroundColorProperty,Value=Color.FromHex("#FAA31B")},
-                    new Setter { Property=Button.TextColorProperty, Value = Color.White }
+                    new Setter { Property=Button.BackgroundColorProperty,Value=Color.FromArgb("#FAA31B")},
+                    new Setter { Property=Button.TextColorProperty, Value = Colors.White }
         }
             };
 
@@ -437,8 +436,8 @@ namespace TalteNor
             {
                 Setters = {
                     new Setter { Property = Button.FontSizeProperty, Value = label2 },
-                    new Setter { Property=Button.BackgroundColorProperty,Value=Color.FromHex("#FAA31B")},
-                    new Setter { Property=Button.TextColorProperty, Value = Color.White }
+                    new Setter { Property=Button.BackgroundColorProperty,Value=Color.FromArgb("#FAA31B")},
+                    new Setter { Property=Button.TextColorProperty, Value = Colors.White }
         }
             };
 
@@ -446,8 +445,8 @@ namespace TalteNor
             {
                 Setters = {
                     new Setter { Property = Button.FontSizeProperty, Value = label3 },
-                    new Setter { Property=Button.BackgroundColorProperty,Value=Color.FromHex("#FAA31B")},
-                    new Setter { Property=Button.TextColorProperty, Value = Color.White }
+                    new Setter { Property=Button.BackgroundColorProperty,Value=Color.FromArgb("#FAA31B")},
+                    new Setter { Property=Button.TextColorProperty, Value = Colors.White }
         }
             };
 
@@ -455,8 +454,8 @@ namespace TalteNor
             {
                 Setters = {
                     new Setter { Property = Button.FontSizeProperty, Value = label4 },
-                    new Setter { Property=Button.BackgroundColorProperty,Value=Color.FromHex("#FAA31B")},
-                    new Setter { Property=Button.TextColorProperty, Value = Color.White }
+                    new Setter { Property=Button.BackgroundColorProperty,Value=Color.FromArgb("#FAA31B")},
+                    new Setter { Property=Button.TextColorProperty, Value = Colors.White }
         }
             };
 
@@ -473,8 +472,8 @@ namespace TalteNor
             {
                 Setters = {
                     new Setter { Property = Button.FontSizeProperty, Value = label1 },
-                    new Setter { Property=Button.BackgroundColorProperty,Value=Color.FromHex("#0061AA")},
-                    new Setter { Property=Button.TextColorProperty, Value = Color.White }
+                    new Setter { Property=Button.BackgroundColorProperty,Value=Color.FromArgb("#0061AA")},
+                    new Setter { Property=Button.TextColorProperty, Value = Colors.White }
         }
             };
 
@@ -482,8 +481,8 @@ namespace TalteNor
             {
                 Setters = {
                     new Setter { Property = Button.FontSizeProperty, Value = label2 },
-                    new Setter { Property=Button.BackgroundColorProperty,Value=Color.FromHex("#0061AA")},
-                    new Setter { Property=Button.TextColorProperty, Value = Color.White }
+                    new Setter { Property=Button.BackgroundColorProperty,Value=Color.FromArgb("#0061AA")},
+                    new Setter { Property=Button.TextColorProperty, Value = Colors.White }
         }
             };
 
@@ -491,8 +490,8 @@ namespace TalteNor
             {
                 Setters = {
                     new Setter { Property = Button.FontSizeProperty, Value = label3 },
-                    new Setter { Property=Button.BackgroundColorProperty,Value=Color.FromHex("#0061AA")},
-                    new Setter { Property=Button.TextColorProperty, Value = Color.White }
+                    new Setter { Property=Button.BackgroundColorProperty,Value=Color.FromArgb("#0061AA")},
+                    new Setter { Property=Button.TextColorProperty, Value = Colors.White }
         }
             };
 
@@ -500,8 +499,8 @@ namespace TalteNor
             {
                 Setters = {
                     new Setter { Property = Button.FontSizeProperty, Value = label4 },
-                    new Setter { Property=Button.BackgroundColorProperty,Value=Color.FromHex("#0061AA")},
-                    new Setter { Property=Button.TextColorProperty, Value = Color.White }
+                    new Setter { Property=Button.BackgroundColorProperty,Value=Color.FromArgb("#0061AA")},
+                    new Setter { Property=Button.TextColorProperty, Value = Colors.White }
         }
             };
 
@@ -519,8 +518,8 @@ namespace TalteNor
             {
                 Setters =
                 {
-                    new Setter { Property=Editor.FontSizeProperty,Value=Font.SystemFontOfSize(NamedSize.Micro)},
-                    new Setter { Property=Editor.BackgroundColorProperty,Value=Color.White}
+                    new Setter { Property=Editor.FontSizeProperty,Value=FontHelper.GetLegacyNamedFont(LegacyNamedFont.Micro)},
+                    new Setter { Property=Editor.BackgroundColorProperty,Value=Colors.White}
                 }
             };
 
@@ -534,9 +533,9 @@ namespace TalteNor
             {
                 Setters =
                 {
-                    new Setter { Property=Entry.FontSizeProperty,Value=Font.SystemFontOfSize(NamedSize.Small)},
-                    new Setter { Property=Entry.BackgroundColorProperty, Value=Color.FromHex("#FAA31B") },
-                    new Setter {Property=Entry.TextColorProperty,Value=Color.White },
+                    new Setter { Property=Entry.FontSizeProperty,Value=FontHelper.GetLegacyNamedFont(LegacyNamedFont.Small)},
+                    new Setter { Property=Entry.BackgroundColorProperty, Value=Color.FromArgb("#FAA31B") },
+                    new Setter {Property=Entry.TextColorProperty,Value=Colors.White },
                 }
             };
 
@@ -548,9 +547,9 @@ namespace TalteNor
             {
                 Setters =
                 {
-                    new Setter{Property=Entry.FontSizeProperty,Value=Font.SystemFontOfSize(NamedSize.Large)},
-                    new Setter {Property=Entry.BackgroundColorProperty,Value=Color.White},
-                    new Setter {Property=Entry.TextColorProperty,Value=Color.Black }
+                    new Setter{Property=Entry.FontSizeProperty,Value=FontHelper.GetLegacyNamedFont(LegacyNamedFont.Large)},
+                    new Setter {Property=Entry.BackgroundColorProperty,Value=Colors.White},
+                    new Setter {Property=Entry.TextColorProperty,Value=Colors.Black }
                 }
             };
 
@@ -561,9 +560,9 @@ namespace TalteNor
             {
                 Setters =
                 {
-                    new Setter{Property=Entry.FontSizeProperty,Value=Font.SystemFontOfSize(NamedSize.Large)},
-                    new Setter {Property=Entry.BackgroundColorProperty,Value=Color.Transparent},
-                    new Setter {Property=Entry.TextColorProperty,Value=Color.Black }
+                    new Setter{Property=Entry.FontSizeProperty,Value=FontHelper.GetLegacyNamedFont(LegacyNamedFont.Large)},
+                    new Setter {Property=Entry.BackgroundColorProperty,Value=Colors.Transparent},
+                    new Setter {Property=Entry.TextColorProperty,Value=Colors.Black }
                 }
             };
 
@@ -575,9 +574,9 @@ namespace TalteNor
             {
                 Setters =
                 {
-                    new Setter{Property=Entry.FontSizeProperty,Value=Font.SystemFontOfSize(NamedSize.Small)},
-                    new Setter {Property=Entry.BackgroundColorProperty,Value=Color.Transparent},
-                    new Setter {Property=Entry.TextColorProperty,Value=Color.Black }
+                    new Setter{Property=Entry.FontSizeProperty,Value=FontHelper.GetLegacyNamedFont(LegacyNamedFont.Small)},
+                    new Setter {Property=Entry.BackgroundColorProperty,Value=Colors.Transparent},
+                    new Setter {Property=Entry.TextColorProperty,Value=Colors.Black }
                 }
             };
 
@@ -589,7 +588,7 @@ namespace TalteNor
             {
                 Setters =
                 {
-                    new Setter {Property=Picker.BackgroundColorProperty,Value=Color.White }
+                    new Setter {Property=Picker.BackgroundColorProperty,Value=Colors.White }
                 }
             };
 

@@ -4,7 +4,6 @@ using TalteNor.ViewModel;
 using TalteNor.Views;
 using SolleVia.Mobile.Data.Model;
 using SolleVia.Mobile.Data;
-using SolleVia.Model.TorreLor;
 
 namespace TalteNor
 {

@@ -1,5 +1,6 @@
 using System;
 using SolleVia.Mobile.Data.Model;
+using TalteNor.Interfaces;
 
 namespace TalteNor
 {

@@ -1,50 +1,9 @@
-namespace TalteNor
+namespace TalteNor.Interfaces
 {
 	using SolleVia.Mobile.Data.Model;
 	using System;
 	using System.Collections.Generic;
 	using System.Threading.Tasks;
-	using Xamarin.Forms;
-
-	/// <summary>
-	/// NONE is zero, so a default or unset MobilePage value means no page rather than BaseItemPage.
-	/// </summary>
-	public enum MobilePage
-	{
-		NONE = 0,
-		BaseItemPage,
-		CheckoutPage,
-		CheckoutPaymentPage,
-		ComboPage,
-		ComboSelectionPage,
-		FavPage,
-		ForgotPasswordPage,
-		HistoryPage,
-		HomePage,
-		LocationPage,
-		LoginPage,
-		MenuItemPage,
-		MenuPage,
-		ProductPage,
-		ReceiptPage,
-		SalesItemPage,
-		SignInPage,
-		SplashScreen,
-		PackageCustomizePage,
-		WebPayment,
-		AccountPage,
-		RewardPage,
-		LoyaltySignUpPage,
-		LoyaltyPage,
-		LoyaltyDetailPage,
-		Debug,
-		PhoneNumberPage,
-		WebPage,
-		DeliveryAddressPage,
-		DeliveryTimeSelectionPage,
-		DeliveryAddressMaintenacePage
-
-	}
 
 	public interface IMobileNavigation
 	{
@@ -82,12 +41,6 @@ namespace TalteNor
 		Task<bool> GoBack();
 
 		Task<bool> GoBack(int numberOfPages);
-
-		Task<bool> RemovePage(MobilePage page);
-
-		Task<bool> RemovePage(Page page);
-
-		Task<bool> GoToRoot();
 
 		Task<bool> GoToMenuOrHome();
 

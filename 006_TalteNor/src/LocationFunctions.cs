@@ -97,10 +97,13 @@ namespace TalteNor
 
                         //If they get permissions back via the onboarding survey, we get a .granted
                         //if they don't we get .denied
+                        App.LocationPermissionSeen(false);
                         await Permissions.RequestAsync<Permissions.LocationAlways>();
 
                         //true if have always or while in use permission
                         hasPermissions = await HasLocationPermission();
+                        // Tells the pages that wait for it when the request granted the permission.
+                        App.LocationPermissionSeen(hasPermissions);
                     }
                     //wait a second, User may not have gotten permissions but
                     //they have recently granted us it for this app

@@ -1,4 +1,3 @@
-global using DorverenOnline.Helpers;
 global using TalteNor.CheetahLoyalty.Model;
 using TalteNor.Helpers;
 using TalteNor.Model;
@@ -257,7 +256,7 @@ public class LoyaltyFunctions
         }
         catch (Exception ex)
         {
-            ("Error Parsing Offer: " + ex.FullMessage(false)).DorverenDebug(true);
+            DorverenHelper.DorverenDebug("Error Parsing Offer: " + ex.FullMessage(false), true);
             throw;
         }
     }

@@ -3,7 +3,6 @@ using System.Globalization;
 using System.Collections.ObjectModel;
 using CommunityToolkit.Maui.Core.Extensions;
 using static TalteNor.CheetahLoyalty.Model.ChallengeCategory;
-using SolleVia.Mobile.Data.Client.PlexureLoyalty.PersonService;
 using SolleVia.Mobile.Data.Model;
 
 namespace TalteNor;

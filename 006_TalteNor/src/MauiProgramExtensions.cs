@@ -13,6 +13,25 @@ namespace TalteNor;
 
 public static class MauiProgramExtensions
 {
+    /// <summary>
+    /// The shared part of the app's start: the App, its services and view models, and the fonts
+    /// the XAML names (files not shipped fall back to the platform font).
+    /// </summary>
+    public static MauiAppBuilder UseSharedMauiApp(this MauiAppBuilder builder)
+    {
+        builder.UseMauiApp<App>()
+            .RegisterServices()
+            .RegisterViewModels()
+            .ConfigureFonts(fonts =>
+            {
+                fonts.AddFont("GothamBook.otf", "GothamBook");
+                fonts.AddFont("GothamBlack.otf", "GothamBlack");
+                fonts.AddFont("GothamMedium.otf", "GothamMedium");
+                fonts.AddFont("GothamUltra.otf", "GothamUltra");
+            });
+        return builder;
+    }
+
     public static MauiAppBuilder RegisterServices(this MauiAppBuilder mauiAppBuilder)
     {
         // One network service instance is shared by the data, membership and authentication
@@ -44,6 +63,8 @@ public static class MauiProgramExtensions
         {
             DeliveryConfig = new DeliveryConfig()
         });
+        // The configuration the helper holds now (DeliveryViewModel replaces it per store).
+        mauiAppBuilder.Services.AddTransient<DeliveryConfig>(q => q.GetService<DeliveryHelper>().DeliveryConfig);
         
         // Resolves to the toolkit's default badge instance instead of a new object.
         mauiAppBuilder.Services.AddSingleton<IBadge>(q => Badge.Default);

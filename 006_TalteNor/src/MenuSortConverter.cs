@@ -1,7 +1,6 @@
 using Microsoft.Maui.Controls;
 using Newtonsoft.Json;
 using NodaTime;
-using TalteNor.Mobile;
 using TalteNor.ViewModel;
 using SolleVia.Mobile.Data;
 using SolleVia.Mobile.Data.Model;
@@ -72,7 +71,7 @@ namespace TalteNor
                                     dayisHit = false;
                                 }
                             }
-                            else if ((item.OnlineWebSalesMenuItemTime.nlDays & Common.GetDayOfWeekCode(DateTime.Now.DayOfWeek)) > 0)
+                            else if ((item.OnlineWebSalesMenuItemTime.nlDays & DateFunctions.GetDayOfWeekCode(DateTime.Now.DayOfWeek)) > 0)
                             {
                                 // The times are applied to today's date, so an end time earlier
                                 // than the start time gives a window that no moment can fall

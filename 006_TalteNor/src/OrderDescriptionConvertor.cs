@@ -1,6 +1,5 @@
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;
-using TalteNor.Mobile;
 using SolleVia.Mobile.Data;
 using SolleVia.Mobile.Data.Model;
 using System;

@@ -1,6 +1,5 @@
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;
-using TalteNor.Mobile;
 using TalteNor.ViewModel;
 using SolleVia.Mobile.Data;
 using SolleVia.Mobile.Data.Model;

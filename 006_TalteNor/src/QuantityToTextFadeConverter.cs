@@ -1,3 +1,4 @@
+using System.Globalization;
 using TalteNor.Controls;
 
 namespace TalteNor;

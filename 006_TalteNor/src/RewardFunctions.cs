@@ -120,7 +120,7 @@ public class RewardFunctions
             // is None.
             if (!displayedReward)
             {
-                if (_nextPage != MobilePage.None)
+                if (_nextPage != MobilePage.NONE)
                 {
                     await ServiceProvider.GetService<IMobileNavigation>().NavigateTo(_nextPage);
                     return false;
@@ -155,7 +155,7 @@ public class RewardFunctions
             }
             else
             {
-                if (_nextPage != MobilePage.None)
+                if (_nextPage != MobilePage.NONE)
                 {
                     await ServiceProvider.GetService<IMobileNavigation>().NavigateTo(_nextPage);
                     return false;

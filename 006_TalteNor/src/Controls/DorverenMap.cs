@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using CommunityToolkit.Maui.Views;
 using Microsoft.Maui.Controls.Maps;
 using Microsoft.Maui.Maps;
+using Map = Microsoft.Maui.Controls.Maps.Map;
 
 namespace TalteNor.Controls
 {

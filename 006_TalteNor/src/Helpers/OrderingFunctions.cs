@@ -76,7 +76,7 @@ public class OrderingFunctions
         _orderVm.CurrentOrder = results.Order;
     }
 
-    public async Task DeleteSpecialItems(bool deleteTip, bool deleteDeliveryCharge)
+    public async Task DeleteSpecialItems(bool deleteTip, bool deleteDeliveryCharge = false)
     {
 
         // Without a registered DeliveryHelper, del stays null and nothing is deleted even when

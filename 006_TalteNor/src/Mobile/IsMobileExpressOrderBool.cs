@@ -1,8 +1,7 @@
 using System;
 using SolleVia.Mobile.Data.Model;
-using Xamarin.Forms;
 
-namespace TalteNor.Mobile
+namespace TalteNor
 {
 	/// <summary>
 	/// True for the two take away modes; a parameter of "!" inverts the result for paired show and
@@ -73,9 +72,9 @@ namespace TalteNor.Mobile
 						{
 							return false;
 						}
-						// The view model is fetched from the MvvmLight container on each
+						// The view model is fetched from the service provider on each
 						// conversion, not passed in.
-						TalteNor.ViewModel.OrderViewModel vm = GalaSoft.MvvmLight.Ioc.SimpleIoc.Default.GetInstance<TalteNor.ViewModel.OrderViewModel>();
+						TalteNor.ViewModel.OrderViewModel vm = ServiceProvider.GetService<TalteNor.ViewModel.OrderViewModel>();
 
 						if (vm != null && vm.ItemsAddedToFavs.Contains(orderItem.nlOrderItemNumber))
 						{

@@ -1,8 +1,8 @@
 using System;
-using Xamarin.Forms;
 using System.Globalization;
+using TalteNor.Helpers;
 
-namespace TalteNor.Mobile
+namespace TalteNor
 {
     public class TabIndexConverter : IValueConverter
     {

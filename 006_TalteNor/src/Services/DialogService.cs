@@ -8,7 +8,7 @@ namespace TalteNor.Services
     /// Shows alerts and choice sheets on the current page, always marshalled onto the UI
     /// dispatcher. Every method returns a negative or cancel result instead of throwing.
     /// </summary>
-    public class DialogService : TalteNor.ViewModel.Interfaces.IDialog
+    public class DialogService : global::TalteNor.ViewModel.Interfaces.IDialog
     {
         /// <summary>
         /// When true, the exception dialog shows the full message plus stack trace instead of just

@@ -907,8 +907,8 @@ namespace TalteNor.ViewModel
 
                 await ServiceProvider.GetService<ReceiptViewModel>().SetupViewModel(closedOrder.nlOutletCode, closedOrder.nlOrderNumber, closedOrder.dTradingDate);
 
-                //Send fly buys invites for the curb side order
-                if (_orderVm.MobileOrderType == (int)MobileOrderTypes.CurbSidePickup)
+                //Send fly buys invites for the curb side order (where the platform has the service)
+                if (_orderVm.MobileOrderType == (int)MobileOrderTypes.CurbSidePickup && ServiceProvider.IsServiceRegistered<IFlyBuy>())
                 {
                     string flyError = "Your Curb side order failed to get created. Your order was placed but will need to be collected when you arrive at the restaurant";
                     flyError += System.Environment.NewLine + System.Environment.NewLine + "Error: {0}";
@@ -950,7 +950,7 @@ namespace TalteNor.ViewModel
 
                     case 1:
                         //SMS/Email Failed
-                        errorMessage = "Failed to send the order directly to the store\r\n";
+                        string errorMessage = "Failed to send the order directly to the store\r\n";
                         errorMessage += "The store has been contacted via an email but it is recommended\r\n";
                         errorMessage += "you contact the store to make sure your order is completed\r\n\r\n";
                         errorMessage += "{0}\r\nTel: {1}";

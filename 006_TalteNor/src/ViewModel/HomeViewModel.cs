@@ -144,7 +144,7 @@ public class HomeViewModel : MobileViewModelBase
                             {
                                 // Unlike Faves and History, loyalty asks before it sends the user
                                 // to login; declining leaves them on the home screen.
-                                if (await ServiceProvider!.GetService<IDialog>()!.ShowDialog("Authentication", "You must login to access Rewards Club offers. Login now?", true))
+                                if (await ServiceProvider.GetService<IDialog>()!.ShowDialog("Authentication", "You must login to access Rewards Club offers. Login now?", true))
                                 {
                                     App.AfterLoginGoToPage = MobilePage.LoyaltyPage;
                                     await ServiceProvider.GetService<IMobileNavigation>()!.NavigateTo(MobilePage.LoginPage);
@@ -175,7 +175,7 @@ public class HomeViewModel : MobileViewModelBase
                         case 5:   // All Quests Member
                             if (auth.IsAuthenticated == false)
                             {
-                                if (await ServiceProvider!.GetService<IDialog>()!.ShowDialog("Authentication", "You must login to access Rewards Club offers. Login now?", true))
+                                if (await ServiceProvider.GetService<IDialog>()!.ShowDialog("Authentication", "You must login to access Rewards Club offers. Login now?", true))
                                 {
                                     App.AfterLoginGoToPage = MobilePage.LoyaltyPage;
                                     await ServiceProvider.GetService<IMobileNavigation>()!.NavigateTo(MobilePage.LoginPage);

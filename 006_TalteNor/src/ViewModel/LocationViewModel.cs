@@ -12,7 +12,6 @@ using TalteNor.Model;
 using TalteNor.Interfaces;
 using TalteNor.ViewModel.Interfaces;
 using System.Collections.ObjectModel;
-using SolleVia.Mobile.Data.Model.Enums;
 
 namespace TalteNor.ViewModel;
 

@@ -184,19 +184,19 @@ namespace TalteNor.ViewModel
                             if (item.MenuItem.lPackage)
                             {
                                 await ServiceProvider.GetService<ComboViewModel>().SetupViewModel(item);
-                                await ServiceProvider.GetService<IMobileNavigation>().NavigateTo(MobilePage.ComboPage, goback: goback);
+                                await ServiceProvider.GetService<IMobileNavigation>().NavigateTo(MobilePage.ComboPage, goBackNoOfPagesFirst: goback);
                             }
                             else
                             {
                                 await ServiceProvider.GetService<SalesItemViewModel>().SetupViewModel(item);
-                                await ServiceProvider.GetService<IMobileNavigation>().NavigateTo(MobilePage.SalesItemPage, goback: goback);
+                                await ServiceProvider.GetService<IMobileNavigation>().NavigateTo(MobilePage.SalesItemPage, goBackNoOfPagesFirst: goback);
                             }
 
                             break;
                         case 51:
                             {
                                 await ServiceProvider.GetService<ProductViewModel>().SetupViewModel(item);
-                                await ServiceProvider.GetService<IMobileNavigation>().NavigateTo(MobilePage.ProductPage, goback: goback);
+                                await ServiceProvider.GetService<IMobileNavigation>().NavigateTo(MobilePage.ProductPage, goBackNoOfPagesFirst: goback);
                             }
                             break;
                         case 52:
@@ -243,7 +243,7 @@ namespace TalteNor.ViewModel
                         case 53:
                             {
                                 await ServiceProvider.GetService<BaseItemViewModel>().SetupViewModel(item);
-                                await ServiceProvider.GetService<IMobileNavigation>().NavigateTo(MobilePage.BaseItemPage, goback: goback);
+                                await ServiceProvider.GetService<IMobileNavigation>().NavigateTo(MobilePage.BaseItemPage, goBackNoOfPagesFirst: goback);
                             }
                             break;
 

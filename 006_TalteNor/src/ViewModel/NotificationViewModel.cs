@@ -9,7 +9,6 @@ using TalteNor.Interfaces;
 using TalteNor.Services.TalteNor.Services;
 using SolleVia.Mobile.Data;
 using TalteNor.ViewModel.Interfaces;
-using TalteNor.ViewModel.TaskOption;
 using Plugin.FirebasePushNotifications;
 using System;
 using System.Collections.Generic;
@@ -212,7 +211,7 @@ namespace TalteNor.ViewModel
                             if (extraData.OfferId == 0)
                                 throw new Exception("Notification Clicked but offer Id = 0");
 
-                            ServiceProvider.GetService<RewardsViewModel>().ProcessNotificationOffer(extraData.OfferId);                           
+                            ServiceProvider.GetService<RewardsViewModel>().ProcessNotificationOffer(extraData.OfferId, -1);                           
                         }
                     }
                     else

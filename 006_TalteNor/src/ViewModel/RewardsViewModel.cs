@@ -631,7 +631,7 @@ namespace TalteNor.ViewModel
                         // The current tier is found by an exact, case-sensitive Label match. Its
                         // Description holds the web color string used for the tier color.
                         var tier = MetricsData.Tier.Tiers.FirstOrDefault(q => q.Label == MetricsData.Tier.CurrentTier.Label);
-                        CurrentTierColor = Utility.Extentions.ColorHelper.ConvertWebColor(tier.Description);
+                        CurrentTierColor = ColorHelper.ConvertWebColor(tier.Description);
                         // Only the three known tier labels set an image. Any other label keeps the
                         // previous CurrentTierImage.
                         switch (tier.Label.ToLower())

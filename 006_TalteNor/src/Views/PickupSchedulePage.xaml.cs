@@ -10,7 +10,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using static SolleVia.Mobile.Persistence.SQLiteDatabase;
 
 namespace TalteNor.Views;
 

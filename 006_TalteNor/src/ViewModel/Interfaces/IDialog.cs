@@ -13,8 +13,8 @@ namespace TalteNor.ViewModel.Interfaces
         /// <summary>
         /// Overloads return true for confirm; with allowCancel false only confirm is offered.
         /// </summary>
-        Task<bool> ShowDialog(string title, Exception ex, bool allowCancel);
-        Task<bool> ShowDialog(string title, string message, bool allowCancel);
+        Task<bool> ShowDialog(string title, Exception ex, bool allowCancel = false);
+        Task<bool> ShowDialog(string title, string message, bool allowCancel = false);
         Task<bool> ShowDialog(string title, string message, bool allowCancel, string okText, string cancelText);
         /// <summary>
         /// Shows a message together with a phone number to dial.

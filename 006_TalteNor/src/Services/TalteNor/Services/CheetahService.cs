@@ -5,7 +5,6 @@ using CommunityToolkit.Mvvm.Messaging;
 using Microsoft.Maui.Devices;
 using Newtonsoft.Json;
 using TalteNor.CheetahLoyalty.Model;
-using TalteNor.Data;
 using TalteNor.Helpers;
 using TalteNor.Interfaces;
 using TalteNor.Model;
