@@ -207,10 +207,11 @@ public static class OrderEndpoints
             var user = record.Order.nlOnlineID ?? Guid.Empty;
             return record.Items.Where(i => i.nlRewardId > 0).Select(i => i.nlRewardId).Distinct()
                 .Where(id => !s.RewardsOffered.TryGetValue((user, id), out var end) || pickup > end)
-                .Select(id => new OnlineWebReward
+                .Select(id => (Id: id, Seed: s.Seed.Rewards.FirstOrDefault(r => r.WebRewardId == id)))
+                .Select(r => new OnlineWebReward
                 {
-                    WebRewardId = id, RedemptionEndDate = s.RewardsOffered.TryGetValue((user, id), out var end) ? end : null,
-                    RewardMenuItemId = s.Seed.Rewards.FirstOrDefault(r => r.WebRewardId == id)?.RewardMenuItemId ?? 0
+                    WebRewardId = r.Id, RedemptionEndDate = s.RewardsOffered.TryGetValue((user, r.Id), out var end) ? end : null,
+                    RewardMenuItemId = r.Seed?.RewardMenuItemId ?? 0, Quantity = r.Seed?.Quantity ?? 0
                 }).ToList();
         });
 
