@@ -10,10 +10,10 @@ namespace TalteNor
     /// Helpers the view models share: times at a store, the modifier masks of an order line, and
     /// the lists the forms offer.
     ///
-    /// Masks are positional: one character for each item, in the order the groups and their items
-    /// come. A modifier mask holds each modifier's quantity (0, 1 or 2); a base item mask holds "1"
-    /// for the chosen item of each choice group and "0" for the others. UTC offsets are whole hours,
-    /// store (or device) local time less UTC, so -5 for five hours behind UTC.
+    /// A mask lists "code:quantity" pairs separated by commas, one for each modifier of an item (code:
+    /// the modifier's ModifyingCode) or each item of its build groups (code: nlModifyingCode; in a
+    /// choice group the chosen item has quantity 1, the others 0). UTC offsets are in minutes, store
+    /// (or device) local time less UTC, so -300 for five hours behind UTC.
     /// </summary>
     public static class Common
     {
@@ -29,20 +29,20 @@ namespace TalteNor
         }
 
         /// <summary>
-        /// The time utcOffset hours away from dateTime: a UTC time and a store's offset give the
+        /// The time utcOffset minutes away from dateTime: a UTC time and a store's offset give the
         /// store's local time.
         /// </summary>
         public static DateTime GetLocalDateTime(DateTime dateTime, int utcOffset)
         {
-            return dateTime.AddHours(utcOffset);
+            return dateTime.AddMinutes(utcOffset);
         }
 
         /// <summary>
-        /// The device's UTC offset in whole hours at the given time.
+        /// The device's UTC offset in minutes at the given time.
         /// </summary>
         public static int GetUtcOffSet(DateTime dateTime)
         {
-            return (int)TimeZoneInfo.Local.GetUtcOffset(dateTime).TotalHours;
+            return (int)TimeZoneInfo.Local.GetUtcOffset(dateTime).TotalMinutes;
         }
 
         /// <summary>
@@ -68,17 +68,12 @@ namespace TalteNor
         }
 
         /// <summary>
-        /// As the modifier control marks a tap: selected when the quantity differs from the one the
-        /// item came with, ModifyingCode 2 for less and 5 for more.
+        /// Selected when the quantity differs from the one the item came with.
         /// </summary>
         private static void MarkChange(CustomizeItem item)
         {
             item.OriginalQuantity ??= 0;
             item.IsSelected = item.Quantity != item.OriginalQuantity;
-            if (item.Quantity < item.OriginalQuantity)
-                item.ModifyingCode = 2;
-            if (item.Quantity > item.OriginalQuantity)
-                item.ModifyingCode = 5;
         }
 
         /// <summary>
@@ -93,28 +88,27 @@ namespace TalteNor
         {
             if (groups == null)
                 return "";
-            return string.Concat(groups.SelectMany(g => g.Modifiers).Select(m => m.Quantity.GetValueOrDefault().ToString()));
+            return string.Join(",", groups.SelectMany(g => g.Modifiers).Select(m => $"{m.ModifyingCode}:{m.Quantity.GetValueOrDefault()}"));
         }
 
         /// <summary>
-        /// Sets the modifiers' quantities from a mask made by GetModifierMask; the quantities they
-        /// came with are kept as their original quantities.
+        /// Sets the quantities of the modifiers a mask names (one made by GetModifierMask, maybe for
+        /// another size of the item); the others keep theirs. The quantities they came with are kept
+        /// as their original quantities.
         /// </summary>
         public static void SelectedModifiersByMask(string mask, IEnumerable<CustomizeGroup> groups)
         {
             if (groups == null)
                 return;
-            mask ??= "";
-            int i = 0;
+            var wanted = ReadMask(mask);
             foreach (var item in groups.SelectMany(g => g.Modifiers))
             {
                 item.OriginalQuantity ??= item.Quantity.GetValueOrDefault();
-                if (i < mask.Length && char.IsDigit(mask[i]))
+                if (wanted.TryGetValue(item.ModifyingCode, out var quantity))
                 {
-                    item.Quantity = mask[i] - '0';
+                    item.Quantity = quantity;
                     MarkChange(item);
                 }
-                i++;
             }
         }
 
@@ -122,32 +116,31 @@ namespace TalteNor
         {
             if (groups == null)
                 return "";
-            return string.Concat(groups.Where(g => !g.IsModifyingMenu)
+            return string.Join(",", groups.Where(g => !g.IsModifyingMenu)
                 .SelectMany(g => g.OnlineBaseSalesItemGroupItems)
-                .Select(i => i.IsSelected == true ? "1" : "0"));
+                .Select(i => $"{i.nlModifyingCode}:{(i.IsSelected == true ? 1 : 0)}"));
         }
 
         public static string GetBaseItemModifierMask(IEnumerable<OnlineBaseSalesItemGroup> groups)
         {
             if (groups == null)
                 return "";
-            return string.Concat(groups.Where(g => g.IsModifyingMenu)
+            return string.Join(",", groups.Where(g => g.IsModifyingMenu)
                 .SelectMany(g => g.OnlineBaseSalesItemGroupItems)
-                .Select(i => i.Quantity.GetValueOrDefault().ToString()));
+                .Select(i => $"{i.nlModifyingCode}:{i.Quantity.GetValueOrDefault()}"));
         }
 
         /// <summary>
         /// Applies the masks of GetBaseItemMask and GetBaseItemModifierMask to freshly loaded
-        /// groups; an empty mask leaves the groups as they came. Each modifying item keeps the
+        /// groups; items a mask does not name stay as they came. Each modifying item keeps the
         /// quantity it came with as its original quantity.
         /// </summary>
         public static void SelectBaseItemModifierMask(IEnumerable<OnlineBaseSalesItemGroup> groups, string baseItemMask, string modifierMask)
         {
             if (groups == null)
                 return;
-            baseItemMask ??= "";
-            modifierMask ??= "";
-            int b = 0, m = 0;
+            var chosen = ReadMask(baseItemMask);
+            var wanted = ReadMask(modifierMask);
             foreach (var group in groups)
             {
                 foreach (var item in group.OnlineBaseSalesItemGroupItems)
@@ -155,19 +148,32 @@ namespace TalteNor
                     if (group.IsModifyingMenu)
                     {
                         item.OriginalQuantity = item.Quantity.GetValueOrDefault();
-                        if (m < modifierMask.Length && char.IsDigit(modifierMask[m]))
-                            item.Quantity = modifierMask[m] - '0';
+                        if (wanted.TryGetValue(item.nlModifyingCode, out var quantity))
+                            item.Quantity = quantity;
                         item.IsSelected = item.Quantity != item.OriginalQuantity;
-                        m++;
                     }
-                    else
+                    else if (chosen.TryGetValue(item.nlModifyingCode, out var selected))
                     {
-                        if (b < baseItemMask.Length)
-                            item.IsSelected = baseItemMask[b] == '1';
-                        b++;
+                        item.IsSelected = selected > 0;
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// The code:quantity pairs of a mask; a code alone means one, and what is not a pair of
+        /// numbers is skipped.
+        /// </summary>
+        private static Dictionary<int, int> ReadMask(string mask)
+        {
+            var pairs = new Dictionary<int, int>();
+            foreach (var token in (mask ?? "").Split(',', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries))
+            {
+                var parts = token.Split(':');
+                if (int.TryParse(parts[0], out var code))
+                    pairs[code] = parts.Length > 1 && int.TryParse(parts[1], out var quantity) ? quantity : 1;
+            }
+            return pairs;
         }
 
         /// <summary>
