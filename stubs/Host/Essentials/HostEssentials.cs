@@ -1,0 +1,53 @@
+// Stands in for the Android build of MAUI Essentials: installs the host's implementations of the
+// Essentials the app uses, through the library's own internal default-setting hooks
+// (Preferences.SetDefault, DeviceInfo.SetCurrent, MainThread.SetCustomImplementation, ...), as the
+// platform build has them built in. Permissions has no such hook (HostPermissions).
+using System;
+using System.Reflection;
+using Microsoft.Maui.ApplicationModel;
+using Microsoft.Maui.ApplicationModel.Communication;
+using Microsoft.Maui.Devices;
+using Microsoft.Maui.Devices.Sensors;
+using Microsoft.Maui.Dispatching;
+using Microsoft.Maui.Networking;
+using Microsoft.Maui.Storage;
+
+namespace TalteNor.Host.Essentials;
+
+public static class HostEssentials
+{
+	/// <summary>
+	/// Installs the dispatcher (the calling thread becomes the UI thread) and the Essentials.
+	/// Call before the MauiApp is built.
+	/// </summary>
+	public static HostDispatcher Install()
+	{
+		var dispatcher = new HostDispatcher();
+		DispatcherProvider.SetCurrent(new HostDispatcherProvider(dispatcher));
+		Hook(typeof(MainThread), "SetCustomImplementation",
+			new Func<bool>(() => dispatcher.IsUiThread), new Action<Action>(a => dispatcher.Dispatch(a)));
+
+		var appInfo = new HostAppInfo();
+		Hook(typeof(AppInfo), "SetCurrent", appInfo);
+		Hook(typeof(DeviceInfo), "SetCurrent", new HostDeviceInfo());
+		Hook(typeof(DeviceDisplay), "SetCurrent", new HostDeviceDisplay());
+		Hook(typeof(Connectivity), "SetCurrent", new HostConnectivity());
+		Hook(typeof(Preferences), "SetDefault", new HostPreferences());
+		Hook(typeof(SecureStorage), "SetDefault", new HostSecureStorage());
+		Hook(typeof(FileSystem), "SetCurrent", new HostFileSystem(appInfo.PackageName));
+		Hook(typeof(Geolocation), "SetDefault", new HostGeolocation(Environment.GetEnvironmentVariable(HostGeolocation.Setting)));
+		Hook(typeof(Geocoding), "SetCurrent", new HostGeocoding());
+		Hook(typeof(Launcher), "SetDefault", new HostLauncher());
+		Hook(typeof(PhoneDialer), "SetDefault", new HostPhoneDialer());
+		Hook(typeof(Email), "SetDefault", new HostEmail());
+		HostPermissions.Install();
+		return dispatcher;
+	}
+
+	static void Hook(Type type, string name, params object[] args)
+	{
+		var method = type.GetMethod(name, BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public)
+			?? throw new MissingMethodException(type.FullName, name);
+		method.Invoke(null, args);
+	}
+}
