@@ -31,6 +31,8 @@ public sealed class AppHost : IDisposable
 
 	static readonly TimeSpan Quiet = TimeSpan.FromMilliseconds(250);
 	static readonly TimeSpan MaxSettle = TimeSpan.FromSeconds(20);
+	// A change this soon after a command is printed at once; a later one (a timer's) is only noted.
+	static readonly TimeSpan AutoShow = TimeSpan.FromSeconds(10);
 
 	readonly HostDispatcher dispatcher;
 	readonly HostDialogs dialogs = new();
@@ -47,7 +49,9 @@ public sealed class AppHost : IDisposable
 	public AppHost(HostDispatcher dispatcher)
 	{
 		this.dispatcher = dispatcher;
-		// HTTP requests in flight (HttpClient's activities) keep the app from counting as idle.
+		// HTTP requests in flight (HttpClient's activities) keep the app from counting as idle. The
+		// activities exist for this count only: the app's requests carry no trace headers for them.
+		DistributedContextPropagator.Current = DistributedContextPropagator.CreateNoOutputPropagator();
 		httpListener = new ActivityListener {
 			ShouldListenTo = source => source.Name == "System.Net.Http",
 			Sample = (ref ActivityCreationOptions<ActivityContext> _) => ActivitySamplingResult.PropagationData,
@@ -127,7 +131,9 @@ public sealed class AppHost : IDisposable
 		Settle();
 		Show();
 		var dirty = false;
+		var noted = false;
 		var sinceWork = Stopwatch.StartNew();
+		var sinceCommand = Stopwatch.StartNew();
 		while (true) {
 			if (input.TryDequeue(out var line)) {
 				if (line == null)
@@ -145,6 +151,8 @@ public sealed class AppHost : IDisposable
 				Settle();
 				Show();
 				dirty = false;
+				noted = false;
+				sinceCommand.Restart();
 				continue;
 			}
 			dispatcher.WaitForWork(Quiet);
@@ -158,9 +166,13 @@ public sealed class AppHost : IDisposable
 				} catch (Exception) {
 					// Show reports it.
 				}
-				if (screen.Text != printed) {
+				if (screen.Text == printed) {
+				} else if (sinceCommand.Elapsed < AutoShow) {
 					Console.Out.WriteLine("(the screen changed)");
 					Show();
+				} else if (!noted) {
+					Console.Out.WriteLine("(the screen changed; show prints it)");
+					noted = true;
 				}
 			}
 		}

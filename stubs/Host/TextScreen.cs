@@ -14,6 +14,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Text;
+using System.Text.RegularExpressions;
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Internals;
@@ -455,6 +456,9 @@ public sealed class TextScreen
 		var s = label.FormattedText is { } formatted
 			? string.Concat(formatted.Spans.Select(span => span.Text))
 			: label.Text ?? "";
+		if (label.TextType == TextType.Html)
+			s = System.Net.WebUtility.HtmlDecode(Regex.Replace(
+				Regex.Replace(s, @"<br\s*/?>|</p>", "\n", RegexOptions.IgnoreCase), "<[^>]+>", ""));
 		return label.TextTransform switch {
 			TextTransform.Uppercase => s.ToUpperInvariant(),
 			TextTransform.Lowercase => s.ToLowerInvariant(),

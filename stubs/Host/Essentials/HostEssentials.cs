@@ -41,6 +41,8 @@ public static class HostEssentials
 		Hook(typeof(PhoneDialer), "SetDefault", new HostPhoneDialer());
 		Hook(typeof(Email), "SetDefault", new HostEmail());
 		HostPermissions.Install();
+		// Not an Essential, but a platform service of the same kind: named font sizes.
+		HostFontNamedSizes.Install();
 		return dispatcher;
 	}
 
