@@ -166,11 +166,10 @@ public sealed class AppHost : IDisposable
 				} catch (Exception) {
 					// Show reports it.
 				}
-				if (screen.Text == printed) {
-				} else if (sinceCommand.Elapsed < AutoShow) {
+				if (screen.Text != printed && sinceCommand.Elapsed < AutoShow) {
 					Console.Out.WriteLine("(the screen changed)");
 					Show();
-				} else if (!noted) {
+				} else if (screen.Text != printed && !noted) {
 					Console.Out.WriteLine("(the screen changed; show prints it)");
 					noted = true;
 				}
