@@ -70,6 +70,7 @@ public partial class App : Application
         // The keyed styles the XAML and code name.
         new SharedObjects();
         Resources.Add("PrimaryColor", Color.FromArgb("#FAA31B"));
+        Resources.Add("GetWidthByNoOfColumnsConverter", new GetWidthByNoOfColumnsConverter());
         Resources.Add("HomePageBorderStyle", new Style(typeof(Border))
         {
             Setters =

@@ -1,5 +1,4 @@
 using FFImageLoading.Maui;
-using TalteNor.Resources.Helpers;
 using SolleVia.Mobile.Data.Model;
 
 namespace TalteNor.Controls;

@@ -1,4 +1,3 @@
-using TalteNor.Data.Model.Client;
 using SolleVia.Mobile.Data;
 using SolleVia.Mobile.Data.Model;
 using System;

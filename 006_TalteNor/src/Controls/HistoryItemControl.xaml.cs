@@ -106,11 +106,9 @@ namespace TalteNor.Controls
                 // ClosedOrderItems again, and each applies the filter again.
                 if (itemsToAdd != null && itemsToAdd.Any())
                 {
-                    itemControl.Itemholder.Children.Add(ControlHelper.BuildOrderItemStackLayout(itemsToAdd,
-                        displayLineDiscountTotal: false, showInitials: true, dontResize: true));
+                    itemControl.Itemholder.Children.Add(ControlHelper.BuildOrderItemStackLayout(itemsToAdd));
                     itemControl.AccessibilityDescription =
-                        ControlHelper.BuildOrderItemText(itemsToAdd, displayLineDiscountTotal: false,
-                            true);
+                        ControlHelper.BuildOrderItemText(itemsToAdd);
                     
                 }
 
@@ -135,7 +133,7 @@ namespace TalteNor.Controls
         {
             // While the scale bounce is running, further taps are ignored. This stops one press
             // from raising OnReOrderPressed several times.
-            if (!BtnReOrder.AnimationIsRunning(nameof(ViewExtensions.ScaleTo)))
+            if (!BtnReOrder.AnimationIsRunning(nameof(Microsoft.Maui.Controls.ViewExtensions.ScaleTo)))
             {
                 await BtnReOrder.ScaleTo(0.5, 50, Easing.CubicInOut);
                 await BtnReOrder.ScaleTo(1, 50, Easing.Linear);

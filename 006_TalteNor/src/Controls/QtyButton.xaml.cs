@@ -1,7 +1,5 @@
 using Microsoft.Extensions.DependencyInjection;
-using TalteNor.Data.Orders;
 using TalteNor.Interfaces;
-using TalteNor.Orders;
 namespace TalteNor.Controls;
 
 public partial class QtyButton : Grid

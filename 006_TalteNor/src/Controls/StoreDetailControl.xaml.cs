@@ -2,7 +2,6 @@ using TalteNor.Helpers;
 using TalteNor.ViewModel;
 using TalteNor.ViewModel.Interfaces;
 using SolleVia.Mobile.Data.Model;
-using SolleVia.Mobile.Data.Model.Enums;
 using System.Net;
 
 namespace TalteNor.Controls;

@@ -85,6 +85,10 @@ namespace TalteNor.ViewModel
             }, (r) => !IsBusy);
 
 
+            // Reloads the offers and rewards, so the lists show what is active now after the user
+            // has been away viewing one of them.
+            CheckOffersActiveNowCommand = new AsyncRelayCommand<Offer>(async (r) => await LoadOffersAndRewards(), (r) => !IsBusy);
+
             // SelectedChallenge must be set before navigating, because QuestPage reads it from
             // this view model.
             ShowQuestCmd = new AsyncRelayCommand<Challenge>(async (r) =>
@@ -132,6 +136,7 @@ namespace TalteNor.ViewModel
 
         public AsyncRelayCommand<Offer> ShowOfferCmd { get; set; }
         public AsyncRelayCommand<Offer> ShowRewardCmd { get; set; }
+        public AsyncRelayCommand<Offer> CheckOffersActiveNowCommand { get; set; }
         public AsyncRelayCommand<Challenge> ShowQuestCmd { get; set; }
         public AsyncRelayCommand ShowAllOffersCmd { get; set; }
         public AsyncRelayCommand ShowAllRewardsCmd { get; set; }

@@ -47,6 +47,7 @@ public partial class CheckoutPage : MyBasePage, IDisposable
             ControlSalesArea.BindingContext = _vm;
             salesAreaHolder.BindingContext = _orderVm;
             OrderRepeater.BindingContext = _orderVm;
+            BindableLayout.SetItemTemplate(OrderRepeater, CreateCheckItemTemplate());
             GridTotals.BindingContext = _orderVm;
             AdjustmentHolder.BindingContext = _orderVm;
 
@@ -63,7 +64,7 @@ public partial class CheckoutPage : MyBasePage, IDisposable
         catch (Exception e)
         {
             ServiceProvider.GetService<ViewModel.Interfaces.IDialog>()
-                .ShowDialog("Error", e.FullMessage(), animate: false);
+                .ShowDialog("Error", e.FullMessage());
         }
     }
 
@@ -128,7 +129,7 @@ public partial class CheckoutPage : MyBasePage, IDisposable
         {
             IsBusy = false;
             await ServiceProvider.GetService<ViewModel.Interfaces.IDialog>()
-                .ShowDialog("Error", e, animate: false);
+                .ShowDialog("Error", e);
         }
     }
 
@@ -163,12 +164,12 @@ public partial class CheckoutPage : MyBasePage, IDisposable
                 // writes the picker back from the view model, and this check keeps that write from
                 // sending the same value back.
                 if (e.PropertyName == nameof(SelectedTime.Time))
-                    if (SelectedTime != null && (_vm.ScheduleDateTime.Hour != SelectedTime.Time.Hours || _vm.ScheduleDateTime.Minute != SelectedTime.Time.Minutes))
+                    if (SelectedTime != null && (_vm.ScheduleDateTime.Hour != SelectedTime.Time.Value.Hours || _vm.ScheduleDateTime.Minute != SelectedTime.Time.Value.Minutes))
                     {
                         // Keeps the scheduled date and swaps in only the picked hour and minute,
                         // with seconds forced to zero.
                         var dt = new DateTime(_vm.ScheduleDateTime.Year, _vm.ScheduleDateTime.Month,
-                            _vm.ScheduleDateTime.Day, SelectedTime.Time.Hours, SelectedTime.Time.Minutes, 0);
+                            _vm.ScheduleDateTime.Day, SelectedTime.Time.Value.Hours, SelectedTime.Time.Value.Minutes, 0);
 
                         if (_vm.OrderType == (int)ToGoOrderMobileOrderTypes.Delivery)
                         {
@@ -188,7 +189,7 @@ public partial class CheckoutPage : MyBasePage, IDisposable
                             {
                                 await ServiceProvider.GetService<ViewModel.Interfaces.IDialog>()
                                     .ShowDialog("Validation",
-                                        "Scheduled date cannot be less than " + minLocal.ToString("MM/dd/yyyy hh:mm tt"), animate: false);
+                                        "Scheduled date cannot be less than " + minLocal.ToString("MM/dd/yyyy hh:mm tt"));
 
                                 // Snaps the schedule to the earliest delivery minute with seconds
                                 // at zero, and returns so the rejected pick is never sent to the
@@ -205,7 +206,7 @@ public partial class CheckoutPage : MyBasePage, IDisposable
             catch (Exception ex)
             {
                 await ServiceProvider.GetService<ViewModel.Interfaces.IDialog>()
-                    .ShowDialog("Error", ex, animate: false);
+                    .ShowDialog("Error", ex);
             }
             finally
             {
@@ -226,11 +227,11 @@ public partial class CheckoutPage : MyBasePage, IDisposable
                 // Date changes carry over the current hour, minute and second; no earliest-time
                 // check is made here, only on time changes.
                 if (e.PropertyName == nameof(SelectedDate.Date))
-                    if (SelectedDate != null && (_vm.ScheduleDateTime.Year != SelectedDate.Date.Year ||
-                                                 _vm.ScheduleDateTime.Month != SelectedDate.Date.Month ||
-                                                 _vm.ScheduleDateTime.Day != SelectedDate.Date.Day))
+                    if (SelectedDate != null && (_vm.ScheduleDateTime.Year != SelectedDate.Date.Value.Year ||
+                                                 _vm.ScheduleDateTime.Month != SelectedDate.Date.Value.Month ||
+                                                 _vm.ScheduleDateTime.Day != SelectedDate.Date.Value.Day))
                     {
-                        var dt = new DateTime(SelectedDate.Date.Year, SelectedDate.Date.Month, SelectedDate.Date.Day,
+                        var dt = new DateTime(SelectedDate.Date.Value.Year, SelectedDate.Date.Value.Month, SelectedDate.Date.Value.Day,
                             _vm.ScheduleDateTime.Hour, _vm.ScheduleDateTime.Minute, _vm.ScheduleDateTime.Second);
 
                         await _vm.ScheduledDateTimeChangedCmd.ExecuteAsync(dt);
@@ -239,7 +240,7 @@ public partial class CheckoutPage : MyBasePage, IDisposable
             catch (Exception ex)
             {
                 await ServiceProvider.GetService<ViewModel.Interfaces.IDialog>()
-                    .ShowDialog("Error", ex, animate: false);
+                    .ShowDialog("Error", ex);
             }
             finally
             {
@@ -262,20 +263,20 @@ public partial class CheckoutPage : MyBasePage, IDisposable
             try
             {
                 if (SelectedTime != null)
-                    if (SelectedTime.Time.Hours != _vm.ScheduleDateTime.Hour ||
-                        SelectedTime.Time.Minutes != _vm.ScheduleDateTime.Minute)
+                    if (SelectedTime.Time.Value.Hours != _vm.ScheduleDateTime.Hour ||
+                        SelectedTime.Time.Value.Minutes != _vm.ScheduleDateTime.Minute)
                         SelectedTime.Time = new TimeSpan(0, _vm.ScheduleDateTime.Hour, _vm.ScheduleDateTime.Minute, 0);
 
                 if (SelectedDate != null)
-                    if (SelectedDate.Date.Year != _vm.ScheduleDateTime.Year ||
-                        SelectedDate.Date.Month != _vm.ScheduleDateTime.Month ||
-                        SelectedDate.Date.Day != _vm.ScheduleDateTime.Day)
+                    if (SelectedDate.Date.Value.Year != _vm.ScheduleDateTime.Year ||
+                        SelectedDate.Date.Value.Month != _vm.ScheduleDateTime.Month ||
+                        SelectedDate.Date.Value.Day != _vm.ScheduleDateTime.Day)
                         SelectedDate.Date = _vm.ScheduleDateTime.Date;
             }
             catch (Exception e)
             {
                 await ServiceProvider.GetService<ViewModel.Interfaces.IDialog>()
-                    .ShowDialog("Error", e, animate: false);
+                    .ShowDialog("Error", e);
             }
             finally
             {
@@ -349,7 +350,7 @@ public partial class CheckoutPage : MyBasePage, IDisposable
             catch (Exception exception)
             {
                 await ServiceProvider.GetService<ViewModel.Interfaces.IDialog>()
-                    .ShowDialog("Error", exception, animate: false);
+                    .ShowDialog("Error", exception);
             }
             finally
             {

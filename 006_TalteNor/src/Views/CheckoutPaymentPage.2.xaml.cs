@@ -10,6 +10,21 @@ namespace TalteNor.Views;
 
 public partial class CheckoutPaymentPage : MyBasePage, IDisposable
 {
+    private CustomCheckBox chkAllowUber;
+    private StackLayout ctrlNoneDelivery;
+    private StackLayout PickupDateTimeHolder;
+    private StackLayout StoreHolder;
+    private StackLayout ctrlDelivery;
+    private TipControl tipControl;
+    private Grid grdTotals;
+    private TalteNorToolbar NowToolbar;
+    private ScrollView ScrollContainer;
+    private Grid StackApple;
+    private LocalInfoImage ImgApple;
+    private Grid AppleOrHolder;
+    private NarrowUltraButton ImgPayPall;
+    private NarrowUltraButton PayAtStoreButton;
+
     /// <summary>
     /// Builds the whole page in code; visibility of pickup and delivery sections depends on the
     /// converter bindings.

@@ -1,14 +1,12 @@
+using Microsoft.Maui.Controls.PlatformConfiguration;
 using Microsoft.Maui.Controls.PlatformConfiguration.iOSSpecific;
+using NavigationPage = Microsoft.Maui.Controls.NavigationPage;
 using TalteNor.Helpers;
 using TalteNor.Interfaces;
 using TalteNor.Model;
 using TalteNor.ViewModel;
 using TalteNor.ViewModel.Interfaces;
-using SolleVia.Mobile.Managers;
-using SolleVia.Mobile.ViewModel;
 using Page = Microsoft.Maui.Controls.Page;
-using SolleVia.Mobile.Converters;
-using ThicknessConverter = Microsoft.Maui.Converters.ThicknessConverter;
 
 namespace TalteNor.Views;
 
@@ -217,7 +215,7 @@ public partial class CheckoutPaymentPage : MyBasePage, IDisposable
                             {
                                 // Skips the payment while a ScaleTo animation is still running, so
                                 // a fast double tap does not start two payments.
-                                if (_vm.ApplePayCmd.CanExecute(null) && !StackApple.AnimationIsRunning(nameof(VisualElement.ScaleTo)))
+                                if (_vm.ApplePayCmd.CanExecute(null) && !StackApple.AnimationIsRunning(nameof(Microsoft.Maui.Controls.ViewExtensions.ScaleTo)))
                                 {
                                     await StackApple.ScaleTo(0.5, 50, Easing.CubicInOut);
                                     await StackApple.ScaleTo(1, 50, Easing.Linear);
@@ -267,7 +265,7 @@ public partial class CheckoutPaymentPage : MyBasePage, IDisposable
 
                 if (_vm is not null)
                 {
-                    if (_vm.PayAtStoreCmd.CanExecute(null) && sender is Button b && !b.AnimationIsRunning(nameof(VisualElement.ScaleTo)))
+                    if (_vm.PayAtStoreCmd.CanExecute(null) && sender is Button b && !b.AnimationIsRunning(nameof(Microsoft.Maui.Controls.ViewExtensions.ScaleTo)))
                     {
                         await b.ScaleTo(0.5, 50, Easing.CubicInOut);
                         await b.ScaleTo(1, 50, Easing.Linear);

@@ -3,12 +3,13 @@ using CommunityToolkit.Maui.Core.Extensions;
 using CommunityToolkit.Maui.Markup;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Maui.Animations;
+using Microsoft.Maui.Controls.PlatformConfiguration;
 using Microsoft.Maui.Controls.PlatformConfiguration.iOSSpecific;
+using NavigationPage = Microsoft.Maui.Controls.NavigationPage;
 using static CommunityToolkit.Maui.Markup.GridRowsColumns;
 using TalteNor.ViewModel.Interfaces;
 using SolleVia.Mobile.Data.Model;
 using TalteNor.Interfaces;
-using TalteNor.Models.Background;
 using CommunityToolkit.Mvvm.Messaging;
 using TalteNor.Controls;
 

@@ -70,8 +70,8 @@ public partial class DeliveryTimeSelectionPage : MyBasePage, IDisposable
                     {
                         // Pickers are written only when they differ from the view model, so their
                         // PropertyChanged handlers see no change and do nothing.
-                        if (SelectedTime.Time.Hours != _vm.ScheduledDeliveryDate.Value.Hour ||
-                            SelectedTime.Time.Minutes != _vm.ScheduledDeliveryDate.Value.Minute)
+                        if (SelectedTime.Time.Value.Hours != _vm.ScheduledDeliveryDate.Value.Hour ||
+                            SelectedTime.Time.Value.Minutes != _vm.ScheduledDeliveryDate.Value.Minute)
                         {
                             SelectedTime.Time = new TimeSpan(0, _vm.ScheduledDeliveryDate.Value.Hour,
                                 _vm.ScheduledDeliveryDate.Value.Minute, 0);
@@ -80,9 +80,9 @@ public partial class DeliveryTimeSelectionPage : MyBasePage, IDisposable
 
                     if (SelectedDate != null)
                     {
-                        if (SelectedDate.Date.Year != _vm.ScheduledDeliveryDate.Value.Year
-                            || SelectedDate.Date.Month != _vm.ScheduledDeliveryDate.Value.Month
-                            || SelectedDate.Date.Day != _vm.ScheduledDeliveryDate.Value.Day)
+                        if (SelectedDate.Date.Value.Year != _vm.ScheduledDeliveryDate.Value.Year
+                            || SelectedDate.Date.Value.Month != _vm.ScheduledDeliveryDate.Value.Month
+                            || SelectedDate.Date.Value.Day != _vm.ScheduledDeliveryDate.Value.Day)
                         {
                             SelectedDate.Date = _vm.ScheduledDeliveryDate.Value.Date;
                         }
@@ -204,8 +204,8 @@ public partial class DeliveryTimeSelectionPage : MyBasePage, IDisposable
                         // Skips work when the picker already matches the schedule, so the
                         // write-back from UpdateDateTime or a corrected value does not re-run
                         // validation in a loop.
-                        if (_vm.ScheduledDeliveryDate.Value.Hour != SelectedTime.Time.Hours ||
-                            _vm.ScheduledDeliveryDate.Value.Minute != SelectedTime.Time.Minutes)
+                        if (_vm.ScheduledDeliveryDate.Value.Hour != SelectedTime.Time.Value.Hours ||
+                            _vm.ScheduledDeliveryDate.Value.Minute != SelectedTime.Time.Value.Minutes)
                         {
                             // Builds the requested moment from the currently scheduled day plus
                             // the picker's hour and minute; the date part only changes through the
@@ -213,7 +213,7 @@ public partial class DeliveryTimeSelectionPage : MyBasePage, IDisposable
                             var scheduledUser = new DateTime(_vm.ScheduledDeliveryDate.Value.Year,
                                                  _vm.ScheduledDeliveryDate.Value.Month,
                                                  _vm.ScheduledDeliveryDate.Value.Day,
-                                                 SelectedTime.Time.Hours, SelectedTime.Time.Minutes, 0);
+                                                 SelectedTime.Time.Value.Hours, SelectedTime.Time.Value.Minutes, 0);
 
                             // The earliest allowed time is now plus preparation minutes plus the
                             // quote's courier minutes, taken in UTC; for example 20 prep and 25
@@ -285,13 +285,13 @@ public partial class DeliveryTimeSelectionPage : MyBasePage, IDisposable
                     {
                         // Only a real day change is applied; the scheduled hour, minute and second
                         // are kept, and no minimum-time check is made here.
-                        if (_vm.ScheduledDeliveryDate.Value.Year != SelectedDate.Date.Year ||
-                            _vm.ScheduledDeliveryDate.Value.Month != SelectedDate.Date.Month ||
-                            _vm.ScheduledDeliveryDate.Value.Day != SelectedDate.Date.Day)
+                        if (_vm.ScheduledDeliveryDate.Value.Year != SelectedDate.Date.Value.Year ||
+                            _vm.ScheduledDeliveryDate.Value.Month != SelectedDate.Date.Value.Month ||
+                            _vm.ScheduledDeliveryDate.Value.Day != SelectedDate.Date.Value.Day)
                         {
-                            var scheduledUser = new DateTime(SelectedDate.Date.Year,
-                                SelectedDate.Date.Month,
-                                SelectedDate.Date.Day,
+                            var scheduledUser = new DateTime(SelectedDate.Date.Value.Year,
+                                SelectedDate.Date.Value.Month,
+                                SelectedDate.Date.Value.Day,
                                 _vm.ScheduledDeliveryDate.Value.Hour,
                                 _vm.ScheduledDeliveryDate.Value.Minute, _vm.ScheduledDeliveryDate.Value.Second);
 

@@ -1,6 +1,4 @@
 using TalteNor.Controls;
-using TalteNor.SMSH;
-using TalteNor.SMSH.CreditCard;
 using CommunityToolkit.Maui.Markup;
 using Microsoft.Maui.Controls;
 using System.Linq.Expressions;

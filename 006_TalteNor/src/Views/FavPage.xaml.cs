@@ -8,7 +8,6 @@ using Microsoft.Maui.Controls.PlatformConfiguration.iOSSpecific;
 using Microsoft.Maui.Controls.Xaml;
 using Microsoft.Maui.Graphics;
 using TalteNor.Controls;
-using TalteNor.Enums;
 using TalteNor.Interfaces;
 using TalteNor.ViewModel;
 using TalteNor.ViewModel.Interfaces;

@@ -467,7 +467,7 @@ public partial class HomePage : MyBasePage, IDisposable, IRecipient<LocationPerm
                     double height = 0;
                     for (int i = 0; i < rowNumber; i++)
                     {
-                        var childView = GridHolder.Children.FirstOrDefault(child => Grid.GetRow(child) == i);
+                        var childView = GridHolder.Children.FirstOrDefault(child => Grid.GetRow((BindableObject)child) == i);
 
                         if (childView != null)
                         {

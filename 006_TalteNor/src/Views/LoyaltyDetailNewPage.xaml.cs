@@ -3,10 +3,8 @@ using CommunityToolkit.Maui.Markup;
 using CommunityToolkit.Mvvm.Input;
 using TalteNor.Controls;
 using TalteNor.Helpers;
-using TalteNor.Resources.Strings;
 using TalteNor.ViewModel;
 using SolleVia.Mobile.Data.Model;
-using SolleVia.Mobile.Data.Shared;
 using Application = Microsoft.Maui.Controls.Application;
 using SwipeDirection = AlohaKit.Animations.SwipeDirection;
 

@@ -9,6 +9,9 @@ namespace TalteNor.Views;
 
 public partial class LoyaltyFaqPage : MyBasePage, IDisposable
 {
+    private ScrollView ScrollContainer;
+    private TalteNorToolbar NowToolbar;
+
     /// <summary>
     /// The toolbar is added to the grid after the scroll view, so it is drawn above it. Row 0 is
     /// Auto-sized for the toolbar, and the scroll view fills the remaining Star row, so the cards
@@ -269,7 +272,7 @@ public partial class LoyaltyFaqPage : MyBasePage, IDisposable
                 Brush = Brush.Black,
                 Opacity = 0.2f,
                 Radius = 10f,
-                Offset = new Point(10, 10)
+                Offset = new Microsoft.Maui.Graphics.Point(10, 10)
             },
             Content = cardGrid
         };

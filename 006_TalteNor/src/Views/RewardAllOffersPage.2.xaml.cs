@@ -8,11 +8,6 @@ namespace TalteNor.Views;
 
 public partial class RewardAllOffersPage : MyBasePage
 {
-	public RewardAllOffersPage()
-	{
-		InitializeComponent();
-	}
-
 	/// <summary>
 	/// Each tile built from this template binds its width to flexLayout's Width, so tiles resize
 	/// whenever the layout width changes. The "2" parameter asks the converter for a two-column

@@ -7,8 +7,6 @@ using CommunityToolkit.Mvvm.Messaging.Messages;
 using TalteNor.CheetahLoyalty.Model;
 using TalteNor.Controls;
 using TalteNor.Controls.LoyaltyControls;
-using TalteNor.CustomElements;
-using TalteNor.Resources;
 using TalteNor.ViewModel;
 using Microsoft.Maui.Layouts;
 
@@ -19,10 +17,10 @@ namespace TalteNor.Views;
 public partial class RewardAllOffersPage : MyBasePage, IDisposable
 {
     /// <summary>
-    /// Resolved from the Ioc container when the field initializes, before the constructor body
+    /// Resolved from the app's services when the field initializes, before the constructor body
     /// runs.
     /// </summary>
-    RewardsViewModel rewardsViewModel = (RewardsViewModel)Ioc.Default.GetService(typeof(RewardsViewModel));
+    RewardsViewModel rewardsViewModel = ServiceProvider.GetService<RewardsViewModel>();
 
     ScrollView ScrollContainer;
     RewardTile ctrlFirstItem;
@@ -35,6 +33,15 @@ public partial class RewardAllOffersPage : MyBasePage, IDisposable
     public RewardAllOffersPage()
 	{
 		InitializeComponent();
+		BindingContext = rewardsViewModel;
+    }
+
+    public void Dispose()
+    {
+        ctrlSelection.SelectedIndexChanged -= ctrlSelection_SelectedIndexChanged;
+        BindingContext = null;
+        NowToolbar.Dispose();
+        Content = null;
     }
 
     void InitializeComponent()
@@ -134,7 +141,7 @@ public partial class RewardAllOffersPage : MyBasePage, IDisposable
         };
         flexLayout.SetBinding(BindableLayout.ItemsSourceProperty, new Binding("Offers", converter: rewardOfferConverter, converterParameter: "0"));
         flexLayout.SetBinding(IsVisibleProperty, new Binding("Option1Selected", source: ctrlSelection));
-        BindableLayout.SetItemTemplate(flexLayout, new DataTemplate(LoadMobileOfferTemplate));
+        BindableLayout.SetItemTemplate(flexLayout, CreateOfferTileTemplate());
         offerLists.Children.Add(flexLayout);
 
         flexLayout2 = new FlexLayout

@@ -11,6 +11,7 @@ public partial class RewardAllRewardsPage : MyBasePage, IDisposable
 	public RewardAllRewardsPage()
 	{
 		InitializeComponent();
+		BindingContext = vm;
 		rewardTile.SizeChanged += RewardTile_SizeChanged;
 		ScrollContainer.Scrolled += ScrollContainer_Scrolled;
 	}

@@ -2,11 +2,13 @@ using CommunityToolkit.Maui.Behaviors;
 using Microsoft.Maui.Layouts;
 using TalteNor.Controls;
 using TalteNor.Controls.LoyaltyControls;
+using TalteNor.ViewModel;
 
 namespace TalteNor.Views;
 
 public partial class RewardAllRewardsPage : MyBasePage, IDisposable
 {
+    private readonly RewardsViewModel vm = ServiceProvider.GetService<RewardsViewModel>();
     private ScrollView ScrollContainer;
     private RewardTile ctrlFirstItem;
     private SelectionMenu ctrlSelection;
@@ -18,6 +20,35 @@ public partial class RewardAllRewardsPage : MyBasePage, IDisposable
     /// every row while IsRewardsLoading is true.
     /// </summary>
     private Grid gridRewardsLoading;
+
+    /// <summary>
+    /// The first reward's tile, kept square by RewardTile_SizeChanged.
+    /// </summary>
+    private RewardTile rewardTile => ctrlFirstItem;
+
+    public void Dispose()
+    {
+        rewardTile.SizeChanged -= RewardTile_SizeChanged;
+        ScrollContainer.Scrolled -= ScrollContainer_Scrolled;
+        ctrlSelection.SelectedIndexChanged -= ctrlSelection_SelectedIndexChanged;
+        BindingContext = null;
+        NowToolbar.Dispose();
+        Content = null;
+    }
+
+    /// <summary>
+    /// Shows the mobile rewards for the first option and the in-store rewards for the second.
+    /// </summary>
+    private void ctrlSelection_SelectedIndexChanged(object sender, int e)
+    {
+        flexLayout.IsVisible = ctrlSelection.Option1Selected;
+        flexLayout2.IsVisible = !ctrlSelection.Option1Selected;
+    }
+
+    private async void GoToCompletedQuests_Tapped(object sender, TappedEventArgs e)
+    {
+        await ServiceProvider.GetService<Interfaces.IMobileNavigation>().NavigateTo(Interfaces.MobilePage.RewardAllQuestsPage);
+    }
 
     /// <summary>
     /// Returns null when no app is running or the key is missing.
@@ -127,7 +158,7 @@ public partial class RewardAllRewardsPage : MyBasePage, IDisposable
             new Binding("Rewards", converter: rewardOfferConverter, converterParameter: "0"));
         flexLayout.SetBinding(VisualElement.IsVisibleProperty,
             new Binding("Option1Selected", source: ctrlSelection));
-        BindableLayout.SetItemTemplate(flexLayout, new DataTemplate(LoadMobileRewardTemplate));
+        BindableLayout.SetItemTemplate(flexLayout, CreateRewardTileTemplate());
         rewardsStack.Children.Add(flexLayout);
 
         flexLayout2 = new FlexLayout

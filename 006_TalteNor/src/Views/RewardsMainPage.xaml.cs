@@ -2,19 +2,15 @@ using CommunityToolkit.Maui.Extensions;
 using CommunityToolkit.Mvvm.Messaging;
 using Microsoft.Maui.Controls.PlatformConfiguration;
 using Microsoft.Maui.Controls.PlatformConfiguration.iOSSpecific;
+using NavigationPage = Microsoft.Maui.Controls.NavigationPage;
 using Newtonsoft.Json;
 using TalteNor.CheetahLoyalty.Model;
-using TalteNor.Common.Utility;
 using TalteNor.Controls.LoyaltyControls;
-using TalteNor.Events;
 using TalteNor.Interfaces;
-using TalteNor.Mobile.Data.Model.Menu.ModifierBlock.V3;
 using TalteNor.Model;
-using TalteNor.Model.Request;
 using TalteNor.ViewModel;
 using TalteNor.ViewModel.Interfaces;
 using System.ComponentModel;
-using static SolleVia.Mobile.Data.Model.V15.Mobile_code.MobileData;
 
 namespace TalteNor.Views;
 

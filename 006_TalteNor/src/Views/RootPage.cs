@@ -1,4 +1,3 @@
-using TalteNor.Messages;
 using System;
 using System.Threading.Tasks;
 using CommunityToolkit.Mvvm.Messaging;

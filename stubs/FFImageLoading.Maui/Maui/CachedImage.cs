@@ -1,6 +1,7 @@
 // Stand-in for FFImageLoading.Maui.CachedImage (FFImageLoading.Maui package, not served here): an
-// Image (Source, Aspect) that also carries how long its download may be cached and the
-// transformations to apply to it. No image pipeline runs here, so both are kept for one.
+// Image (Source, Aspect) that also carries how long its download may be cached, the
+// transformations to apply to it and the width to decode it at. No image pipeline runs here, so
+// they are kept for one.
 using System;
 using System.Collections.Generic;
 using FFImageLoading.Work;
@@ -13,4 +14,6 @@ public class CachedImage : Image
     public TimeSpan? CacheDuration { get; set; }
 
     public List<ITransformation> Transformations { get; set; } = new();
+
+    public double DownsampleWidth { get; set; }
 }

@@ -2,8 +2,6 @@ using System;
 using System.Collections.ObjectModel;
 using System.Linq;
 using Microsoft.Maui.Controls;
-using TalteNor.Base;
-using TalteNor.Helper;
 using TalteNor.Interfaces;
 using TalteNor.ViewModel;
 using TalteNor.ViewModel.Interfaces;

@@ -1,19 +1,9 @@
-using AddBilling;
 using CommunityToolkit.Maui.Markup;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Maui.Controls.Shapes;
 using TalteNor.CheetahLoyalty.Model;
-using TalteNor.Cloud;
-using TalteNor.Constants;
-using TalteNor.Converters;
-using TalteNor.Dialogs;
 using TalteNor.Helpers;
-using TalteNor.Managers;
-using TalteNor.Models;
-using TalteNor.Pages;
 using static Microsoft.Maui.Controls.LayoutOptions;
-using static TalteNor.Constants.TextConstants;
-using static TalteNor.DialogsManager;
 
 namespace TalteNor.Controls.LoyaltyControls;
 

@@ -1,10 +1,8 @@
 using CommunityToolkit.Mvvm.Messaging;
-using TalteNor.Extensions;
 using TalteNor.Helpers;
 using TalteNor.Interfaces;
 using TalteNor.ViewModel;
 using TalteNor.ViewModel.Interfaces;
-using TalteNor.ViewModel.Messages;
 using SolleVia.Mobile.Data.Model;
 
 namespace TalteNor.Controls.LoyaltyControls;

@@ -21,5 +21,6 @@ namespace SolleVia.Mobile.Data.Model
         public string tItemText3 { get; set; }
         public string tAccessibilityText { get; set; }
         public string tExtraDorveren { get; set; }
+        public string tImageName { get; set; }
     }
 }

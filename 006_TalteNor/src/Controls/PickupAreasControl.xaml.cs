@@ -1,8 +1,6 @@
 using System.Collections.ObjectModel;
-using TalteNor.ViewModel.Services.DI;
 using CommunityToolkit.Maui.Behaviors;
 using Microsoft.Maui.Controls.Shapes;
-using TalteNor.Effects;
 using TalteNor.ViewModel.Interfaces;
 using SolleVia.Mobile.Data.Model;
 
