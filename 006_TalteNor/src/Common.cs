@@ -10,10 +10,13 @@ namespace TalteNor
     /// Helpers the view models share: times at a store, the modifier masks of an order line, and
     /// the lists the forms offer.
     ///
-    /// A mask lists "code:quantity" pairs separated by commas, one for each modifier of an item (code:
-    /// the modifier's ModifyingCode) or each item of its build groups (code: nlModifyingCode; in a
-    /// choice group the chosen item has quantity 1, the others 0). UTC offsets are in minutes, store
-    /// (or device) local time less UTC, so -300 for five hours behind UTC.
+    /// A modifier mask is positional: one digit for each modifier of an item, in the order the groups
+    /// (by Order) and their modifiers come from the server, the digit its quantity (0, 1 or 2). The
+    /// modifier control rewrites a modifier's ModifyingCode when tapped (2 less, 5 more), so the mask
+    /// does not name modifiers by it. A base item mask lists "code:quantity" pairs separated by
+    /// commas, one for each item of its build groups (code: nlModifyingCode; in a choice group the
+    /// chosen item has quantity 1, the others 0). UTC offsets are in minutes, store (or device) local
+    /// time less UTC, so -300 for five hours behind UTC.
     /// </summary>
     public static class Common
     {
@@ -68,12 +71,17 @@ namespace TalteNor
         }
 
         /// <summary>
-        /// Selected when the quantity differs from the one the item came with.
+        /// As the modifier control marks a tap: selected when the quantity differs from the one the
+        /// item came with, ModifyingCode 2 for less and 5 for more.
         /// </summary>
         private static void MarkChange(CustomizeItem item)
         {
             item.OriginalQuantity ??= 0;
             item.IsSelected = item.Quantity != item.OriginalQuantity;
+            if (item.Quantity < item.OriginalQuantity)
+                item.ModifyingCode = 2;
+            if (item.Quantity > item.OriginalQuantity)
+                item.ModifyingCode = 5;
         }
 
         /// <summary>
@@ -88,27 +96,28 @@ namespace TalteNor
         {
             if (groups == null)
                 return "";
-            return string.Join(",", groups.SelectMany(g => g.Modifiers).Select(m => $"{m.ModifyingCode}:{m.Quantity.GetValueOrDefault()}"));
+            return string.Concat(groups.SelectMany(g => g.Modifiers).Select(m => m.Quantity.GetValueOrDefault().ToString()));
         }
 
         /// <summary>
-        /// Sets the quantities of the modifiers a mask names (one made by GetModifierMask, maybe for
-        /// another size of the item); the others keep theirs. The quantities they came with are kept
-        /// as their original quantities.
+        /// Sets the modifiers' quantities from a mask made by GetModifierMask; modifiers past its end
+        /// keep theirs. The quantities they came with are kept as their original quantities.
         /// </summary>
         public static void SelectedModifiersByMask(string mask, IEnumerable<CustomizeGroup> groups)
         {
             if (groups == null)
                 return;
-            var wanted = ReadMask(mask);
+            mask ??= "";
+            int i = 0;
             foreach (var item in groups.SelectMany(g => g.Modifiers))
             {
                 item.OriginalQuantity ??= item.Quantity.GetValueOrDefault();
-                if (wanted.TryGetValue(item.ModifyingCode, out var quantity))
+                if (i < mask.Length && char.IsDigit(mask[i]))
                 {
-                    item.Quantity = quantity;
+                    item.Quantity = mask[i] - '0';
                     MarkChange(item);
                 }
+                i++;
             }
         }
 

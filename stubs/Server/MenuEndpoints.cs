@@ -57,14 +57,7 @@ public static class MenuEndpoints
             return s.Seed.BaseItems.TryGetValue(code, out var groups) ? groups : throw ApiException.NotFound($"Item {code} is not a base item.");
         });
 
-        app.Get("talteNor/Data/GetModifiersByPluCodeBrasaTix", q =>
-        {
-            var store = s.Store(q.Int("outletCode"));
-            var groups = Clone(s.Seed.Modifiers.TryGetValue(q.Int("pluCode"), out var g) ? g : new List<CustomizeGroup>());
-            foreach (var group in groups)
-                group.Modifiers.Refill(group.Modifiers.Where(m => ServerState.Sells(store, m.ModifyingCode)));
-            return groups.Where(x => x.Modifiers.Count > 0).ToList();
-        });
+        app.Get("talteNor/Data/GetModifiersByPluCodeBrasaTix", q => ModifierGroups(s, s.Store(q.Int("outletCode")), q.Int("pluCode")));
 
         // Groups of a package, or the one asked for, less those the app already has.
         app.Get("talteNor/Data/GetPackageGroups", q =>
@@ -99,6 +92,15 @@ public static class MenuEndpoints
 
     public static T Clone<T>(T value) =>
         JsonConvert.DeserializeObject<T>(JsonConvert.SerializeObject(value, Api.Settings), Api.Settings);
+
+    /// <summary>An item's modifier groups as a store is sent them: the modifiers it sells, groups left empty dropped.</summary>
+    public static List<CustomizeGroup> ModifierGroups(ServerState s, SeedStore store, int plu)
+    {
+        var groups = Clone(s.Seed.Modifiers.TryGetValue(plu, out var g) ? g : new List<CustomizeGroup>());
+        foreach (var group in groups)
+            group.Modifiers.Refill(group.Modifiers.Where(m => ServerState.Sells(store, m.ModifyingCode)));
+        return groups.Where(x => x.Modifiers.Count > 0).ToList();
+    }
 
     public static SeedProduct Product(ServerState s, int code) =>
         s.Seed.Products.FirstOrDefault(p => p.WebProductCode == code) ?? throw ApiException.NotFound($"Product {code} does not exist.");

@@ -129,7 +129,9 @@ public static class Ordering
         line.tOnlineInstructions = info.Instructions;
         if (!taxable)
             record.Untaxed.Add(line.nlOrderItemNumber);
-        AddModifierLines(s, record, line, Masks(info.Mask).Concat(Masks(info.ModifierMask)));
+        // A base item's modifier mask names its build items (as its mask does); any other item's is positional.
+        var modifiers = s.Seed.BaseItems.ContainsKey(plu) ? Masks(info.ModifierMask) : ModifierMask(s, store, plu, info.ModifierMask);
+        AddModifierLines(s, record, line, Masks(info.Mask).Concat(modifiers));
         order.dFirstItemEntered ??= ServerState.LocalNow(store);
         return line;
     }
@@ -148,7 +150,7 @@ public static class Ordering
     }
 
     /// <summary>
-    /// A modifier mask as the server reads it: "code:quantity" pairs (code a PLU) separated by commas,
+    /// A base item's mask as the server reads it: "code:quantity" pairs (code a PLU) separated by commas,
     /// semicolons, bars or spaces; a code alone means one. Quantities are the whole wanted count.
     /// </summary>
     public static IEnumerable<(int Code, int Quantity)> Masks(string mask)
@@ -160,6 +162,20 @@ public static class Ordering
                 throw ApiException.Bad($"The modifier mask is not readable: {mask}");
             yield return (code, parts.Length > 1 ? int.Parse(parts[1]) : 1);
         }
+    }
+
+    /// <summary>
+    /// An item's modifier mask as the app makes it: one digit for each of its modifiers, in the order the
+    /// store is sent them (groups by Order, then as listed), the digit the wanted count (0 none, 1, 2 double).
+    /// The app does not name modifiers by code here: its modifier control rewrites a tapped modifier's code.
+    /// </summary>
+    public static IEnumerable<(int Code, int Quantity)> ModifierMask(ServerState s, SeedStore store, int plu, string mask)
+    {
+        mask ??= "";
+        var modifiers = MenuEndpoints.ModifierGroups(s, store, plu).OrderBy(g => g.Order).SelectMany(g => g.Modifiers).ToList();
+        if (mask.Length > modifiers.Count || !mask.All(char.IsDigit))
+            throw ApiException.Bad($"The modifier mask is not readable: {mask}");
+        return mask.Select((digit, i) => (modifiers[i].ModifyingCode, digit - '0'));
     }
 
     /// <summary>Lines under the item for each modifier that differs from the item's default; extras are charged.</summary>

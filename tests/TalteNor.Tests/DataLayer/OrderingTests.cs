@@ -12,9 +12,11 @@ public class OrderingTests(ServerFixture server)
     {
         var data = server.Data();
         var order = await Steps.NewOrder(data, 101);
-        await Steps.Add(data, order, 1002, modifierMask: "9004:1,9003:0");
+        // One digit per modifier as the app sends them: lettuce, tomato, onion, pickles, bacon, cheese;
+        // ketchup, mayo, BBQ sauce.
+        await Steps.Add(data, order, 1002, modifierMask: "110111100");
         var burger = order.OpenOrderItems.Single(i => i.nlParentOrderItemNumber == null);
-        Assert.Equal(new[] { "ADD Bacon", "NO Onion" }, burger.ChildItems.Select(c => c.tCellDescription));
+        Assert.Equal(new[] { "NO Onion", "ADD Bacon" }, burger.ChildItems.Select(c => c.tCellDescription));
         var fries = await data.NewOrderItem(order, new NewOrderItemInfo { ItemType = 51, ItemCode = 20, WebProductCode = 20, ProductModifierCode = 202, Quantity = 2 });
         Assert.Equal(4.58m, fries.Results.Single(i => i.tCellDescription == "Medium Fries").ncSalesTotal);
 
