@@ -30,9 +30,9 @@ public partial class CheckoutPage : MyBasePage, IDisposable
             // Coupons start hidden and are shown in OnAppearing once AppliedCoupons is known to
             // hold items.
             vm.ShowCoupons = false;
-            // A new collection is built from the stored coupons, so adding to or removing from it
-            // leaves Settings.AppliedCoupons unchanged.
-            vm.AppliedCoupons = new ObservableCollection<ValralioOffer>(Settings.AppliedCoupons);
+            // A new collection is built from the stored coupons (none stored gives an empty one), so
+            // adding to or removing from it leaves Settings.AppliedCoupons unchanged.
+            vm.AppliedCoupons = new ObservableCollection<ValralioOffer>(Settings.AppliedCoupons ?? new List<ValralioOffer>());
 
             _vm = vm;
 

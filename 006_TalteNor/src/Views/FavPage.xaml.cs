@@ -58,6 +58,7 @@ public partial class FavPage : MyBasePage, IDisposable
             _vmMenu = ServiceProvider.GetService<MenuViewModel>();
             BindingContext = _vm;
             MenuViewIsBusy.BindingContext = _vmMenu;
+            BindableLayout.SetItemTemplate(OrderList, LoadDataTemplate());
 
             _popup.OnDialogResult += _popup_OnDialogResult;
 

@@ -34,6 +34,12 @@ public partial class RewardAllOffersPage : MyBasePage, IDisposable
 	{
 		InitializeComponent();
 		BindingContext = rewardsViewModel;
+		Microsoft.Maui.Controls.NavigationPage.SetHasNavigationBar(this, false);
+		NowToolbar.ShowBackOption = true;
+		NowToolbar.ShowLocationOption = false;
+		NowToolbar.ShowMenuOption = true;
+		NowToolbar.ShowOrderOption = false;
+		NowToolbar.ShowRewardOption = false;
     }
 
     public void Dispose()

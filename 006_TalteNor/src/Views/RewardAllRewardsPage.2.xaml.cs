@@ -12,6 +12,12 @@ public partial class RewardAllRewardsPage : MyBasePage, IDisposable
 	{
 		InitializeComponent();
 		BindingContext = vm;
+		Microsoft.Maui.Controls.NavigationPage.SetHasNavigationBar(this, false);
+		NowToolbar.ShowBackOption = true;
+		NowToolbar.ShowLocationOption = false;
+		NowToolbar.ShowMenuOption = true;
+		NowToolbar.ShowOrderOption = false;
+		NowToolbar.ShowRewardOption = false;
 		rewardTile.SizeChanged += RewardTile_SizeChanged;
 		ScrollContainer.Scrolled += ScrollContainer_Scrolled;
 	}

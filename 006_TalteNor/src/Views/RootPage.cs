@@ -222,6 +222,14 @@ namespace TalteNor.Views
         }
 
         /// <summary>
+        /// Opens (true) or closes (false) the flyout.
+        /// </summary>
+        public void ChangeIsPresent(bool isPresented)
+        {
+            IsPresented = isPresented;
+        }
+
+        /// <summary>
         /// Only message registrations are released; the IsPresentedChanged handler and the cached
         /// panels stay.
         /// </summary>
