@@ -1,5 +1,4 @@
 using CommunityToolkit.Mvvm.Messaging;
-using TalteNor.Helper;
 using TalteNor.Interfaces;
 using TalteNor.Model;
 using TalteNor.ViewModel;
