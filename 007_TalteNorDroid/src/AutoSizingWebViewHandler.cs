@@ -13,12 +13,12 @@ namespace TalteNor.Droid
     /// </summary>
     public class AutoSizingWebViewHandler : WebViewHandler
     {
-        protected override void ConnectHandler(Android.Webkit.WebView platformView)
+        protected override void ConnectHandler(object platformView)
         {
             base.ConnectHandler(platformView);
 
             // Replace the default WebViewClient with our custom one
-            platformView.SetWebViewClient(new AutoSizingWebViewClient(this));
+            ((Android.Webkit.WebView)platformView).SetWebViewClient(new AutoSizingWebViewClient(this));
         }
 
         private class AutoSizingWebViewClient : WebViewClient
@@ -60,7 +60,7 @@ namespace TalteNor.Droid
                             webView.HeightRequest = heightPx;
 
                             // Force layout pass to apply the new height
-                            webView.InvalidateMeasure();
+                            ((IView)webView).InvalidateMeasure();
                         }
                     }
                 }));

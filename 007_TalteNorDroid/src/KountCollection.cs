@@ -125,7 +125,7 @@ namespace TalteNor.Droid
             {
                 var dc = new Dictionary<string, string>();
                 DateTime dcStart = DateTime.Now;
-                var id = Settings.Secure.GetString(_activity.ContentResolver, Settings.Secure.AndroidId);
+                var id = Android.Provider.Settings.Secure.GetString(_activity.ContentResolver, Android.Provider.Settings.Secure.AndroidId);
                 if (id != null && !string.IsNullOrEmpty(id))
                 {
                     // The id is salted with its own key name before hashing, so the raw id is

@@ -27,7 +27,7 @@ public class LoggingService : ILogging
         }
         catch (Exception e)
         {
-            _ = DorverenHelper.DorverenDebug($"Failed to delete crash log: {e.Message}");
+            DorverenHelper.DorverenDebug($"Failed to delete crash log: {e.Message}");
         }
     }
 

@@ -3,20 +3,16 @@ using Android.App;
 using Android.Content;
 using Android.Content.PM;
 using Android.Graphics;
-using Android.Gms.Wallet;
 using Android.OS;
 using Android.Runtime;
 using CommunityToolkit.Mvvm.Messaging;
 using Com.Example.Inforwafwrapper.Inforwafwrapperbinding;
 using Com.Inforrsd.Braintree443library;
 using TalteNor.ViewModel;
-using ServiceProvider = SolleVia.Mobile.Data.ServiceProvider;
-using BraintreeService = TalteNor.Services.TalteNor.Services.BraintreeService;
+using ServiceProvider = TalteNor.ServiceProvider;
 using IBrainTreePay = SolleVia.Mobile.Data.IBrainTreePay;
 using Newtonsoft.Json;
 using TalteNor.CheetahLoyalty.Model;
-using TalteNor.Models;
-using TalteNor.Extensions;
 using TalteNor.Interfaces;
 using TalteNor.Helpers;
 
@@ -149,7 +145,7 @@ namespace TalteNor.Droid
                     var setting = ServiceProvider.GetService<SettingsViewModel>();
                     var authVm = ServiceProvider.GetService<AuthenticationViewModel>();
                     var authentiactionViewModel = ServiceProvider.GetService<AuthenticationViewModel>();
-                    var cSrv = ServiceProvider.GetService<Services.TalteNor.Services.CheetahService>();
+                    var cSrv = ServiceProvider.GetService<global::TalteNor.Services.TalteNor.Services.CheetahService>();
                     // Auto-login runs only when saved credentials exist and the user is not signed
                     // in yet.
                     if (authVm != null && !authVm.IsAuthenticated && setting != null && setting.AutoLogin
@@ -322,7 +318,7 @@ namespace TalteNor.Droid
                     {
                         // The nonce and collected device data go to the server for the order held
                         // on the service, not the order argument.
-                        var paymentResult = await SolleVia.Mobile.Data.ServiceProvider.GetService<SolleVia.Mobile.Data.IDataSource>().MakeApplePayPayment(_brainTreePayAndroid.CurrentOrder.nlOutletCode,
+                        var paymentResult = await ServiceProvider.GetService<SolleVia.Mobile.Data.IDataSource>().MakeApplePayPayment(_brainTreePayAndroid.CurrentOrder.nlOutletCode,
                         _brainTreePayAndroid.CurrentOrder.nlOrderNumber, _brainTreePayAndroid.CurrentOrder.dTradingDate, e.Response, _deviceData);
 
                         // A server status of 0 counts as success; any other status is reported as
@@ -619,7 +615,17 @@ namespace TalteNor.Droid
                         });
                     }
 
-                    (Platform.CurrentActivity as MainActivity)?.OnBackPressed();
+                    // Disabled for the call: the activity's back press goes to the enabled callback
+                    // added last, which would be this one again.
+                    Enabled = false;
+                    try
+                    {
+                        (Platform.CurrentActivity as MainActivity)?.OnBackPressed();
+                    }
+                    finally
+                    {
+                        Enabled = true;
+                    }
                 }
                 catch (System.Exception e)
                 {

@@ -8,7 +8,6 @@ using Microsoft.Maui.LifecycleEvents;
 
 using Mopups.Hosting;
 
-using TalteNor.Data;
 using TalteNor.Droid.Services;
 using TalteNor.Interfaces;
 using TalteNor.ViewModel.Interfaces;
@@ -37,6 +36,8 @@ public static class MauiProgramExtensions
             mauiAppBuilder.Services.AddSingleton<IRating, RatingService>();
             mauiAppBuilder.Services.AddSingleton<IDeviceHelper, DeviceHelperService>();
             mauiAppBuilder.Services.AddSingleton<IHelpInfo, HelpService>();
+            // Beacons through AltBeacon's BeaconManager, which needs the application's context.
+            mauiAppBuilder.Services.AddSingleton<IBeaconInformation>(o => new AndroidAltBeacons(MauiApplication.Current));
             // Every WebView uses AutoSizingWebViewHandler instead of the default handler.
             mauiAppBuilder.ConfigureMauiHandlers(handlers => handlers.AddHandler(typeof(Microsoft.Maui.Controls.WebView), typeof(AutoSizingWebViewHandler)));
         return mauiAppBuilder;

@@ -7,7 +7,6 @@ using TalteNor.Services.TalteNor.Services;
 using System;
 using System.IO;
 using System.Text;
-using BrasaTix.Mobile.Helpers;
 using ApplicationContext = Android.App.Application;
 
 namespace TalteNor.Droid.Services;
