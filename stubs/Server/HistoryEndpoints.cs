@@ -100,7 +100,7 @@ public static class HistoryEndpoints
             dPickupDateTime = o.dPickupDateTime, nlMobileOrderType = o.nlMobileOrderType,
             Outlet = StoreEndpoints.Outlet(s.Store(o.nlOutletCode))
         };
-        var packageGroups = record.Items.Where(i => i.nlParentOrderItemNumber != null && i.nlPackageGroup != null)
+        var packageGroups = record.Items.Where(i => i.nlParentOrderItemNumber > 0 && i.nlPackageGroup != null)
             .GroupBy(i => i.nlParentOrderItemNumber.Value).ToDictionary(g => g.Key, g => g.Select(i => i.nlPackageGroup).Distinct().Count());
         foreach (var i in record.Items)
         {
@@ -134,9 +134,10 @@ public static class HistoryEndpoints
         text.AppendLine(new string('-', 36));
         foreach (var i in record.Items)
         {
-            var indent = i.nlParentOrderItemNumber == null ? "" : "   ";
+            var indent = i.nlParentOrderItemNumber > 0 ? "   " : "";
             var price = i.ncSalesTotal is decimal p && p != 0 ? p.ToString("0.00") : "";
-            text.AppendLine($"{indent}{i.nsSalesQuantity,2:0} {i.tCellDescription}".PadRight(28) + price.PadLeft(8));
+            var adverb = i.nlAdverbNumber > 0 ? i.tAdverbDescription + " " : "";
+            text.AppendLine($"{indent}{i.nsSalesQuantity,2:0} {adverb}{i.tCellDescription}".PadRight(28) + price.PadLeft(8));
         }
         text.AppendLine(new string('-', 36));
         void Total(string label, decimal? value) => text.AppendLine(label.PadRight(28) + (value ?? 0).ToString("0.00").PadLeft(8));

@@ -18,12 +18,9 @@ public static class LoyaltyEndpoints
             var key = ServerState.MemberKey(u) ?? throw ApiException.Bad("A loyalty member needs an e-mail address.");
             if (s.Members.ContainsKey(key))
                 throw ApiException.Bad($"{key} is already a loyalty member.");
-            var n = s.NextMemberNumber();
-            s.Members[key] = new MemberRecord
-            {
-                User = u, MemberId = $"TN{n:000000}", CardId = $"7000{n:00000000}", BirthDate = q.DateOrNull("dateOfBirth"),
-                MemberSince = DateTime.UtcNow, StoreId = q.Int("storeId", 0), DeviceInfo = q.Str("deviceInfo"), AppVersion = q.Str("appVersion")
-            };
+            var m = s.AddMember(u, q.DateOrNull("dateOfBirth"), q.Int("storeId", 0));
+            m.DeviceInfo = q.Str("deviceInfo");
+            m.AppVersion = q.Str("appVersion");
             return true;
         });
 

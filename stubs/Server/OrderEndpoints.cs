@@ -1,6 +1,6 @@
-// Stands in for the restaurant's ordering server: the open order. Creating it, adding and removing items,
-// totals, order details, coupons, rewards, preparation time, the fraud check, payment through the billing
-// stand-in and closing.
+// Stands in for the restaurant's ordering server: the open order. Creating it, finding it again, adding and
+// removing items, totals, order details, coupons, rewards, preparation time, the fraud check, payment through
+// the billing stand-in and closing.
 using SolleVia.Mobile.Data.Model;
 
 namespace TalteNor.Server;
@@ -41,10 +41,22 @@ public static class OrderEndpoints
             return Answer(record);
         });
 
+        // The open order; none once it is closed, deleted or gone with a restart (the app then forgets it).
         app.Get("talteNor/Data/GetOrder", q =>
         {
-            var record = s.Order(q.Int("outletCode"), q.Int("orderNumber"));
-            return record.Closed ? new List<OpenOrder>() : Answer(record);
+            var outlet = q.Int("outletCode");
+            return s.Orders.TryGetValue(q.Int("orderNumber"), out var record) && record.Order.nlOutletCode == outlet && !record.Closed
+                ? Answer(record) : new List<OpenOrder>();
+        });
+
+        // The user's open orders of that trading day at the store, the latest first.
+        app.Get("talteNor/Data/GetPreviousOrder", q =>
+        {
+            var user = q.Guid("userId") ?? throw ApiException.Bad("The parameter userId is not a user id.");
+            var outlet = q.Int("outletCode");
+            var day = q.Date("tradingDate").Date;
+            return s.Orders.Values.Where(o => !o.Closed && o.Order.nlOnlineID == user && o.Order.nlOutletCode == outlet && o.Order.dTradingDate == day)
+                .OrderByDescending(o => o.Order.nlOrderNumber).SelectMany(Answer).ToList();
         });
 
         app.Get("talteNor/Data/GetTotalOrder", q => Answer(Open(q)));
@@ -79,7 +91,8 @@ public static class OrderEndpoints
             return s.Orders.Remove(record.Order.nlOrderNumber);
         });
 
-        // The order's details as the app last set them; its lines stay as the server has them.
+        // The order's details as the app last set them; its lines stay as the server has them. A pickup
+        // reservation is kept, moved to the pickup time sent (if that slot is free) and marked expired as sent.
         app.Post<OpenOrder>("talteNor/Data/SaveOpenOrder", (q, o) =>
         {
             var record = s.OpenOrder(o.nlOutletCode, o.nlOrderNumber);
@@ -100,6 +113,15 @@ public static class OrderEndpoints
             order.tLocationId = o.tLocationId;
             order.nlTableNumber = o.nlTableNumber ?? order.nlTableNumber;
             order.nlOnlineID = o.nlOnlineID ?? order.nlOnlineID;
+            order.nbClosedDestination = o.nbClosedDestination ?? order.nbClosedDestination;
+            if (o.OnlineReservation is { } sent && (order.OnlineReservation != null || store.Store.lCapacityManagement))
+            {
+                if (order.OnlineReservation is { } held &&
+                    StoreEndpoints.RoundUp(ServerState.ToLocal(store, sent.dPickupDateTime)) == ServerState.ToLocal(store, held.dPickupDateTime))
+                    held.lExpired = sent.lExpired;
+                else
+                    Ordering.Reserve(s, store, record, sent.dPickupDateTime, sent.lExpired);
+            }
             return Answer(record)[0];
         });
 

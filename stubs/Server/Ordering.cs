@@ -31,8 +31,11 @@ public static class Ordering
         return record;
     }
 
-    /// <summary>Holds a quarter-hour pickup slot for the order, if the store is open then and the slot is not full.</summary>
-    public static void Reserve(ServerState s, SeedStore store, OrderRecord record, DateTime pickup)
+    /// <summary>
+    /// Holds a quarter-hour pickup slot for the order, if the store is open then and the slot is not full.
+    /// The order's pickup time is store time; the reservation's times are UTC, as the app reads and sends them.
+    /// </summary>
+    public static void Reserve(ServerState s, SeedStore store, OrderRecord record, DateTime pickup, bool expired = false)
     {
         var local = StoreEndpoints.RoundUp(ServerState.ToLocal(store, pickup));
         if (!StoreEndpoints.IsOpen(store, local))
@@ -46,7 +49,7 @@ public static class Ordering
         order.OnlineReservation = new Online_NextNumber_Reservations
         {
             nlOutletCode = order.nlOutletCode, dTradingDate = order.dTradingDate, nlOrderNumber = order.nlOrderNumber,
-            dPickupDateTime = local, dExpirationDateTime = ServerState.LocalNow(store).AddMinutes(15)
+            dPickupDateTime = ServerState.ToUtc(store, local), dExpirationDateTime = DateTime.UtcNow.AddMinutes(15), lExpired = expired
         };
     }
 
@@ -117,7 +120,8 @@ public static class Ordering
         }
 
         var line = NewLine(s, record, plu, info.Quantity, description, unit * info.Quantity);
-        line.nlParentOrderItemNumber = parent?.nlOrderItemNumber;
+        // The app takes a parent number of 0 as a top-level line.
+        line.nlParentOrderItemNumber = parent?.nlOrderItemNumber ?? 0;
         line.lPackageHeader = s.Seed.Packages.ContainsKey(plu);
         line.nlPackageGroup = info.AssociatedGroupCode > 0 ? info.AssociatedGroupCode : null;
         line.tModifierMask = info.ModifierMask ?? "";
@@ -178,7 +182,10 @@ public static class Ordering
         return mask.Select((digit, i) => (modifiers[i].ModifyingCode, digit - '0'));
     }
 
-    /// <summary>Lines under the item for each modifier that differs from the item's default; extras are charged.</summary>
+    /// <summary>
+    /// Lines under the item for each modifier that differs from the item's default; extras are charged. The line's
+    /// description is the modifier's name and its adverb (NO, ADD...) is apart, as the app puts the two together.
+    /// </summary>
     private static void AddModifierLines(ServerState s, OrderRecord record, OpenOrderItem header, IEnumerable<(int Code, int Quantity)> wanted)
     {
         var defaults = Defaults(s, header.nlSalesItem ?? 0);
@@ -194,7 +201,7 @@ public static class Ordering
             var modifier = s.Item(code);
             var (adverb, word) = quantity == 0 ? (2, "NO") : quantity < standard ? (4, "LESS") : standard == 0 ? (1, "ADD") : (3, "EXTRA");
             var price = quantity > standard ? modifier.Price * (quantity - standard) * (decimal)(header.nsSalesQuantity ?? 1) : 0;
-            var line = NewLine(s, record, code, quantity, $"{word} {modifier.Description}", price);
+            var line = NewLine(s, record, code, quantity, modifier.Description, price);
             line.nlParentOrderItemNumber = header.nlOrderItemNumber;
             line.nlAdverbNumber = adverb;
             line.tAdverbDescription = word;

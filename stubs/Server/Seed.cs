@@ -127,6 +127,17 @@ public class SeedLoyalty
     public List<SeedOffer> Offers { get; set; } = new();
     public List<Challenge> Challenges { get; set; } = new();
     public List<ChallengeCategory> ChallengeCategories { get; set; } = new();
+    /// <summary>Seed users who are loyalty members already, with the points they have.</summary>
+    public List<SeedMember> Members { get; set; } = new();
+}
+
+public class SeedMember
+{
+    /// <summary>The seed user's e-mail address (the loyalty paths key members on it).</summary>
+    public string Email { get; set; }
+    public DateTime? BirthDate { get; set; }
+    public int StoreId { get; set; }
+    public int PointsEarned { get; set; }
 }
 
 public class SeedOffer

@@ -35,6 +35,11 @@ public class ServerState
         foreach (var u in seed.Users)
             AddUser(u.User, u.Password);
         Favorites = seed.Favorites.ToList();
+        foreach (var m in seed.Loyalty.Members)
+        {
+            var user = FindUser(m.Email)?.User ?? throw new InvalidDataException($"The seed's loyalty member {m.Email} is not a seed user.");
+            AddMember(user, m.BirthDate, m.StoreId).PointsEarned = m.PointsEarned;
+        }
     }
 
     public int NextOrderNumber() => _nextOrderNumber++;
@@ -90,6 +95,10 @@ public class ServerState
         time.Kind == DateTimeKind.Unspecified ? time
             : DateTime.SpecifyKind(TimeZoneInfo.ConvertTimeFromUtc(time.ToUniversalTime(), Zone(store)), DateTimeKind.Unspecified);
 
+    /// <summary>A time on the store's wall clock as UTC.</summary>
+    public static DateTime ToUtc(SeedStore store, DateTime local) =>
+        DateTime.SpecifyKind(local - Zone(store).GetUtcOffset(local), DateTimeKind.Utc);
+
     // ---- catalogue ----
 
     public SeedItem Item(int plu) =>
@@ -128,6 +137,15 @@ public class ServerState
     {
         var key = MemberKey(user);
         return key != null && Members.TryGetValue(key, out var m) ? m : null;
+    }
+
+    public MemberRecord AddMember(TalteNorUser user, DateTime? birthDate, int storeId)
+    {
+        var n = NextMemberNumber();
+        return Members[MemberKey(user)] = new MemberRecord
+        {
+            User = user, MemberId = $"TN{n:000000}", CardId = $"7000{n:00000000}", BirthDate = birthDate, MemberSince = DateTime.UtcNow, StoreId = storeId
+        };
     }
 
     public MemberRecord RequireMember(TalteNorUser user) =>

@@ -173,8 +173,8 @@ public static class StoreEndpoints
         return new DateTime((t.Ticks + quarter - 1) / quarter * quarter, t.Kind);
     }
 
-    /// <summary>Pickup times reserved at a store by orders other than the one asking.</summary>
+    /// <summary>Pickup times (store time) reserved at a store by orders other than the one asking.</summary>
     public static IEnumerable<DateTime> Reservations(ServerState s, int outletCode, int exceptOrder) =>
         s.Orders.Values.Where(o => o.Order.nlOutletCode == outletCode && o.Order.nlOrderNumber != exceptOrder && o.Order.OnlineReservation != null)
-            .Select(o => o.Order.OnlineReservation.dPickupDateTime);
+            .Select(o => ServerState.ToLocal(s.Store(outletCode), o.Order.OnlineReservation.dPickupDateTime));
 }

@@ -7,7 +7,7 @@ namespace TalteNor.Tests.DataLayer;
 [Collection("ordering server")]
 public class FavouriteAndAddressTests(ServerFixture server)
 {
-    /// <summary>The seed's demo user, who has three favourites.</summary>
+    /// <summary>The seed's demo user, who has four favourites.</summary>
     private static readonly Guid Demo = Guid.Parse("6f1c2b1e-3d4a-4c8e-9b7a-2a5e8d9c1f01");
 
     [Fact]
@@ -16,11 +16,11 @@ public class FavouriteAndAddressTests(ServerFixture server)
         var data = server.Data();
         var page = new PagingInformation { StartIndex = 0, PageSize = 10 };
         Assert.Equal(new[] { 101, 102 }, (await data.LoadFavoriteHeader(Demo)).Results.Select(s => s.OutletCode));
-        Assert.Equal(new[] { 2, 1 }, (await data.LoadHistoryFavorites(Demo, 101, page)).Results.Select(f => f.nlFavoriteCode));
+        Assert.Equal(new[] { 4, 2, 1 }, (await data.LoadHistoryFavorites(Demo, 101, page)).Results.Select(f => f.nlFavoriteCode));
 
         Assert.True((await data.DeleteFavorite(1, Demo)).Result);
         Assert.False((await data.DeleteFavorite(1, Demo)).Result);
-        Assert.Equal(new[] { 2 }, (await data.LoadHistoryFavorites(Demo, 101, page)).Results.Select(f => f.nlFavoriteCode));
+        Assert.Equal(new[] { 4, 2 }, (await data.LoadHistoryFavorites(Demo, 101, page)).Results.Select(f => f.nlFavoriteCode));
     }
 
     [Fact]

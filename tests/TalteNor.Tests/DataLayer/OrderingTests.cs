@@ -15,8 +15,8 @@ public class OrderingTests(ServerFixture server)
         // One digit per modifier as the app sends them: lettuce, tomato, onion, pickles, bacon, cheese;
         // ketchup, mayo, BBQ sauce.
         await Steps.Add(data, order, 1002, modifierMask: "110111100");
-        var burger = order.OpenOrderItems.Single(i => i.nlParentOrderItemNumber == null);
-        Assert.Equal(new[] { "NO Onion", "ADD Bacon" }, burger.ChildItems.Select(c => c.tCellDescription));
+        var burger = order.OpenOrderItems.Single(i => i.nlParentOrderItemNumber == 0);
+        Assert.Equal(new[] { ("NO", "Onion"), ("ADD", "Bacon") }, burger.ChildItems.Select(c => (c.tAdverbDescription, c.tCellDescription)));
         var fries = await data.NewOrderItem(order, new NewOrderItemInfo { ItemType = 51, ItemCode = 20, WebProductCode = 20, ProductModifierCode = 202, Quantity = 2 });
         Assert.Equal(4.58m, fries.Results.Single(i => i.tCellDescription == "Medium Fries").ncSalesTotal);
 
@@ -32,6 +32,19 @@ public class OrderingTests(ServerFixture server)
 
         var removed = (await data.RemoveItem(burger)).Results.Single();
         Assert.Equal(new[] { "Medium Fries" }, removed.OpenOrderItems.Select(i => i.tCellDescription));
+    }
+
+    [Fact]
+    public async Task The_users_open_order_is_found_again_until_it_is_deleted()
+    {
+        var data = server.Data();
+        var user = await Steps.SignedInUser(server, "again@example.com");
+        var order = await Steps.NewOrder(data, 101, user);
+        Assert.Equal(order.nlOrderNumber, (await data.LoadPreviousOrder(user.OnlineID, 101, order.dTradingDate)).Results.Single().nlOrderNumber);
+
+        Assert.True((await data.DeleteOpenOrder(order, false)).Result);
+        Assert.Empty((await data.LoadOrder(order.nlOrderNumber, 101, order.dTradingDate, true)).Results);
+        Assert.Empty((await data.LoadPreviousOrder(user.OnlineID, 101, order.dTradingDate)).Results);
     }
 
     [Fact]
