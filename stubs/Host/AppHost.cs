@@ -68,8 +68,14 @@ public sealed class AppHost : IDisposable
 
 	public MauiWindow Window => window ?? throw new InvalidOperationException("The window is not made yet.");
 
-	/// <summary>Makes the app's window (HostWindow.Create).</summary>
-	public MauiWindow CreateWindow(IPlatformApplication application) => window = HostWindow.Create(application, dialogs);
+	/// <summary>Makes the app's window (HostWindow.Create) and lays it out (HostLayout).</summary>
+	public MauiWindow CreateWindow(IPlatformApplication application)
+	{
+		window = HostWindow.Create(application, dialogs);
+		dispatcher.AfterWork = () => HostLayout.Layout(Window);
+		HostLayout.Layout(window);
+		return window;
+	}
 
 	/// <summary>The activity was created and is resumed: it gets the keys, and the window is activated.</summary>
 	public void Resume(ComponentActivity activity)
@@ -108,6 +114,7 @@ public sealed class AppHost : IDisposable
 	void Render()
 	{
 		ReportStartedActivities();
+		HostLayout.Layout(Window);
 		screen.Render(Window, dialogs, Notifications());
 	}
 

@@ -52,22 +52,32 @@ public sealed class HostDispatcher : IDispatcher
 
 	public IDispatcherTimer CreateTimer() => new HostDispatcherTimer(this);
 
+	/// <summary>What the UI thread does after a batch of work, before the next (the window's layout).</summary>
+	public Action? AfterWork { get; set; }
+
 	/// <summary>
-	/// Runs the work queued so far, on the UI thread. Returns whether any ran. An exception that
-	/// escapes a piece of work is printed, and the loop goes on.
+	/// Runs the work queued so far, on the UI thread, then AfterWork. Returns whether any ran. An
+	/// exception that escapes a piece of work is printed, and the loop goes on.
 	/// </summary>
 	public bool RunPending()
 	{
 		var ran = false;
 		while (work.TryDequeue(out var action)) {
 			ran = true;
-			try {
-				action();
-			} catch (Exception e) {
-				Console.Error.WriteLine($"[host] unhandled exception on the UI thread: {e}");
-			}
+			Run(action);
 		}
+		if (ran && AfterWork != null)
+			Run(AfterWork);
 		return ran;
+	}
+
+	static void Run(Action action)
+	{
+		try {
+			action();
+		} catch (Exception e) {
+			Console.Error.WriteLine($"[host] unhandled exception on the UI thread: {e}");
+		}
 	}
 
 	/// <summary>Waits until work is queued or Wake is called, at most the given time.</summary>
