@@ -466,11 +466,11 @@ namespace TalteNor.ViewModel
 						}
 					}
 
-					// Each group must total exactly its minimum selections. The first group that
-					// does not match opens that group for editing with IsAutomated set, so
-					// UpdateCmd later calls AddItem again. No order lines are written until every
-					// group matches.
-					if (pItem.SelectedItems.Sum(q => q.Quantity) != g.niMinimumSelections)
+					// Each group must total at least its minimum selections (the selection page
+					// allows up to the maximum). The first group short of it opens that group for
+					// editing with IsAutomated set, so UpdateCmd later calls AddItem again. No
+					// order lines are written until every group has its minimum.
+					if (pItem.SelectedItems.Sum(q => q.Quantity) < g.niMinimumSelections)
 					{
 						IsAutomated = true;
 						SelectedGroup = g;

@@ -163,9 +163,9 @@ public class LocationViewModel : MobileViewModelBase
             IsBusy = true;
             if (cmd.PromptToClearCurrentOrder)
             {
-                // Compares store objects by reference, and asks only when an order exists, so a
-                // first selection or a store with no open order clears nothing.
-                if (ServiceProvider.GetService<OrderViewModel>()!.CurrentStore != null && SelectedStore != ServiceProvider.GetService<OrderViewModel>()!.CurrentStore && ServiceProvider.GetService<OrderViewModel>()!.CurrentOrder != null)
+                // Compares the stores' outlets (the list is loaded afresh each time), and asks only
+                // when an order exists, so a first selection or a store with no open order clears nothing.
+                if (ServiceProvider.GetService<OrderViewModel>()!.CurrentStore != null && SelectedStore.OutletCode != ServiceProvider.GetService<OrderViewModel>()!.CurrentStore.OutletCode && ServiceProvider.GetService<OrderViewModel>()!.CurrentOrder != null)
                 {
                     if (!await ServiceProvider.GetService<IDialog>()!.ShowDialog("Changing Restaurant", "Changing your Restaurant will clear your current Sack, are you sure you wish to continue ?", true))
                     {

@@ -119,29 +119,33 @@ public sealed class AppFixture : IAsyncLifetime
         return command;
     });
 
-    /// <summary>The number of the first element on the screen whose line holds <paramref name="text"/>.</summary>
-    public int Number(string text, string screen = null)
+    /// <summary>
+    /// The number of the first element on the screen whose line holds <paramref name="text"/> (after the
+    /// first line that holds <paramref name="after"/>, when given).
+    /// </summary>
+    public int Number(string text, string after = null, string screen = null)
     {
         screen ??= Screen();
-        foreach (var line in screen.Split('\n')) {
+        var lines = screen.Split('\n').SkipWhile(l => after != null && !l.Contains(after, StringComparison.OrdinalIgnoreCase));
+        foreach (var line in lines) {
             var m = Regex.Match(line, @"^\s*\[(\d+)\]");
             if (m.Success && line.Contains(text, StringComparison.OrdinalIgnoreCase))
                 return int.Parse(m.Groups[1].Value);
         }
-        throw new InvalidOperationException($"nothing to act on shows \"{text}\" on the screen:\n{screen}");
+        throw new InvalidOperationException($"nothing to act on shows \"{text}\"{(after != null ? $" after \"{after}\"" : "")} on the screen:\n{screen}");
     }
 
-    /// <summary>Taps the element whose line holds <paramref name="text"/>; returns the screen after.</summary>
-    public string Tap(string text)
+    /// <summary>Taps the element whose line holds <paramref name="text"/> (see Number); returns the screen after.</summary>
+    public string Tap(string text, string after = null)
     {
-        Command($"tap {Number(text)}");
+        Command($"tap {Number(text, after)}");
         return Screen();
     }
 
-    /// <summary>Types into the text field whose line holds <paramref name="field"/>.</summary>
-    public string Type(string field, string value)
+    /// <summary>Types into the text field whose line holds <paramref name="field"/> (see Number).</summary>
+    public string Type(string field, string value, string after = null)
     {
-        Command($"type {Number(field)} {value}");
+        Command($"type {Number(field, after)} {value}");
         return Screen();
     }
 

@@ -1,0 +1,41 @@
+using TalteNor.ViewModel;
+using Xunit;
+
+namespace TalteNor.Tests.App;
+
+[Collection("app")]
+public class ComboTests
+{
+    readonly AppFixture app;
+
+    public ComboTests(AppFixture app)
+    {
+        this.app = app;
+    }
+
+    [Fact]
+    public void AComboIsOrderedWithItsGroupChoices()
+    {
+        app.ChooseStore(AppSteps.Evanston);
+        app.Tap("Burgers");
+        app.Tap("Burger Combo");
+        app.WaitFor(s => s.Contains("=== ComboPage ==="));
+
+        // Another drink than the default, and the optional dessert (it adds its price).
+        app.Tap("CHANGE", after: "Choose your drink");
+        app.Tap("+", after: "Medium Iced Tea");
+        app.Tap("CONTINUE");
+        app.Tap("DONE");
+        app.Tap("CHANGE", after: "Add a dessert");
+        app.Tap("+", after: "Apple Pie");
+        app.Tap("CONTINUE");
+        app.Tap("DONE");
+        app.WaitFor(s => s.Contains("=== ComboPage ==="));
+        app.Tap("ADD TO ORDER");
+        app.WaitFor(s => s.Contains("=== MenuItemPage ==="));
+
+        var combo = app.Service<OrderViewModel>().CurrentOrder.OpenOrderItems.Last(i => i.tCellDescription == "Burger Combo");
+        Assert.Equal(new[] { "Classic Burger", "Medium Fries", "Medium Iced Tea", "Apple Pie" }, combo.ChildItems.Select(i => i.tCellDescription));
+        Assert.Equal(8.99m + 1.99m, combo.ncNetTotal + combo.ChildItems.Sum(i => i.ncNetTotal));
+    }
+}

@@ -1,0 +1,43 @@
+using SolleVia.Mobile.Data;
+using TalteNor.ViewModel;
+using Xunit;
+
+namespace TalteNor.Tests.App;
+
+[Collection("app")]
+public class OrderingTests
+{
+    readonly AppFixture app;
+
+    public OrderingTests(AppFixture app)
+    {
+        this.app = app;
+    }
+
+    [Fact]
+    public async Task AnItemWithAModifierChangeIsAddedAtTheServersPrice()
+    {
+        app.ChooseStore(AppSteps.Evanston);
+        app.Tap("Burgers");
+        app.WaitFor(s => s.Contains("Classic Burger"));
+        app.Tap("Classic Burger");
+        app.WaitFor(s => s.Contains("ADD TO ORDER"));
+        app.Tap("+", after: "Bacon");
+        app.Tap("ADD TO ORDER");
+        app.WaitFor(s => s.Contains("=== MenuItemPage ==="));
+
+        var order = app.Service<OrderViewModel>().CurrentOrder;
+        var burger = order.OpenOrderItems.Last(i => i.tCellDescription == "Classic Burger");
+        Assert.Equal(5.49m, burger.ncNetTotal);
+        var bacon = Assert.Single(burger.ChildItems);
+        Assert.Contains("Bacon", bacon.tCellDescription);
+        Assert.Equal(1.25m, bacon.ncNetTotal);
+
+        var server = await new HttpDataSourceAsync(app.Url, new DataLayer.ServerFixture.Online()).TotalOrder(order.nlOutletCode, order.nlOrderNumber, order.dTradingDate);
+        var totals = server.Results.Single();
+        var vm = app.Service<OrderViewModel>();
+        Assert.Equal(totals.ncNetTotal, vm.SubTotal);
+        Assert.Equal(totals.ncGrossTotal, vm.GrossTotal);
+        Assert.Contains($"TOTAL\n      ${totals.ncGrossTotal:0.00}", app.OpenOrder());
+    }
+}

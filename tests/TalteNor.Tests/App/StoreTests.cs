@@ -1,0 +1,37 @@
+using TalteNor.ViewModel;
+using Xunit;
+
+namespace TalteNor.Tests.App;
+
+[Collection("app")]
+public class StoreTests
+{
+    readonly AppFixture app;
+
+    public StoreTests(AppFixture app)
+    {
+        this.app = app;
+    }
+
+    [Fact]
+    public void LocationPageListsTheNearestStoresAndSelectingOneOpensItsMenu()
+    {
+        app.Home();
+        app.Tap("Location Finder");
+        var screen = app.WaitFor(s => s.Contains("SELECT CASTLE"));
+
+        // Nearest first from the configured point in Chicago: State Street, Evanston, Milwaukee.
+        var stateStreet = screen.IndexOf("120 N State St");
+        var evanston = screen.IndexOf("1630 Sherman Ave");
+        var milwaukee = screen.IndexOf("310 E Wells St");
+        Assert.True(stateStreet >= 0 && stateStreet < evanston && evanston < milwaukee, screen);
+
+        app.Tap("SELECT CASTLE", after: "1630 Sherman Ave");
+        screen = app.WaitFor(s => s.Contains("=== MenuPage ==="));
+
+        Assert.Equal(102, app.Service<OrderViewModel>().CurrentStore.OutletCode);
+        // Evanston's own menu joins the chain's.
+        Assert.Contains("Breakfast", screen);
+        Assert.Contains("Burgers", screen);
+    }
+}
