@@ -277,8 +277,9 @@ public static class OrderEndpoints
             return response;
         });
 
-        // Closing without a payment is paying at the store.
-        app.Get("talteNor/Data/GetCloseOrder", q => Ordering.Close(s, Open(q), null));
+        // Closing without a payment is paying at the store. The answer is the app's close status:
+        // 0, the order went to the store (1 and 2 say it failed to, -1 that the check was not closed).
+        app.Get("talteNor/Data/GetCloseOrder", q => { Ordering.Close(s, Open(q), null); return 0; });
     }
 
     private static bool InDates(SeedCoupon c, DateTime when) =>

@@ -285,7 +285,7 @@ public partial class CheckoutPaymentPage : MyBasePage, IDisposable
         {
             if (_vm is not null)
             {
-                _vm.IsBusy = true;
+                _vm.IsBusy = false;
             }
         }
     }

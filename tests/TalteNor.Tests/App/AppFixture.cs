@@ -156,7 +156,7 @@ public sealed class AppFixture : IAsyncLifetime
         string screen;
         while (!until(screen = Screen())) {
             if (DateTime.UtcNow > end)
-                throw new TimeoutException($"the screen did not come:\n{screen}");
+                throw new TimeoutException($"the screen did not come:\n{screen}\n{string.Join("\n", Reports())}");
             Thread.Sleep(200);
         }
         return screen;
@@ -188,6 +188,10 @@ public sealed class AppFixture : IAsyncLifetime
         }
         throw new InvalidOperationException($"could not go home:\n{Screen()}");
     }
+
+    /// <summary>The host's reports (unhandled exceptions, failed commands) among what was printed.</summary>
+    public IEnumerable<string> Reports() =>
+        Regex.Split(Logged(), @"\n(?=\S)").Where(l => l.StartsWith("[host]") || l.StartsWith("[device]"));
 
     /// <summary>What the host and the app printed so far.</summary>
     public string Logged()

@@ -15,10 +15,20 @@ public static class AppSteps
         app.Tap("Location Finder");
         app.WaitFor(s => s.Contains(address) && s.Contains("SELECT CASTLE"));
         app.Tap("SELECT CASTLE", after: address);
-        // Another store than the order's: the sack is cleared once the user agrees.
-        if (app.WaitFor(s => s.Contains("=== MenuPage ===") || s.Contains("Changing Restaurant")).Contains("Changing Restaurant"))
-            app.Tap("OK");
-        return app.WaitFor(s => s.Contains("=== MenuPage ==="));
+        return app.Through("=== MenuPage ===");
+    }
+
+    /// <summary>
+    /// Waits for the page, answering what the app asks on the way: the sack of another store is
+    /// cleared, a pickup slot is taken when offered, and a reward offered to a signed-in user is declined.
+    /// </summary>
+    public static string Through(this AppFixture app, string page)
+    {
+        var answers = new Dictionary<string, string> { ["Changing Restaurant"] = "OK", ["Choose Your Crave Time"] = "Yes", ["=== RewardPage ==="] = "NO THANKS" };
+        string screen;
+        while (!(screen = app.WaitFor(s => s.Contains(page) && !s.Contains("modal page") || answers.Keys.Any(s.Contains))).Contains(page) || screen.Contains("modal page"))
+            app.Tap(answers.First(a => screen.Contains(a.Key)).Value);
+        return screen;
     }
 
     /// <summary>Signs the demo user in through the login page (Faves asks for it), then goes home.</summary>
@@ -27,13 +37,23 @@ public static class AppSteps
         app.Home();
         if (app.Service<AuthenticationViewModel>().IsAuthenticated)
             return;
-        app.Tap("Faves");
+        app.Tap("Your favourite orders");
         app.WaitFor(s => s.Contains("=== LoginPage ==="));
         app.Type("entry", "demo@taltenor.example", after: "EMAIL ADDRESS");
         app.Type("entry", "demo1234", after: "PASSWORD");
         app.Tap("LOGIN");
         app.WaitFor(s => s.Contains("=== FavPage ==="));
         app.Home();
+    }
+
+    /// <summary>From the store's menu: a plain item added as it comes.</summary>
+    public static void AddItem(this AppFixture app, string menu, string item)
+    {
+        app.Tap(menu);
+        app.Tap(item);
+        app.WaitFor(s => s.Contains("ADD TO ORDER"));
+        app.Tap("ADD TO ORDER");
+        app.Through("=== MenuItemPage ===");
     }
 
     /// <summary>Opens the order flyout from the toolbar's sack.</summary>

@@ -15,10 +15,9 @@ public class StartTests
     [Fact]
     public void HomePageShowsTheServersHomeTiles()
     {
-        var screen = app.Home();
-        Assert.Contains("Order now", screen);
-        Assert.Contains("Faves", screen);
-        Assert.Contains("Order history", screen);
-        Assert.Contains("Rewards", screen);
+        app.Home();
+        // The page builds its tiles from the server's answer once it appears.
+        var tiles = new[] { "Order now", "Faves", "Order history", "Rewards" };
+        app.WaitFor(s => tiles.All(s.Contains));
     }
 }

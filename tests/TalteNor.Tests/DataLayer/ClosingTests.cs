@@ -15,7 +15,7 @@ public class ClosingTests(ServerFixture server)
         var order = await Steps.NewOrder(data, 101, user);
         await Steps.Add(data, order, 1001);
 
-        Assert.Equal(order.nlOrderNumber, (await data.CloseOrder(101, order.nlOrderNumber, order.dTradingDate)).Result);
+        Assert.Equal(0, (await data.CloseOrder(101, order.nlOrderNumber, order.dTradingDate)).Result);
 
         var closed = (await data.LoadClosedOrder(101, order.nlOrderNumber, order.dTradingDate)).Results.Single();
         Assert.Equal("Classic Burger", closed.ClosedOrderItems.Single().tSalesDescription);

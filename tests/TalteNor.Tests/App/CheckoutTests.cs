@@ -1,0 +1,74 @@
+using Com.Inforrsd.Braintree443library;
+using Microsoft.Extensions.DependencyInjection;
+using TalteNor.Server;
+using TalteNor.ViewModel;
+using Xunit;
+
+namespace TalteNor.Tests.App;
+
+[Collection("app")]
+public class CheckoutTests
+{
+    readonly AppFixture app;
+
+    public CheckoutTests(AppFixture app)
+    {
+        this.app = app;
+    }
+
+    [Fact]
+    public void AnUnpaidPaymentLeavesTheOrderOpenAndAPaidOneClosesItWithAReceipt()
+    {
+        app.SignIn();
+        app.ChooseStore(AppSteps.Evanston);
+        app.AddItem("Burgers", "Cheeseburger");
+        var order = app.Service<OrderViewModel>().CurrentOrder;
+        app.OpenOrder();
+        app.Tap("CHECKOUT");
+        app.WaitFor(s => s.Contains("=== CheckoutPage ===") && s.Contains("CONTINUE"));
+        app.Tap("CONTINUE");
+        app.Tap("OK", after: "Pickup Time");
+        app.WaitFor(s => s.Contains("PAY NOW"));
+
+        // The billing stand-in answers unpaid: the app says so and the order stays open.
+        var screen = app.Tap("PAY NOW");
+        Assert.Contains("Payment", app.WaitFor(s => s.Contains("dialog")));
+        app.Tap("OK");
+        Assert.Equal(order.nlOrderNumber, app.Service<OrderViewModel>().CurrentOrder.nlOrderNumber);
+        var orders = app.Server.Services.GetRequiredService<ServerState>();
+        Assert.False(orders.Order(order.nlOutletCode, order.nlOrderNumber).Closed);
+
+        app.Billing.TakePayments = true;
+        try {
+            BraintreeWrapper.PayNextForTest("test-nonce");
+            app.Tap("PAY NOW");
+            screen = app.WaitFor(s => s.Contains("=== ReceiptPage ==="));
+        } finally {
+            app.Billing.TakePayments = false;
+        }
+        Assert.Contains("Cheeseburger", screen);
+        Assert.True(orders.Order(order.nlOutletCode, order.nlOrderNumber).Closed);
+        Assert.Null(app.Service<OrderViewModel>().CurrentOrder);
+    }
+
+    [Fact]
+    public void ASmallOrderPaidAtTheStoreIsClosed()
+    {
+        // State Street takes cash for orders up to $5.
+        app.SignIn();
+        app.ChooseStore(AppSteps.StateStreet);
+        app.AddItem("Sides & Drinks", "Fries");
+        var order = app.Service<OrderViewModel>().CurrentOrder;
+        app.OpenOrder();
+        app.Tap("CHECKOUT");
+        app.WaitFor(s => s.Contains("=== CheckoutPage ===") && s.Contains("CONTINUE"));
+        app.Tap("CONTINUE");
+        app.Tap("OK", after: "Pickup Time");
+        app.WaitFor(s => s.Contains("PAY NOW"));
+        app.Tap("PAY AT");
+        var screen = app.WaitFor(s => s.Contains("=== ReceiptPage ==="));
+
+        Assert.Contains("Fries", screen);
+        Assert.True(app.Server.Services.GetRequiredService<ServerState>().Order(order.nlOutletCode, order.nlOrderNumber).Closed);
+    }
+}
