@@ -7,7 +7,7 @@ namespace Plugin.FirebasePushNotifications;
 
 public class NotificationPermissions : INotificationPermissions
 {
-    AuthorizationStatus status = AuthorizationStatus.NotDetermined;
+    AuthorizationStatus status = AuthorizationStatus.Authorized; // as the device's Essentials permissions: granted
 
     public Task<AuthorizationStatus> GetAuthorizationStatusAsync() => Task.FromResult(status);
 
