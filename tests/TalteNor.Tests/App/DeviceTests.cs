@@ -1,3 +1,8 @@
+using System.Collections.Concurrent;
+using System.Diagnostics;
+using Microsoft.AspNetCore.Http;
+using Microsoft.Maui.ApplicationModel;
+using SolleVia.Mobile.Data;
 using Xunit;
 
 namespace TalteNor.Tests.App;
@@ -21,5 +26,61 @@ public class DeviceTests
         var screen = app.WaitFor(s => s.Contains("notification:"));
         Assert.Contains("Castle deal", screen);
         Assert.Contains("Two for one today", screen);
+    }
+
+    [Fact]
+    public void TheServerGetsTheWafTokenWithTheAppsRequestsAndSettingsShowTheAppsVersion()
+    {
+        var tokens = new ConcurrentBag<string>();
+        using (new ServerRequests(c => tokens.Add(c.Request.Headers["x-aws-waf-token"].ToString()))) {
+            app.Home();
+            app.Tap("Location Finder");
+            app.WaitFor(s => s.Contains("SELECT CASTLE"));
+        }
+        Assert.NotEmpty(tokens);
+        Assert.All(tokens, t => Assert.False(string.IsNullOrEmpty(t)));
+        Assert.Contains(app.Service<IWafService>().GetToken(), tokens);
+
+        // The settings panel shows the help info's version (007's HelpService, from the package).
+        app.Home();
+        app.Tap("Slide out menu");
+        app.WaitFor(s => s.Contains("SETTINGS"));
+        var screen = app.Tap("SETTINGS");
+        Assert.Contains($"VERSION {AppInfo.Current.VersionString}", screen);
+    }
+
+    // The requests the ordering server stand-in begins, from ASP.NET Core's diagnostic events.
+    sealed class ServerRequests : IObserver<DiagnosticListener>, IObserver<KeyValuePair<string, object>>, IDisposable
+    {
+        readonly Action<HttpContext> seen;
+        readonly List<IDisposable> subscriptions = new();
+
+        public ServerRequests(Action<HttpContext> seen)
+        {
+            this.seen = seen;
+            subscriptions.Add(DiagnosticListener.AllListeners.Subscribe(this));
+        }
+
+        public void OnNext(DiagnosticListener listener)
+        {
+            if (listener.Name == "Microsoft.AspNetCore")
+                lock (subscriptions)
+                    subscriptions.Add(listener.Subscribe(this));
+        }
+
+        public void OnNext(KeyValuePair<string, object> e)
+        {
+            if (e.Key.EndsWith("HttpRequestIn.Start") && e.Value is HttpContext context)
+                seen(context);
+        }
+
+        public void Dispose()
+        {
+            lock (subscriptions)
+                subscriptions.ForEach(s => s.Dispose());
+        }
+
+        public void OnCompleted() { }
+        public void OnError(Exception error) { }
     }
 }

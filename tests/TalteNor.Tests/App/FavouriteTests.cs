@@ -1,6 +1,5 @@
 using Microsoft.Extensions.DependencyInjection;
 using TalteNor.Server;
-using TalteNor.ViewModel;
 using Xunit;
 
 namespace TalteNor.Tests.App;
