@@ -22,10 +22,12 @@ public class DeviceTests
     {
         app.Home();
         // The app (NotificationViewModel, MainActivity) posts a status-bar notification from the push data.
-        app.Command("notify {\"message\":\"Two for one today\",\"extra_json\":\"{\\\"Title\\\":\\\"Castle deal\\\",\\\"OfferId\\\":1}\"}");
+        app.Command("notify {\"message\":\"Two for one today\",\"extra_json\":\"{\\\"Title\\\":\\\"Castle deal\\\",\\\"OfferId\\\":701}\"}");
         var screen = app.WaitFor(s => s.Contains("notification:"));
-        Assert.Contains("Castle deal", screen);
-        Assert.Contains("Two for one today", screen);
+        Assert.Contains("notification: Castle deal — Two for one today", screen);
+
+        // Tapped, so later screens do not carry it (the offer it opens is the loyalty job's).
+        app.Tap("notification:");
     }
 
     [Fact]
