@@ -32,7 +32,7 @@ public class ComboTests
         app.Tap("DONE");
         app.WaitFor(s => s.Contains("=== ComboPage ==="));
         app.Tap("ADD TO ORDER");
-        app.WaitFor(s => s.Contains("=== MenuItemPage ==="));
+        app.Through("=== MenuItemPage ===");
 
         var combo = app.Service<OrderViewModel>().CurrentOrder.OpenOrderItems.Last(i => i.tCellDescription == "Burger Combo");
         Assert.Equal(new[] { "Classic Burger", "Medium Fries", "Medium Iced Tea", "Apple Pie" }, combo.ChildItems.Select(i => i.tCellDescription));

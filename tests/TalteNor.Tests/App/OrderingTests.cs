@@ -24,7 +24,7 @@ public class OrderingTests
         app.WaitFor(s => s.Contains("ADD TO ORDER"));
         app.Tap("+", after: "Bacon");
         app.Tap("ADD TO ORDER");
-        app.WaitFor(s => s.Contains("=== MenuItemPage ==="));
+        app.Through("=== MenuItemPage ===");
 
         var order = app.Service<OrderViewModel>().CurrentOrder;
         var burger = order.OpenOrderItems.Last(i => i.tCellDescription == "Classic Burger");

@@ -27,7 +27,7 @@ public class StoreTests
         Assert.True(stateStreet >= 0 && stateStreet < evanston && evanston < milwaukee, screen);
 
         app.Tap("SELECT CASTLE", after: "1630 Sherman Ave");
-        screen = app.WaitFor(s => s.Contains("=== MenuPage ==="));
+        screen = app.Through("=== MenuPage ===");
 
         Assert.Equal(102, app.Service<OrderViewModel>().CurrentStore.OutletCode);
         // Evanston's own menu joins the chain's.
