@@ -62,4 +62,53 @@ public static class AppSteps
         app.Tap("tap ▸ Grid", after: "Goto Sack");
         return app.WaitFor(s => s.Contains("YOUR ORDER"));
     }
+
+    /// <summary>From home: the user menu of the flyout.</summary>
+    public static string OpenUserMenu(this AppFixture app)
+    {
+        app.Home();
+        app.Tap("Slide out menu");
+        return app.WaitFor(s => s.Contains("SETTINGS"));
+    }
+
+    /// <summary>Signs out through the user menu when signed in; ends at home.</summary>
+    public static void SignOut(this AppFixture app)
+    {
+        if (!app.Service<AuthenticationViewModel>().IsAuthenticated)
+            return;
+        app.OpenUserMenu();
+        app.Tap("LOGOUT");
+        app.Tap("YES", after: "dialog");
+        app.WaitFor(s => !app.Service<AuthenticationViewModel>().IsAuthenticated);
+        app.Home();
+    }
+
+    /// <summary>Signed out: the login page from the user menu.</summary>
+    public static string OpenLogin(this AppFixture app)
+    {
+        app.OpenUserMenu();
+        app.Tap("LOGIN");
+        return app.WaitFor(s => s.Contains("=== LoginPage ==="));
+    }
+
+    /// <summary>Signs out, registers a new user through the login page's REGISTER and ends signed in as them, at home.</summary>
+    public static void Register(this AppFixture app, string email, string password, string first = "Robin", string last = "Roe")
+    {
+        app.SignOut();
+        app.OpenLogin();
+        app.Tap("REGISTER");
+        app.WaitFor(s => s.Contains("=== LoyaltySignUpPage ==="));
+        app.Type("entry", email, after: "EMAIL ADDRESS");
+        app.Type("entry", email, after: "CONFIRM EMAIL ADDRESS");
+        app.Type("entry", password, after: "PASSWORD");
+        app.Type("entry", password, after: "CONFIRM PASSWORD");
+        app.Tap("picker", after: "SECURITY QUESTION");
+        app.Tap("first pet");
+        app.Type("entry", "Rex", after: "SECURITY ANSWER");
+        app.Type("entry", first, after: "FIRST NAME");
+        app.Type("entry", last, after: "LAST NAME");
+        app.Tap("REGISTER", after: "REMEMBER LOGIN");
+        app.WaitFor(s => app.Service<AuthenticationViewModel>().IsAuthenticated && !s.Contains("LoyaltySignUpPage"));
+        app.Home();
+    }
 }

@@ -1,0 +1,56 @@
+using Microsoft.Extensions.DependencyInjection;
+using TalteNor.Server;
+using TalteNor.ViewModel;
+using Xunit;
+
+namespace TalteNor.Tests.App;
+
+[Collection("app")]
+public class AccountTests
+{
+    readonly AppFixture app;
+    readonly ServerState server;
+
+    public AccountTests(AppFixture app)
+    {
+        this.app = app;
+        server = app.Server.Services.GetRequiredService<ServerState>();
+    }
+
+    static string NewEmail() => $"u{Guid.NewGuid():N}"[..12] + "@example.com";
+
+    [Fact]
+    public void ANewUserRegistersAndIsSignedIn()
+    {
+        var email = NewEmail();
+        app.Register(email, "secret123", "Robin", "Roe");
+
+        Assert.Equal("Robin", server.FindUser(email).User.FirstName);
+        Assert.True(server.FindUser(email).CheckPassword("secret123"));
+        Assert.Contains("Robin Roe", app.OpenUserMenu());
+        app.SignOut();
+        app.SignIn();
+    }
+
+    [Fact]
+    public void AWrongPasswordIsRefusedAndSigningOutAndInAgainWorks()
+    {
+        app.SignIn();
+        app.SignOut();
+        Assert.Contains("LOGIN", app.OpenUserMenu());
+
+        app.OpenLogin();
+        app.Type("entry", "demo@taltenor.example", after: "EMAIL ADDRESS");
+        app.Type("entry", "wrong-password", after: "PASSWORD");
+        app.Tap("LOGIN", after: "REMEMBER LOGIN");
+        Assert.Contains("not correct", app.WaitFor(s => s.Contains("dialog")));
+        app.Tap("OK", after: "dialog");
+        Assert.False(app.Service<AuthenticationViewModel>().IsAuthenticated);
+        Assert.Contains("=== LoginPage ===", app.Screen());
+
+        app.Type("entry", "demo1234", after: "PASSWORD");
+        app.Tap("LOGIN", after: "REMEMBER LOGIN");
+        app.WaitFor(s => app.Service<AuthenticationViewModel>().IsAuthenticated);
+        Assert.Contains("Dana Demo", app.OpenUserMenu());
+    }
+}
