@@ -84,7 +84,7 @@ public static class MauiProgramExtensions
     /// </summary>
     public static MauiAppBuilder RegisterViewModels(this MauiAppBuilder mauiAppBuilder)
     {
-        mauiAppBuilder.Services.AddSingleton<AccountViewModel>();
+        mauiAppBuilder.Services.AddTransient<AccountViewModel>();
         mauiAppBuilder.Services.AddSingleton<AuthenticationViewModel>();
         mauiAppBuilder.Services.AddSingleton<BaseItemViewModel>();
         mauiAppBuilder.Services.AddSingleton<CheckoutViewModel>();

@@ -180,7 +180,7 @@ public sealed class TextScreen
 				Line(labelText);
 			return;
 		case Button button:
-			Act(button, button.SendClicked, $"[ {Name(button.Text, button.ImageSource)} ]");
+			Act(button, () => { button.SendPressed(); button.SendReleased(); button.SendClicked(); }, $"[ {Name(button.Text, button.ImageSource)} ]");
 			return;
 		case ImageButton imageButton:
 			Act(imageButton, imageButton.SendClicked, $"[ {Name(Semantic(imageButton), imageButton.Source)} ]");

@@ -277,11 +277,14 @@ namespace TalteNor.ViewModel
                     await cheetah.LogoutUser();
                 }
 
+                if (CurrentUser.Loyalty?.lAllowLoyalty == true)
+                {
                 var response = await cheetah.LoginUser(CurrentUser, outlet == null ? 0 : outlet.OutletCode, DeviceInfo.Current.Name ?? "", AppInfo.Current.VersionString);
                 if (response.HasError) { throw response.Error; }
 
                 var cheetahCurrent = await cheetah.UpdateUserProfile(CurrentUser);
                 if (cheetahCurrent.HasError) { throw cheetahCurrent.Error; }
+                }
 
                 IsBusy = false;
                 await ServiceProvider.GetService<IDialog>().ShowDialog("", "Account Information Saved");

@@ -53,4 +53,59 @@ public class AccountTests
         app.WaitFor(s => app.Service<AuthenticationViewModel>().IsAuthenticated);
         Assert.Contains("Dana Demo", app.OpenUserMenu());
     }
+
+    string OpenAccount()
+    {
+        app.OpenUserMenu();
+        app.Tap("SETTINGS");
+        app.Tap("EDIT ACCOUNT INFO");
+        return app.WaitFor(s => s.Contains("=== AccountPage ==="));
+    }
+
+    [Fact]
+    public void TheAccountPageSavesTheUsersDetailsAndChangesThePassword()
+    {
+        var email = NewEmail();
+        app.Register(email, "secret123");
+        OpenAccount();
+        app.Type("entry", "Roe Foods", after: "COMPANY");
+        app.Type("entry", "Evanston", after: "CITY");
+        app.Tap("SAVE");
+        Assert.Contains("Account Information Saved", app.WaitFor(s => s.Contains("dialog")));
+        app.Tap("OK", after: "dialog");
+        Assert.Equal(("Roe Foods", "Evanston"), (server.FindUser(email).User.Company, server.FindUser(email).User.City));
+
+        app.Type("entry", "secret123", after: "OLD PASSWORD");
+        app.Type("entry", "newsecret9", after: "NEW PASSWORD");
+        app.Tap("CHANGE PASSWORD", after: "NEW PASSWORD");
+        Assert.Contains("Password changed successfully", app.WaitFor(s => s.Contains("dialog")));
+        app.Tap("OK", after: "dialog");
+
+        app.SignOut();
+        app.OpenLogin();
+        app.Type("entry", email, after: "EMAIL ADDRESS");
+        app.Type("entry", "newsecret9", after: "PASSWORD");
+        app.Tap("LOGIN", after: "REMEMBER LOGIN");
+        app.WaitFor(s => app.Service<AuthenticationViewModel>().IsAuthenticated);
+        Assert.Equal(email, app.Service<AuthenticationViewModel>().CurrentUser.Name);
+        app.SignOut();
+        app.SignIn();
+    }
+
+    [Fact]
+    public void DeletingTheAccountRemovesTheUserAndSignsOut()
+    {
+        var email = NewEmail();
+        app.Register(email, "secret123");
+        OpenAccount();
+        app.Tap("DELETE ACCOUNT");
+        app.Type("entry", "secret123", after: "password");
+        app.Tap("OK");
+        app.WaitFor(s => s.Contains("Are you sure"));
+        app.Tap("OK", after: "Delete Account");
+        app.WaitFor(s => !app.Service<AuthenticationViewModel>().IsAuthenticated);
+
+        Assert.Null(server.FindUser(email));
+        app.SignIn();
+    }
 }
