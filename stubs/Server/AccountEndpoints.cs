@@ -38,6 +38,7 @@ public static class AccountEndpoints
             var user = s.FindUser(q.Str("userName"));
             if (user == null || !user.CheckPassword(q.Str("password")))
                 throw new ApiException(401, "The user name or password is not correct.");
+            user.User.Loyalty = new aspnetMembershipLoyalty { lAllowLoyalty = s.Member(user.User) != null };
             return user.User;
         });
 

@@ -44,6 +44,7 @@ namespace TalteNor.ViewModel
             // RegisterAll subscribes this instance to every IRecipient message type it implements;
             // Dispose must undo it with UnregisterAll.
             WeakReferenceMessenger.Default.RegisterAll(this);
+            if (authenticationViewModel.IsLoyaltyLoggedIn) Receive(new LoginLoyaltyChangedMessage(true));
             // The navigation commands can run only while IsBusy is false. Nothing here calls
             // NotifyCanExecuteChanged, so a bound control may not re-enable until the command
             // re-queries its state.

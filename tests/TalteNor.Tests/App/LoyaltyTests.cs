@@ -1,0 +1,46 @@
+using Microsoft.Extensions.DependencyInjection;
+using TalteNor.Server;
+using TalteNor.ViewModel;
+using Xunit;
+
+namespace TalteNor.Tests.App;
+
+[Collection("app")]
+public class LoyaltyTests
+{
+    readonly AppFixture app;
+
+    public LoyaltyTests(AppFixture app)
+    {
+        this.app = app;
+    }
+
+    [Fact]
+    public void TheRewardsPagesShowTheMembersPointsAndRewardsAndARewardIsClaimed()
+    {
+        app.SignIn();
+        // A reward is ordered from the chosen store.
+        app.ChooseStore(AppSteps.StateStreet);
+        var member = app.Server.Services.GetRequiredService<ServerState>().Member(app.Service<AuthenticationViewModel>().CurrentUser);
+        var points = member.Balance;
+        app.Home();
+        app.Tap("Rewards");
+        var screen = app.WaitFor(s => s.Contains("Free Apple Pie"));
+        Assert.Contains("Buy one shake, get one free", screen);
+
+        app.Tap("SCAN ID");
+        screen = app.WaitFor(s => s.Contains("POINTS"));
+        Assert.Contains($"{points} POINTS", screen);
+        Assert.Contains(member.CardId, screen);
+        app.Tap("X", after: "REWARDS");
+
+        // The first reward, Free Apple Pie, costs 150 points; claiming it opens its item.
+        app.Tap("Border", after: "MY REWARDS");
+        app.WaitFor(s => s.Contains("Free Apple Pie") && s.Contains("REDEEM"));
+        app.Tap("REDEEM");
+        app.Tap("USE NOW");
+        Assert.Contains("Apple Pie", app.WaitFor(s => s.Contains("=== SalesItemPage ===")));
+        Assert.Equal(points - 150, member.Balance);
+        Assert.Contains(member.OfferResponses, r => r.OfferId == 801);
+    }
+}
