@@ -217,6 +217,7 @@ namespace TalteNor.ViewModel
                     var alertResult = await _dataService.Cheetah_GetOffers(_authenticationViewModel.CurrentUser, "alerts");
                     if (alertResult.HasError)
                         throw alertResult.Error;
+                    Alerts = alertResult.Result.OffersList.Where(q => q.Respondable).ToObservableCollection();
                 }
 
                 // The user is navigated only when they accepted the alert and its Cta is "quests",
@@ -486,7 +487,7 @@ namespace TalteNor.ViewModel
             
             // Dispatch only queues the assignment. True is returned before Alerts is updated, and
             // IsBusy is cleared inside that queued work.
-            Microsoft.Maui.Controls.Application.Current.Dispatcher.Dispatch(() => {
+            await MainThread.InvokeOnMainThreadAsync(() => {
                     // Only respondable alerts are kept, which drops alerts the member has already
                     // answered.
                     Alerts = alertResult.Result.OffersList

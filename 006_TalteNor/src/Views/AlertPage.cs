@@ -16,7 +16,7 @@ public class AlertPage : PopupPage
     public AlertPage()
     {
         var ok = new Button { Text = "OK" };
-        ok.Clicked += async (s, e) => await MopupService.Instance.PopAsync();
+        ok.Clicked += async (s, e) => { await MopupService.Instance.PopAsync(); await ServiceProvider.GetService<TalteNor.ViewModel.RewardsViewModel>().DismissAlertCmd.ExecuteAsync(new TalteNor.Model.AlertResult { Offer = Alert, Result = true }); };
         Content = new Border
         {
             BackgroundColor = Colors.White,

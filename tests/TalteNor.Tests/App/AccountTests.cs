@@ -17,24 +17,35 @@ public class AccountTests
         server = app.Server.Services.GetRequiredService<ServerState>();
     }
 
+    bool SignedIn => app.Service<AuthenticationViewModel>().IsAuthenticated;
+
+    // Sign-in is shared by the app's tests: each test leaves it as it found it (the demo user or no one).
+    void Restore(bool signedIn)
+    {
+        app.SignOut();
+        if (signedIn)
+            app.SignIn();
+    }
+
     static string NewEmail() => $"u{Guid.NewGuid():N}"[..12] + "@example.com";
 
     [Fact]
     public void ANewUserRegistersAndIsSignedIn()
     {
+        var signedIn = SignedIn;
         var email = NewEmail();
         app.Register(email, "secret123", "Robin", "Roe");
 
         Assert.Equal("Robin", server.FindUser(email).User.FirstName);
         Assert.True(server.FindUser(email).CheckPassword("secret123"));
         Assert.Contains("Robin Roe", app.OpenUserMenu());
-        app.SignOut();
-        app.SignIn();
+        Restore(signedIn);
     }
 
     [Fact]
     public void AWrongPasswordIsRefusedAndSigningOutAndInAgainWorks()
     {
+        var signedIn = SignedIn;
         app.SignIn();
         app.SignOut();
         Assert.Contains("LOGIN", app.OpenUserMenu());
@@ -52,6 +63,8 @@ public class AccountTests
         app.Tap("LOGIN", after: "REMEMBER LOGIN");
         app.WaitFor(s => app.Service<AuthenticationViewModel>().IsAuthenticated);
         Assert.Contains("Dana Demo", app.OpenUserMenu());
+        if (!signedIn)
+            app.SignOut();
     }
 
     string OpenAccount()
@@ -65,6 +78,7 @@ public class AccountTests
     [Fact]
     public void TheAccountPageSavesTheUsersDetailsAndChangesThePassword()
     {
+        var signedIn = SignedIn;
         var email = NewEmail();
         app.Register(email, "secret123");
         OpenAccount();
@@ -88,13 +102,13 @@ public class AccountTests
         app.Tap("LOGIN", after: "REMEMBER LOGIN");
         app.WaitFor(s => app.Service<AuthenticationViewModel>().IsAuthenticated);
         Assert.Equal(email, app.Service<AuthenticationViewModel>().CurrentUser.Name);
-        app.SignOut();
-        app.SignIn();
+        Restore(signedIn);
     }
 
     [Fact]
     public void DeletingTheAccountRemovesTheUserAndSignsOut()
     {
+        var signedIn = SignedIn;
         var email = NewEmail();
         app.Register(email, "secret123");
         OpenAccount();
@@ -106,6 +120,6 @@ public class AccountTests
         app.WaitFor(s => !app.Service<AuthenticationViewModel>().IsAuthenticated);
 
         Assert.Null(server.FindUser(email));
-        app.SignIn();
+        Restore(signedIn);
     }
 }

@@ -18,13 +18,21 @@ public class LoyaltyTests
     [Fact]
     public void TheRewardsPagesShowTheMembersPointsAndRewardsAndARewardIsClaimed()
     {
+        var signedIn = app.Service<AuthenticationViewModel>().IsAuthenticated;
         app.SignIn();
         // A reward is ordered from the chosen store.
         app.ChooseStore(AppSteps.StateStreet);
         var member = app.Server.Services.GetRequiredService<ServerState>().Member(app.Service<AuthenticationViewModel>().CurrentUser);
         var points = member.Balance;
+        var welcomed = member.OfferResponses.Any(r => r.OfferId == 703);
         app.Home();
         app.Tap("Rewards");
+        if (!welcomed) {
+            // The member's first visit shows the welcome alert; OK answers it on the server.
+            app.WaitFor(s => s.Contains("Welcome to TalteNor Rewards"));
+            app.Tap("OK");
+            app.WaitFor(s => member.OfferResponses.Any(r => r.OfferId == 703));
+        }
         var screen = app.WaitFor(s => s.Contains("Free Apple Pie"));
         Assert.Contains("Buy one shake, get one free", screen);
 
@@ -42,5 +50,7 @@ public class LoyaltyTests
         Assert.Contains("Apple Pie", app.WaitFor(s => s.Contains("=== SalesItemPage ===")));
         Assert.Equal(points - 150, member.Balance);
         Assert.Contains(member.OfferResponses, r => r.OfferId == 801);
+        if (!signedIn)
+            app.SignOut();
     }
 }
