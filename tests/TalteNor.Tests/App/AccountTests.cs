@@ -122,4 +122,20 @@ public class AccountTests
         Assert.Null(server.FindUser(email));
         Restore(signedIn);
     }
+
+    [Fact]
+    public void ForgotPasswordSendsTheLoginDetails()
+    {
+        var signedIn = SignedIn;
+        app.SignOut();
+        app.OpenLogin();
+        app.Tap("FORGOT PASSWORD");
+        app.WaitFor(s => s.Contains("=== ForgotPasswordPage ==="));
+        app.Type("entry", "demo@taltenor.example", after: "EMAIL ADDRESS");
+        app.Tap("SEND");
+        Assert.Contains("Your login details have been sent", app.WaitFor(s => s.Contains("dialog")));
+        app.Tap("OK", after: "dialog");
+        app.WaitFor(s => s.Contains("=== LoginPage ==="));
+        Restore(signedIn);
+    }
 }
