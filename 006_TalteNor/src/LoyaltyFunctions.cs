@@ -243,7 +243,6 @@ public class LoyaltyFunctions
                 };
 
                 resp.ExtendedData = Newtonsoft.Json.JsonConvert.SerializeObject(extended);
-                resp.MenuCode = extended.menuitemId; resp.PromoCode = extended.promoCode;
 
                 resp.DaysOfTheWeek = new List<int> { 0, 1, 2, 3, 4, 5, 6 };
                 resp.Tags.Add(offer.IsMobile() ? "in_app_offers" : "in_store_offers");

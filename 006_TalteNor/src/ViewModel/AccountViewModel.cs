@@ -277,13 +277,14 @@ namespace TalteNor.ViewModel
                     await cheetah.LogoutUser();
                 }
 
+                // Only a rewards member is signed in to rewards, as AuthenticationViewModel does.
                 if (CurrentUser.Loyalty?.lAllowLoyalty == true)
                 {
-                var response = await cheetah.LoginUser(CurrentUser, outlet == null ? 0 : outlet.OutletCode, DeviceInfo.Current.Name ?? "", AppInfo.Current.VersionString);
-                if (response.HasError) { throw response.Error; }
+                    var response = await cheetah.LoginUser(CurrentUser, outlet == null ? 0 : outlet.OutletCode, DeviceInfo.Current.Name ?? "", AppInfo.Current.VersionString);
+                    if (response.HasError) { throw response.Error; }
 
-                var cheetahCurrent = await cheetah.UpdateUserProfile(CurrentUser);
-                if (cheetahCurrent.HasError) { throw cheetahCurrent.Error; }
+                    var cheetahCurrent = await cheetah.UpdateUserProfile(CurrentUser);
+                    if (cheetahCurrent.HasError) { throw cheetahCurrent.Error; }
                 }
 
                 IsBusy = false;

@@ -259,8 +259,6 @@ namespace TalteNor.ViewModel
                     await LoadAlerts();
                 }
                 
-                // LoadAlerts assigns Alerts through a queued dispatch. A freshly loaded list may
-                // therefore not be visible yet on this check.
                 if (Alerts != null && Alerts.Any()) {
                     var alert = Alerts.FirstOrDefault();
                     var page = new AlertPage();
@@ -485,8 +483,7 @@ namespace TalteNor.ViewModel
             if(alertResult?.Result?.OffersList == null)
                 return false;
             
-            // Dispatch only queues the assignment. True is returned before Alerts is updated, and
-            // IsBusy is cleared inside that queued work.
+            // Alerts is set, and IsBusy cleared, on the main thread before true is returned.
             await MainThread.InvokeOnMainThreadAsync(() => {
                     // Only respondable alerts are kept, which drops alerts the member has already
                     // answered.

@@ -165,7 +165,7 @@ public sealed class AppFixture : IAsyncLifetime
     /// <summary>A service of the app (view models, navigation), from its container.</summary>
     public T Service<T>() => TalteNor.ServiceProvider.GetService<T>();
 
-    /// <summary>Closes dialogs, modals and the flyout and goes back to the home page: each test starts there.</summary>
+    /// <summary>Closes dialogs, popups, modals and the flyout and goes back to the home page: each test starts there.</summary>
     public string Home()
     {
         for (var i = 0; i < 8; i++) {
@@ -173,6 +173,8 @@ public sealed class AppFixture : IAsyncLifetime
                 var navigation = TalteNor.App.NavPage.Navigation;
                 if (h.Dialogs.Top is { } dialog)
                     (dialog.Cancel ?? dialog.Buttons[0].Tap)();
+                else if (Mopups.Services.MopupService.Instance.PopupStack.Count > 0)
+                    Mopups.Services.MopupService.Instance.PopAsync(false);
                 else if (navigation.ModalStack.Count > 0)
                     navigation.PopModalAsync(false);
                 else if (TalteNor.App.RootPage.IsPresented)

@@ -20,11 +20,12 @@ public static class AppSteps
 
     /// <summary>
     /// Waits for the page, answering what the app asks on the way: the sack of another store is
-    /// cleared, a pickup slot is taken when offered, and a reward offered to a signed-in user is declined.
+    /// cleared, a pickup slot is taken when offered, a reward offered to a signed-in user is declined, and
+    /// a loyalty alert is answered.
     /// </summary>
     public static string Through(this AppFixture app, string page)
     {
-        var answers = new Dictionary<string, string> { ["Changing Restaurant"] = "OK", ["Choose Your Crave Time"] = "Yes", ["=== RewardPage ==="] = "NO THANKS" };
+        var answers = new Dictionary<string, string> { ["Changing Restaurant"] = "OK", ["Choose Your Crave Time"] = "Yes", ["=== RewardPage ==="] = "NO THANKS", ["=== AlertPage ==="] = "OK" };
         string screen;
         while (!(screen = app.WaitFor(s => s.Contains(page) && !s.Contains("modal page") || answers.Keys.Any(s.Contains))).Contains(page) || screen.Contains("modal page"))
             app.Tap(answers.First(a => screen.Contains(a.Key)).Value);
@@ -42,7 +43,7 @@ public static class AppSteps
         app.Type("entry", "demo@taltenor.example", after: "EMAIL ADDRESS");
         app.Type("entry", "demo1234", after: "PASSWORD");
         app.Tap("LOGIN");
-        app.WaitFor(s => s.Contains("=== FavPage ==="));
+        app.Through("=== FavPage ===");
         app.Home();
     }
 

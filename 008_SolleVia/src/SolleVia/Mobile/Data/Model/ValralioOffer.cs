@@ -12,8 +12,11 @@ namespace SolleVia.Mobile.Data.Model
         public string ImageDescription { get; set; }
         public string AlternativeImageUrl { get; set; }
         public string TermsAndConditions { get; set; }
-        public string PromoCode { get; set; }
-        public int MenuCode { get; set; }
+        /// <summary>The promotion code the offer redeems, from its ExtendedData (ValralioExtendedData JSON).</summary>
+        public string PromoCode => Extended?.promoCode;
+        /// <summary>The PLU of the menu item the offer redeems, from its ExtendedData; 0 when it has none.</summary>
+        public int MenuCode => Extended?.menuitemId ?? 0;
+        private ValralioExtendedData Extended => string.IsNullOrEmpty(ExtendedData) ? null : Newtonsoft.Json.JsonConvert.DeserializeObject<ValralioExtendedData>(ExtendedData);
         public int PointValue { get; set; }
         public bool RepeatingOffer { get; set; }
         public int RepeatDaysNumber { get; set; }
