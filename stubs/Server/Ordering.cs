@@ -266,6 +266,10 @@ public static class Ordering
         }
         var adjust = itemsNet - remaining;
         var tax = Round(Math.Max(0, taxableNet - adjust) * store.TaxRate);
+        // The order's tax is spread over its taxable lines, the rounding left on the last, so the lines add up to it.
+        var taxed = record.Items.Where(i => !record.Untaxed.Contains(i.nlOrderItemNumber)).ToList();
+        if (taxed.Count > 0)
+            taxed[^1].ncGrossTotal += tax - taxed.Sum(i => i.ncGrossTotal - i.ncNetTotal);
         order.ncTotalAdjustValue = adjust;
         order.ncNetTotal = remaining;
         order.ncTotalTaxValue = tax;

@@ -40,4 +40,25 @@ public class OrderingTests
         Assert.Equal(totals.ncGrossTotal, vm.GrossTotal);
         Assert.Contains($"TOTAL\n      ${totals.ncGrossTotal:0.00}", app.OpenOrder());
     }
+
+    [Fact]
+    public void ABuiltBurgerIsOrderedWithTheChosenBunPattiesAndToppings()
+    {
+        app.ChooseStore(AppSteps.Evanston);
+        app.Tap("Burgers");
+        app.Tap("Build Your Burger");
+        app.WaitFor(s => s.Contains("=== BaseItemPage ===") && s.Contains("Double Patty"));
+        app.Tap("Sesame Bun");
+        app.Tap("Double Patty");
+        app.Tap("+", after: "Cheese");
+        app.Tap("ADD TO ORDER");
+        app.Through("=== MenuItemPage ===");
+
+        // The lines under the burger are what differs from how it comes: the other bun and patty, and cheese.
+        var order = app.Service<OrderViewModel>().CurrentOrder;
+        var burger = order.OpenOrderItems.Last(i => i.tCellDescription == "Build Your Burger");
+        var changes = order.OpenOrderItems.Where(i => i.nlParentOrderItemNumber == burger.nlOrderItemNumber)
+            .Select(i => (i.tAdverbDescription, i.tCellDescription, i.ncNetTotal ?? 0));
+        Assert.Equal(new[] { ("NO", "Brioche Bun", 0m), ("ADD", "Sesame Bun", 0m), ("NO", "Single Patty", 0m), ("ADD", "Double Patty", 2.00m), ("ADD", "Cheese", 0.60m) }, changes);
+    }
 }
