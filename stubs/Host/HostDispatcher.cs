@@ -98,12 +98,14 @@ public sealed class HostDispatcher : IDispatcher
 		var total = Stopwatch.StartNew();
 		var sinceWork = Stopwatch.StartNew();
 		while (total.Elapsed < max) {
-			if (RunPending())
+			if (RunPending()) {
 				sinceWork.Restart();
-			else if (sinceWork.Elapsed >= quiet)
+				continue;
+			}
+			var left = quiet - sinceWork.Elapsed;
+			if (left <= TimeSpan.Zero)
 				return;
-			else
-				WaitForWork(quiet - sinceWork.Elapsed);
+			WaitForWork(left);
 		}
 	}
 }
