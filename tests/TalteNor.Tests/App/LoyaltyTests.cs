@@ -53,4 +53,18 @@ public class LoyaltyTests
         if (!signedIn)
             app.SignOut();
     }
+
+    [Fact]
+    public void TheQuestsPageListsTheMembersQuestsByCategoryWithTheirPoints()
+    {
+        app.SignIn();
+        app.Tap("Loyalty rewards");
+        app.Through("=== RewardsMainPage ===");
+        app.WaitFor(s => s.Contains("Visit three times"));
+        app.Tap("SEE ALL", after: "QUESTS");
+
+        var screen = app.WaitFor(s => s.Contains("=== RewardAllQuestsPage ===") && s.Contains("Visit three times"));
+        Assert.Matches(@"Big appetite\n.*\n\s+Earn 500 points\n\s+200 POINTS", screen);
+        Assert.Matches(@"Getting started\n.*\n\s+Place your first order\n\s+50 POINTS\n.*\n\s+Visit three times\n\s+100 POINTS", screen);
+    }
 }
