@@ -44,7 +44,20 @@ public static class AppSteps
         app.Type("entry", "demo1234", after: "PASSWORD");
         app.Tap("LOGIN");
         app.Through("=== FavPage ===");
+        app.AnswerAlert();
         app.Home();
+    }
+
+    /// <summary>
+    /// A loyalty member's unanswered alert pops up a moment after their rewards load (at sign-in, or when
+    /// the rewards are first opened): it is answered when it comes within a few seconds. Returns the screen after.
+    /// </summary>
+    public static string AnswerAlert(this AppFixture app)
+    {
+        for (var end = DateTime.UtcNow.AddSeconds(3); DateTime.UtcNow < end; Thread.Sleep(200))
+            if (app.Screen().Contains("=== AlertPage ==="))
+                return app.Tap("OK");
+        return app.Screen();
     }
 
     /// <summary>From the store's menu: a plain item added as it comes.</summary>

@@ -24,16 +24,12 @@ public class LoyaltyTests
         app.ChooseStore(AppSteps.StateStreet);
         var member = app.Server.Services.GetRequiredService<ServerState>().Member(app.Service<AuthenticationViewModel>().CurrentUser);
         var points = member.Balance;
-        var welcomed = member.OfferResponses.Any(r => r.OfferId == 703);
         app.Home();
         app.Tap("Rewards");
-        if (!welcomed) {
-            // The member's first visit shows the welcome alert; OK answers it on the server.
-            app.WaitFor(s => s.Contains("Welcome to TalteNor Rewards"));
-            app.Tap("OK");
-            app.WaitFor(s => member.OfferResponses.Any(r => r.OfferId == 703));
-        }
-        var screen = app.WaitFor(s => s.Contains("Free Apple Pie"));
+        app.Through("=== RewardsMainPage ===");
+        app.WaitFor(s => s.Contains("Free Apple Pie"));
+        var screen = app.AnswerAlert();
+        Assert.Contains("Free Apple Pie", screen);
         Assert.Contains("Buy one shake, get one free", screen);
 
         app.Tap("SCAN ID");
