@@ -44,6 +44,9 @@ public partial class LoginPage : ContentPage, IDisposable
             await GoOn();
     }
 
+    /// <summary>Whether a signed-in user goes on to App.AfterLoginGoToPage (SignInPage goes back instead).</summary>
+    protected virtual bool GoesOn => true;
+
     async Task GoOn()
     {
         if (_leaving)
@@ -52,8 +55,12 @@ public partial class LoginPage : ContentPage, IDisposable
         _leaving = true;
         try
         {
-            var page = App.AfterLoginGoToPage;
-            App.AfterLoginGoToPage = MobilePage.NONE;
+            var page = MobilePage.NONE;
+            if (GoesOn)
+            {
+                page = App.AfterLoginGoToPage;
+                App.AfterLoginGoToPage = MobilePage.NONE;
+            }
             var nav = ServiceProvider.GetService<IMobileNavigation>();
             if (page == MobilePage.NONE)
                 await nav.GoBack();
