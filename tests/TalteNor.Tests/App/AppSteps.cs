@@ -70,6 +70,17 @@ public static class AppSteps
         app.Through("=== MenuItemPage ===");
     }
 
+    /// <summary>From the sack: checkout, continue with the pickup time offered; ends on the payment page.</summary>
+    public static void ToPayment(this AppFixture app)
+    {
+        app.OpenOrder();
+        app.Tap("CHECKOUT");
+        app.WaitFor(s => s.Contains("=== CheckoutPage ===") && s.Contains("CONTINUE"));
+        app.Tap("CONTINUE");
+        app.Tap("OK", after: "Pickup Time");
+        app.WaitFor(s => s.Contains("PAY NOW"));
+    }
+
     /// <summary>Opens the order flyout from the toolbar's sack.</summary>
     public static string OpenOrder(this AppFixture app)
     {

@@ -23,12 +23,7 @@ public class CheckoutTests
         app.ChooseStore(AppSteps.Evanston);
         app.AddItem("Burgers", "Cheeseburger");
         var order = app.Service<OrderViewModel>().CurrentOrder;
-        app.OpenOrder();
-        app.Tap("CHECKOUT");
-        app.WaitFor(s => s.Contains("=== CheckoutPage ===") && s.Contains("CONTINUE"));
-        app.Tap("CONTINUE");
-        app.Tap("OK", after: "Pickup Time");
-        app.WaitFor(s => s.Contains("PAY NOW"));
+        app.ToPayment();
 
         // The billing stand-in answers unpaid: the app says so and the order stays open.
         var screen = app.Tap("PAY NOW");
@@ -59,12 +54,7 @@ public class CheckoutTests
         app.ChooseStore(AppSteps.StateStreet);
         app.AddItem("Sides & Drinks", "Fries");
         var order = app.Service<OrderViewModel>().CurrentOrder;
-        app.OpenOrder();
-        app.Tap("CHECKOUT");
-        app.WaitFor(s => s.Contains("=== CheckoutPage ===") && s.Contains("CONTINUE"));
-        app.Tap("CONTINUE");
-        app.Tap("OK", after: "Pickup Time");
-        app.WaitFor(s => s.Contains("PAY NOW"));
+        app.ToPayment();
         app.Tap("PAY AT");
         var screen = app.WaitFor(s => s.Contains("=== ReceiptPage ==="));
 

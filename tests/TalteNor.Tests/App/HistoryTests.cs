@@ -22,12 +22,7 @@ public class HistoryTests
         app.ChooseStore(AppSteps.StateStreet);
         app.AddItem("Sides & Drinks", "Fries");
         var closed = app.Service<OrderViewModel>().CurrentOrder;
-        app.OpenOrder();
-        app.Tap("CHECKOUT");
-        app.WaitFor(s => s.Contains("=== CheckoutPage ===") && s.Contains("CONTINUE"));
-        app.Tap("CONTINUE");
-        app.Tap("OK", after: "Pickup Time");
-        app.WaitFor(s => s.Contains("PAY NOW"));
+        app.ToPayment();
         app.Tap("PAY AT");
         app.WaitFor(s => s.Contains("=== ReceiptPage ==="));
 
