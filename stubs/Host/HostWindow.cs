@@ -12,8 +12,10 @@ using System.Reflection;
 using System.Threading.Tasks;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Maui;
+using Microsoft.Maui.Animations;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Internals;
+using Microsoft.Maui.Dispatching;
 
 namespace TalteNor.Host;
 
@@ -111,11 +113,15 @@ public static class HostWindow
 		public void DisconnectHandler() => VirtualView = null;
 	}
 
-	/// <summary>The app's services, with the platform's own keyed services beside them.</summary>
+	/// <summary>
+	/// The app's services, with the platform's own beside them: keyed services, and the animation
+	/// manager, whose ticker fires on the UI thread as Android's does.
+	/// </summary>
 	sealed class HostServices : IServiceProvider, IKeyedServiceProvider
 	{
 		readonly IServiceProvider app;
 		readonly Dictionary<(Type, string), object> keyed = new();
+		readonly IAnimationManager animations = new AnimationManager(new HostTicker());
 
 		public HostServices(IServiceProvider app)
 		{
@@ -124,7 +130,8 @@ public static class HostWindow
 
 		public void AddKeyed<T>(string key, T service) where T : class => keyed[(typeof(T), key)] = service;
 
-		public object? GetService(Type serviceType) => app.GetService(serviceType);
+		public object? GetService(Type serviceType) =>
+			serviceType == typeof(IAnimationManager) ? animations : app.GetService(serviceType);
 
 		public object? GetKeyedService(Type serviceType, object? serviceKey)
 		{
@@ -136,5 +143,25 @@ public static class HostWindow
 		public object GetRequiredKeyedService(Type serviceType, object? serviceKey) =>
 			GetKeyedService(serviceType, serviceKey)
 			?? throw new InvalidOperationException($"No service for type '{serviceType}' with key '{serviceKey}' has been registered.");
+	}
+
+	/// <summary>
+	/// The animation frames, on the UI thread as Android's choreographer gives them. MAUI's own
+	/// ticker fires on a timer's thread, where its animation manager races the UI thread's (a new
+	/// animation could be left with the ticker stopped, and its awaiter waited until another came).
+	/// </summary>
+	sealed class HostTicker : Ticker
+	{
+		readonly IDispatcherTimer timer = Dispatcher.GetForCurrentThread()!.CreateTimer();
+
+		public HostTicker()
+		{
+			timer.Interval = TimeSpan.FromMilliseconds(1000.0 / MaxFps);
+			timer.Tick += (_, _) => Fire?.Invoke();
+		}
+
+		public override bool IsRunning => timer.IsRunning;
+		public override void Start() => timer.Start();
+		public override void Stop() => timer.Stop();
 	}
 }

@@ -16,8 +16,7 @@ public class FavsViewModel : MobileViewModelBase , CommunityToolkit.Mvvm.Messagi
         _data = ServiceProvider.GetService<global::SolleVia.Mobile.Data.IDataSource>();
         _dialog = ServiceProvider.GetService<TalteNor.ViewModel.Interfaces.IDialog>();
         _orderVm = ServiceProvider.GetService<TalteNor.ViewModel.OrderViewModel>();
-        // The user is read once at construction. A later sign-in change is not picked up by this
-        // instance.
+        // The user is read again by SetupViewModel, so a later sign-in change is picked up.
         User = ServiceProvider.GetService<AuthenticationViewModel>().CurrentUser;
 
         ChangeSelectedStoreCmd = new global::CommunityToolkit.Mvvm.Input.AsyncRelayCommand<global::SolleVia.Mobile.Data.Model.StoreLocation>(ChangeSelectedStore, store => !IsBusy);
@@ -391,6 +390,8 @@ public class FavsViewModel : MobileViewModelBase , CommunityToolkit.Mvvm.Messagi
             // delivering FavAddedMessage to this instance.
             global::CommunityToolkit.Mvvm.Messaging.IMessengerExtensions.Register<FavAddedMessage>(global::CommunityToolkit.Mvvm.Messaging.WeakReferenceMessenger.Default, this);
             IsBusy = true;
+            // The user signed in now: this one instance serves every page, whoever signed in since.
+            User = ServiceProvider.GetService<AuthenticationViewModel>().CurrentUser;
             var screenResult = await _data.LoadFavoriteSceenConfig();
             if (screenResult.HasError)
                 throw screenResult.Error;

@@ -35,9 +35,11 @@ public static class AppSteps
     /// <summary>Signs the demo user in through the login page (Faves asks for it), then goes home.</summary>
     public static void SignIn(this AppFixture app)
     {
+        var auth = app.Service<AuthenticationViewModel>();
         app.Home();
-        if (app.Service<AuthenticationViewModel>().IsAuthenticated)
+        if (auth.IsAuthenticated && auth.CurrentUser.EmailAddress == "demo@taltenor.example")
             return;
+        app.SignOut();
         app.Tap("Your favourite orders");
         app.WaitFor(s => s.Contains("=== LoginPage ==="));
         app.Type("entry", "demo@taltenor.example", after: "EMAIL ADDRESS");

@@ -17,9 +17,12 @@ public class FavouriteTests
     [Fact]
     public void FavesListsTheUsersFavouritesAndOneIsOrderedAndAnotherDeleted()
     {
+        // The demo user's favourites at State Street (the page opens on the current store).
         app.SignIn();
+        app.ChooseStore(AppSteps.StateStreet);
+        app.Home();
         app.Tap("Your favourite orders");
-        var screen = app.WaitFor(s => s.Contains("=== FavPage ===") && s.Contains("EDIT MY FAVES"));
+        var screen = app.WaitFor(s => s.Contains("=== FavPage ===") && s.Contains("MEDIUM FRIES"));
         Assert.Contains("BURGER COMBO", screen);
         Assert.Contains("CHEESEBURGER", screen);
 
