@@ -38,7 +38,7 @@ public static class MenuEndpoints
             var store = s.Store(q.Int("outletCode"));
             var product = Product(s, q.Int("itemCode"));
             return product.Sizes.Where(z => ServerState.Sells(store, z.nlPLUCode))
-                .Select(z => new OnlineProductModifier { nlOutletCode = store.Store.OutletCode, nlWebModifierCode = z.nlWebModifierCode, nlPLUCode = z.nlPLUCode, nlOrder = z.nlOrder, lDefaultProduct = z.lDefaultProduct })
+                .Select(z => new OnlineProductModifier { nlOutletCode = store.Store.OutletCode, nlWebModifierCode = z.nlWebModifierCode, nlPLUCode = z.nlPLUCode, nlOrder = z.nlOrder, tWebModifierDescription = s.Item(z.nlPLUCode).Description, lDefaultProduct = z.lDefaultProduct })
                 .ToList();
         });
 

@@ -84,6 +84,12 @@ public partial class OrderPage : ContentView, IDisposable
     private async void Checkout_Clicked(object sender, EventArgs e)
     {
         var page = _vm.MobileOrderType == (int)MobileOrderTypes.Delivery ? MobilePage.DeliveryAddressPage : MobilePage.CheckoutPage;
+        // The checkout needs a user: one who is not signed in signs in first and then goes on to it.
+        if (!ServiceProvider.GetService<AuthenticationViewModel>().IsAuthenticated)
+        {
+            App.AfterLoginGoToPage = page;
+            page = MobilePage.LoginPage;
+        }
         await ServiceProvider.GetService<IMobileNavigation>().NavigateTo(page);
     }
 

@@ -41,13 +41,19 @@ public static class AppSteps
             return;
         app.SignOut();
         app.Tap("Your favourite orders");
+        app.LogIn();
+        app.Through("=== FavPage ===");
+        app.AnswerAlert();
+        app.Home();
+    }
+
+    /// <summary>On the way to the login page: the demo user's address and password, then LOGIN.</summary>
+    public static void LogIn(this AppFixture app)
+    {
         app.WaitFor(s => s.Contains("=== LoginPage ==="));
         app.Type("entry", "demo@taltenor.example", after: "EMAIL ADDRESS");
         app.Type("entry", "demo1234", after: "PASSWORD");
         app.Tap("LOGIN");
-        app.Through("=== FavPage ===");
-        app.AnswerAlert();
-        app.Home();
     }
 
     /// <summary>
@@ -62,14 +68,15 @@ public static class AppSteps
         return app.Screen();
     }
 
-    /// <summary>From the store's menu: a plain item added as it comes.</summary>
-    public static void AddItem(this AppFixture app, string menu, string item)
+    /// <summary>From the store's menu: a plain item added as it comes. Returns the item's page.</summary>
+    public static string AddItem(this AppFixture app, string menu, string item)
     {
         app.Tap(menu);
         app.Tap(item);
-        app.WaitFor(s => s.Contains("ADD TO ORDER"));
+        var screen = app.WaitFor(s => s.Contains("ADD TO ORDER"));
         app.Tap("ADD TO ORDER");
         app.Through("=== MenuItemPage ===");
+        return screen;
     }
 
     /// <summary>From the sack: checkout, continue with the pickup time offered; ends on the payment page.</summary>
@@ -77,6 +84,13 @@ public static class AppSteps
     {
         app.OpenOrder();
         app.Tap("CHECKOUT");
+        app.ContinueToPayment();
+    }
+
+    /// <summary>On the way to the checkout page: continue with the pickup time offered; ends on the payment page.</summary>
+    public static void ContinueToPayment(this AppFixture app)
+    {
+        app.Through("=== CheckoutPage ===");
         app.WaitFor(s => s.Contains("=== CheckoutPage ===") && s.Contains("CONTINUE"));
         app.Tap("CONTINUE");
         app.Tap("OK", after: "Pickup Time");

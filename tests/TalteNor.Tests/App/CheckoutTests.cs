@@ -49,12 +49,19 @@ public class CheckoutTests
     [Fact]
     public void ASmallOrderPaidAtTheStoreIsClosed()
     {
-        // State Street takes cash for orders up to $5.
-        app.SignIn();
+        // State Street takes cash for orders up to $5. The user is not signed in: CHECKOUT asks
+        // them to, and then goes on to the checkout with the same order.
+        app.SignOut();
         app.ChooseStore(AppSteps.StateStreet);
-        app.AddItem("Sides & Drinks", "Fries");
+        var sizes = app.AddItem("Sides & Drinks", "Fries");
+        Assert.Contains("Small Fries", sizes);
+        Assert.Contains("Large Fries", sizes);
         var order = app.Service<OrderViewModel>().CurrentOrder;
-        app.ToPayment();
+        app.OpenOrder();
+        app.Tap("CHECKOUT");
+        app.LogIn();
+        app.ContinueToPayment();
+        Assert.Equal(order.nlOrderNumber, app.Service<OrderViewModel>().CurrentOrder.nlOrderNumber);
         app.Tap("PAY AT");
         var screen = app.WaitFor(s => s.Contains("=== ReceiptPage ==="));
 

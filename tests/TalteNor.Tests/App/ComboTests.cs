@@ -1,3 +1,5 @@
+using Microsoft.Extensions.DependencyInjection;
+using TalteNor.Server;
 using TalteNor.ViewModel;
 using Xunit;
 
@@ -21,6 +23,12 @@ public class ComboTests
         app.Tap("Burger Combo");
         app.WaitFor(s => s.Contains("=== ComboPage ==="));
 
+        // The burger as it comes, with an instruction for the kitchen.
+        app.Tap("CHANGE", after: "Choose your burger");
+        app.Tap("CONTINUE");
+        app.Type("editor", "no salt");
+        app.Tap("DONE");
+
         // Another drink than the default, and the optional dessert (it adds its price).
         app.Tap("CHANGE", after: "Choose your drink");
         app.Tap("+", after: "Medium Iced Tea");
@@ -36,6 +44,8 @@ public class ComboTests
 
         var combo = app.Service<OrderViewModel>().CurrentOrder.OpenOrderItems.Last(i => i.tCellDescription == "Burger Combo");
         Assert.Equal(new[] { "Classic Burger", "Medium Fries", "Medium Iced Tea", "Apple Pie" }, combo.ChildItems.Select(i => i.tCellDescription));
+        var order = app.Server.Services.GetRequiredService<ServerState>().Order(combo.nlOutletCode, combo.nlOrderNumber);
+        Assert.Equal("no salt", order.Items.Single(i => i.nlParentOrderItemNumber == combo.nlOrderItemNumber && i.tCellDescription == "Classic Burger").tOnlineInstructions);
         Assert.Equal(8.99m + 1.99m, combo.ncNetTotal + combo.ChildItems.Sum(i => i.ncNetTotal));
     }
 }

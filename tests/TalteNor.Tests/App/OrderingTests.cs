@@ -19,18 +19,18 @@ public class OrderingTests
     {
         app.ChooseStore(AppSteps.Evanston);
         app.Tap("Burgers");
-        app.WaitFor(s => s.Contains("Classic Burger"));
-        app.Tap("Classic Burger");
+        app.WaitFor(s => s.Contains("Cheeseburger"));
+        app.Tap("Cheeseburger");
         app.WaitFor(s => s.Contains("ADD TO ORDER"));
+        app.Tap("-", after: "Onion");
         app.Tap("+", after: "Bacon");
         app.Tap("ADD TO ORDER");
         app.Through("=== MenuItemPage ===");
 
         var order = app.Service<OrderViewModel>().CurrentOrder;
-        var burger = order.OpenOrderItems.Last(i => i.tCellDescription == "Classic Burger");
-        Assert.Equal(5.49m, burger.ncNetTotal);
-        var bacon = Assert.Single(burger.ChildItems);
-        Assert.Contains("Bacon", bacon.tCellDescription);
+        var burger = order.OpenOrderItems.Last(i => i.tCellDescription == "Cheeseburger");
+        Assert.Equal(5.99m, burger.ncNetTotal);
+        var bacon = burger.ChildItems.Single(i => i.tCellDescription.Contains("Bacon"));
         Assert.Equal(1.25m, bacon.ncNetTotal);
 
         var server = await new HttpDataSourceAsync(app.Url, new DataLayer.ServerFixture.Online()).TotalOrder(order.nlOutletCode, order.nlOrderNumber, order.dTradingDate);
@@ -38,7 +38,11 @@ public class OrderingTests
         var vm = app.Service<OrderViewModel>();
         Assert.Equal(totals.ncNetTotal, vm.SubTotal);
         Assert.Equal(totals.ncGrossTotal, vm.GrossTotal);
-        Assert.Contains($"TOTAL\n      ${totals.ncGrossTotal:0.00}", app.OpenOrder());
+        // The sack shows the changes as ordered, each with its price.
+        var screen = app.OpenOrder();
+        Assert.Contains($"TOTAL\n      ${totals.ncGrossTotal:0.00}", screen);
+        Assert.Contains("NO Onion", screen);
+        Assert.Contains("ADD Bacon\n      1.25", screen);
     }
 
     [Fact]

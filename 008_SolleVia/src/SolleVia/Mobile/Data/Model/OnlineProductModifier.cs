@@ -15,6 +15,7 @@ namespace SolleVia.Mobile.Data.Model
         public int nlWebModifierCode { get; set; }
         public int nlPLUCode { get; set; }
         public int nlOrder { get; set; }
+        public string tWebModifierDescription { get; set; }
         public bool lDefaultProduct { get; set; }
     }
 }
