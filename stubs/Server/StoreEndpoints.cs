@@ -76,7 +76,7 @@ public static class StoreEndpoints
                 {
                     var taken = Reservations(s, store.Store.OutletCode, orderNumber).Count(r => r == t);
                     var total = store.Store.nlCapacityManagementOrdersQty;
-                    slots.Add(new CapacityManagmentSlots { dPickupDateTime = t, NoOfSlots = total, nlAvailableSlots = Math.Max(0, total - taken) });
+                    slots.Add(new CapacityManagmentSlots { dPickupDateTime = t, NoOfSlots = taken, nlAvailableSlots = Math.Max(0, total - taken) });
                 }
             }
             return slots;
@@ -92,7 +92,10 @@ public static class StoreEndpoints
         return Math.Round(EarthRadiusMiles * 2 * Math.Atan2(Math.Sqrt(a), Math.Sqrt(1 - a)), 2);
     }
 
-    /// <summary>A copy of the seed store with its distance and this week's hours set on the store's today.</summary>
+    /// <summary>
+    /// A copy of the seed store with its distance and this week's hours, each weekday's set on its own date in the
+    /// coming week from the store's today (a close before the open on the same date runs past midnight).
+    /// </summary>
     public static StoreLocation Answer(SeedStore store, double miles)
     {
         var answer = JsonConvert.DeserializeObject<StoreLocation>(JsonConvert.SerializeObject(store.Store, Api.Settings), Api.Settings);
@@ -101,8 +104,9 @@ public static class StoreEndpoints
         answer.OpeningHours.Refill(Enumerable.Range(0, 7).Select(i =>
         {
             var day = (DayOfWeek)((i + 1) % 7);
+            var date = today.AddDays(((int)day - (int)today.DayOfWeek + 7) % 7);
             var (open, close, allDay) = Hours(store, day);
-            return new OnlineOpeningHour { nlDay = i + 1, DayName = day.ToString(), StartDateTime = today + open, EndDateTime = today + close, Is24Hour = allDay };
+            return new OnlineOpeningHour { nlDay = i + 1, DayName = day.ToString(), StartDateTime = date + open, EndDateTime = date + close, Is24Hour = allDay };
         }));
         return answer;
     }

@@ -38,6 +38,13 @@ public class LoyaltyTests
         Assert.Contains(member.CardId, screen);
         app.Tap("X", after: "REWARDS");
 
+        // SEE ALL sorts the rewards by campaign: both are used in the app (MOBILE, the list it opens on).
+        app.Tap("SEE ALL", after: "MY REWARDS");
+        app.WaitFor(s => s.Contains("=== RewardAllRewardsPage ===") && s.Contains("Free Burger Combo"));
+        app.Home();
+        app.Tap("Rewards");
+        app.WaitFor(s => s.Contains("=== RewardsMainPage ===") && s.Contains("Free Apple Pie"));
+
         // The first reward, Free Apple Pie, costs 150 points; claiming it opens its item.
         app.Tap("Border", after: "MY REWARDS");
         app.WaitFor(s => s.Contains("Free Apple Pie") && s.Contains("REDEEM"));

@@ -1,3 +1,4 @@
+using SolleVia.Mobile.Data.Model;
 using Xunit;
 
 namespace TalteNor.Tests.DataLayer;
@@ -21,6 +22,23 @@ public class StoreTests(ServerFixture server)
         var monday = new DateTime(2030, 1, 7);
         Assert.Single((await data.LoadStoreClosedTimes(101, monday.AddHours(3), 0)).Results);
         Assert.Empty((await data.LoadStoreClosedTimes(101, monday.AddHours(12), 0)).Results);
+    }
+
+    [Fact]
+    public async Task The_capacity_stores_calendar_opens_tomorrow_and_a_booked_quarter_counts_as_booked()
+    {
+        // State Street manages pickup capacity, three orders a quarter; tomorrow (store time) is open at noon.
+        var data = server.Data();
+        var chicago = TimeZoneInfo.FindSystemTimeZoneById("America/Chicago");
+        var noon = TimeZoneInfo.ConvertTimeFromUtc(DateTime.UtcNow, chicago).Date.AddDays(1).AddHours(12);
+        var store = (await data.LoadStore(101)).Results.Single();
+        Assert.DoesNotContain(new TalteNor.CapacityManagement().BuildClosedSlots(store, noon.Date), c => c.Start <= noon && noon <= c.End);
+
+        var booked = await data.NewOrderPost(new NewOrderHelper { OutletCode = 101, UserId = "", CapacityOrder = new CapacityOrderHelper { OutletCode = 101, PickupDateTime = TimeZoneInfo.ConvertTimeToUtc(noon, chicago) } });
+        Assert.False(booked.HasError, booked.Error?.Message);
+        var slots = (await data.LoadCapacitySlots(101, noon.Date, null)).Results;
+        Assert.Equal((1, 2), slots.Where(x => x.dPickupDateTime == noon).Select(x => (x.NoOfSlots, x.nlAvailableSlots)).Single());
+        Assert.Equal(0, slots.Single(x => x.dPickupDateTime == noon.AddMinutes(15)).NoOfSlots);
     }
 
     [Fact]
