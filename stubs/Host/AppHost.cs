@@ -269,13 +269,18 @@ public sealed class AppHost : IDisposable
 	}
 
 	/// <summary>
-	/// The back key: a dialog shown over the app is cancelled; otherwise the activity's back
-	/// dispatcher gets it (MauiAppCompatActivity gives it to the window first).
+	/// The back key: a dialog shown over the app is cancelled; an open flyout (drawer) is closed, as
+	/// Android's drawer takes the back key first; otherwise the activity's back dispatcher gets it
+	/// (MauiAppCompatActivity gives it to the window first).
 	/// </summary>
 	void Back()
 	{
 		if (dialogs.Top is { } dialog) {
 			dialog.Cancel?.Invoke();
+			return;
+		}
+		if (Window.Navigation.ModalStack.Count == 0 && Window.Page is Microsoft.Maui.Controls.FlyoutPage { IsPresented: true } flyout) {
+			flyout.IsPresented = false;
 			return;
 		}
 		if (activity == null)

@@ -113,6 +113,16 @@ public sealed class TextScreen
 		}
 	}
 
+	/// <summary>
+	/// Typing as the keyboard does: the tap on the field focuses it, the text is typed, and moving on
+	/// unfocuses it (the platform reports both to the view).
+	/// </summary>
+	static Action<string> Typing(InputView field) => text => {
+		((IView)field).IsFocused = true;
+		field.Text = text;
+		((IView)field).IsFocused = false;
+	};
+
 	static string Describe(Page page) =>
 		string.IsNullOrEmpty(page.Title) ? page.GetType().Name : $"{page.GetType().Name} \"{page.Title}\"";
 
@@ -198,15 +208,15 @@ public sealed class TextScreen
 			Act(picker, () => dialogs.ShowPicker(picker), $"picker {Quote(picker.Title)}: {picker.SelectedItem ?? "(none)"}");
 			return;
 		case SearchBar search:
-			Act(search, null, $"search {Quote(search.Placeholder)}: {search.Text}", t => search.Text = t, search.OnSearchButtonPressed);
+			Act(search, null, $"search {Quote(search.Placeholder)}: {search.Text}", Typing(search), search.OnSearchButtonPressed);
 			return;
 		case Entry entry:
 			Act(entry, null, $"entry {Quote(entry.Placeholder)}: {(entry.IsPassword ? new string('•', entry.Text?.Length ?? 0) : entry.Text)}{(entry.IsReadOnly ? " (read-only)" : "")}",
-				entry.IsReadOnly ? null : t => entry.Text = t, entry.SendCompleted);
+				entry.IsReadOnly ? null : Typing(entry), entry.SendCompleted);
 			return;
 		case Editor editor:
 			Act(editor, null, $"editor {Quote(editor.Placeholder)}: {editor.Text}{(editor.IsReadOnly ? " (read-only)" : "")}",
-				editor.IsReadOnly ? null : t => editor.Text = t);
+				editor.IsReadOnly ? null : Typing(editor));
 			return;
 		case DatePicker date:
 			Line($"date: {date.Date:d}");

@@ -4,7 +4,10 @@
 # the foreground, reading commands from this terminal; the server stops when the host ends.
 # Settings: TALTENOR_SERVER_PORT (the server's port, default 5080), TALTENOR_DATA_URL (the address
 # the app calls, default http://127.0.0.1:<port>/), TALTENOR_LOCATION (where the device stands,
-# "lat,lon", default 41.8781,-87.6298, in Chicago, near the server's stores).
+# "lat,lon", default 41.8781,-87.6298, in Chicago, near the server's stores), TALTENOR_TIME_ZONE (the
+# device's time zone, default America/Chicago), TALTENOR_DEVICE_FOLDER (where the device keeps the
+# app's preferences and files from one start to the next, default taltenor-host/<package> under the
+# temporary folder).
 set -euo pipefail
 
 root="$(cd "$(dirname "${BASH_SOURCE[0]}")/../.." && pwd)"

@@ -1,15 +1,39 @@
 // Stands in for what Android tells MAUI Essentials about the device and the app, which the plain
 // net10.0 build of MAUI lacks: DeviceInfo (an Android phone: this host), AppInfo (the app's package
 // and version, as the Android stand-in's package manager has them), DeviceDisplay (a phone-sized
-// screen) and Connectivity (this machine is online).
+// screen) and Connectivity (this machine is online); and the phone's locale (en-US) and time zone
+// (the setting TALTENOR_TIME_ZONE, by default America/Chicago, where the default location is).
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using Android.Content.PM;
 using Microsoft.Maui.ApplicationModel;
 using Microsoft.Maui.Devices;
 using Microsoft.Maui.Networking;
 
 namespace TalteNor.Host.Essentials;
+
+public static class HostDevice
+{
+	public const string TimeZoneSetting = "TALTENOR_TIME_ZONE";
+
+	/// <summary>
+	/// The device's language and region, and its clock's time zone (an IANA name): the whole
+	/// process runs in them, as the app on a phone does.
+	/// </summary>
+	public static void SetLocale(string? timeZone)
+	{
+		var zone = string.IsNullOrWhiteSpace(timeZone) ? "America/Chicago" : timeZone.Trim();
+		if (!TimeZoneInfo.TryFindSystemTimeZoneById(zone, out _))
+			throw new FormatException($"{TimeZoneSetting} must name a time zone, e.g. America/Chicago; it is \"{timeZone}\".");
+		// .NET reads the local zone from TZ, once.
+		Environment.SetEnvironmentVariable("TZ", zone);
+		TimeZoneInfo.ClearCachedData();
+		var culture = CultureInfo.GetCultureInfo("en-US");
+		CultureInfo.DefaultThreadCurrentCulture = CultureInfo.DefaultThreadCurrentUICulture = culture;
+		CultureInfo.CurrentCulture = CultureInfo.CurrentUICulture = culture;
+	}
+}
 
 public sealed class HostDeviceInfo : IDeviceInfo
 {

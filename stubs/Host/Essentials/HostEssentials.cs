@@ -3,6 +3,7 @@
 // (Preferences.SetDefault, DeviceInfo.SetCurrent, MainThread.SetCustomImplementation, ...), as the
 // platform build has them built in. Permissions has no such hook (HostPermissions).
 using System;
+using System.IO;
 using System.Reflection;
 using Microsoft.Maui.ApplicationModel;
 using Microsoft.Maui.ApplicationModel.Communication;
@@ -27,16 +28,18 @@ public static class HostEssentials
 		Hook(typeof(MainThread), "SetCustomImplementation",
 			new Func<bool>(() => dispatcher.IsUiThread), new Action<Action>(a => dispatcher.Dispatch(a)));
 
+		HostDevice.SetLocale(Environment.GetEnvironmentVariable(HostDevice.TimeZoneSetting));
 		var appInfo = new HostAppInfo();
 		Hook(typeof(AppInfo), "SetCurrent", appInfo);
 		Hook(typeof(DeviceInfo), "SetCurrent", new HostDeviceInfo());
 		Hook(typeof(DeviceDisplay), "SetCurrent", new HostDeviceDisplay());
 		Hook(typeof(Connectivity), "SetCurrent", new HostConnectivity());
-		Hook(typeof(Preferences), "SetDefault", new HostPreferences());
-		Hook(typeof(SecureStorage), "SetDefault", new HostSecureStorage());
-		Hook(typeof(FileSystem), "SetCurrent", new HostFileSystem(appInfo.PackageName));
+		var folder = HostStorage.DeviceFolder(appInfo.PackageName);
+		Hook(typeof(Preferences), "SetDefault", new HostPreferences(Path.Combine(folder, "preferences.json")));
+		Hook(typeof(SecureStorage), "SetDefault", new HostSecureStorage(Path.Combine(folder, "secure-storage.json")));
+		Hook(typeof(FileSystem), "SetCurrent", new HostFileSystem(folder));
 		Hook(typeof(Geolocation), "SetDefault", new HostGeolocation(Environment.GetEnvironmentVariable(HostGeolocation.Setting)));
-		Hook(typeof(Geocoding), "SetCurrent", new HostGeocoding());
+		Hook(typeof(Geocoding), "SetCurrent", new HostGeocoding(Path.Combine(AppContext.BaseDirectory, "places.tsv")));
 		Hook(typeof(Launcher), "SetDefault", new HostLauncher());
 		Hook(typeof(PhoneDialer), "SetDefault", new HostPhoneDialer());
 		Hook(typeof(Email), "SetDefault", new HostEmail());

@@ -1,11 +1,13 @@
 // Stands in for Android's location services behind MAUI Essentials, which the plain net10.0 build
 // of MAUI lacks. The device stands where the setting TALTENOR_LOCATION ("lat,lon") says, by default
-// in Chicago (41.8781,-87.6298). There is no geocoder here (Android's needs its network service):
-// an address finds no location and a location no placemark.
+// in Chicago (41.8781,-87.6298). Android's geocoder is a network service that can't be had here:
+// HostGeocoding stands in for it with the places of a data file.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
 using Microsoft.Maui.Devices.Sensors;
@@ -68,17 +70,50 @@ public sealed class HostGeolocation : IGeolocation
 	public void StopListeningForeground() => IsListeningForeground = false;
 }
 
+/// <summary>
+/// The phone's geocoder, from the places in places.tsv beside the host: an address is found when it is
+/// (or ends in) a known city, "city, state" or a ZIP code, case-insensitive; a location's placemark is the
+/// nearest place within a few miles. Anything else finds nothing, as a geocoder does for what it does not know.
+/// </summary>
 public sealed class HostGeocoding : IGeocoding
 {
+	const double NearMiles = 5;
+
+	readonly List<(string City, string State, string Zip, Location Location)> places;
+
+	public HostGeocoding(string placesFile)
+	{
+		places = File.ReadLines(placesFile)
+			.Where(l => l.Length > 0 && !l.StartsWith('#'))
+			.Select(l => l.Split('\t'))
+			.Select(f => (f[0], f[1], f[2], new Location(double.Parse(f[3], CultureInfo.InvariantCulture), double.Parse(f[4], CultureInfo.InvariantCulture))))
+			.ToList();
+	}
+
 	public Task<IEnumerable<Placemark>> GetPlacemarksAsync(double latitude, double longitude)
 	{
-		HostLog.Device($"no geocoder: no placemark for {latitude.ToString(CultureInfo.InvariantCulture)},{longitude.ToString(CultureInfo.InvariantCulture)}");
-		return Task.FromResult(Enumerable.Empty<Placemark>());
+		var here = new Location(latitude, longitude);
+		var near = places.Where(p => Location.CalculateDistance(here, p.Location, DistanceUnits.Miles) <= NearMiles)
+			.OrderBy(p => Location.CalculateDistance(here, p.Location, DistanceUnits.Miles))
+			.Select(p => new Placemark {
+				Location = here, Locality = p.City, AdminArea = p.State, PostalCode = p.Zip, CountryName = "United States", CountryCode = "US",
+			}).Take(1).ToList();
+		if (near.Count == 0)
+			HostLog.Device($"the geocoder knows no place near {latitude.ToString(CultureInfo.InvariantCulture)},{longitude.ToString(CultureInfo.InvariantCulture)}");
+		return Task.FromResult<IEnumerable<Placemark>>(near);
 	}
 
 	public Task<IEnumerable<Location>> GetLocationsAsync(string address)
 	{
-		HostLog.Device($"no geocoder: no location for \"{address}\"");
-		return Task.FromResult(Enumerable.Empty<Location>());
+		var parts = address.Split(',', StringSplitOptions.TrimEntries | StringSplitOptions.RemoveEmptyEntries);
+		var zips = Regex.Matches(address, @"\b\d{5}\b").Select(m => m.Value).ToList();
+		bool Named(string city, string state, int i) => parts[i].Equals(city, StringComparison.OrdinalIgnoreCase)
+			&& (i == parts.Length - 1 || parts[i + 1].StartsWith(state, StringComparison.OrdinalIgnoreCase));
+		var found = places.Where(p => zips.Contains(p.Zip)).ToList();
+		if (found.Count == 0)
+			found = places.Where(p => Enumerable.Range(0, parts.Length).Any(i => Named(p.City, p.State, i))).ToList();
+		if (found.Count == 0)
+			HostLog.Device($"the geocoder knows no place in \"{address}\"");
+		return Task.FromResult(found.Select(p => new Location(p.Location.Latitude, p.Location.Longitude)));
 	}
 }

@@ -1,25 +1,56 @@
 // Stands in for Android's storage behind MAUI Essentials, which the plain net10.0 build of MAUI
 // lacks: Preferences (Android's shared preferences), SecureStorage (the Android keystore) and
-// FileSystem (the app's cache and data folders). The device is new at each start: preferences and
-// secure storage live in memory for the run; the folders are under the machine's temporary folder.
+// FileSystem (the app's cache and data folders). A phone keeps them from one start to the next: they
+// live in the device's folder, which the setting TALTENOR_DEVICE_FOLDER names (by default
+// taltenor-host/<package> under the machine's temporary folder), preferences and secure storage each
+// in a file there (the secure storage's file is not encrypted: there is no keystore here).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Text.Json;
 using System.Threading.Tasks;
 using Microsoft.Maui.Storage;
 
 namespace TalteNor.Host.Essentials;
 
+public static class HostStorage
+{
+	public const string Setting = "TALTENOR_DEVICE_FOLDER";
+
+	/// <summary>The device's folder: the setting's, or one under the temporary folder.</summary>
+	public static string DeviceFolder(string packageName)
+	{
+		var setting = Environment.GetEnvironmentVariable(Setting);
+		var folder = string.IsNullOrWhiteSpace(setting) ? Path.Combine(Path.GetTempPath(), "taltenor-host", packageName) : setting;
+		Directory.CreateDirectory(folder);
+		return folder;
+	}
+
+	/// <summary>What a file of the device holds, or an empty store when it has none yet.</summary>
+	public static T Load<T>(string file) where T : new() =>
+		File.Exists(file) ? JsonSerializer.Deserialize<T>(File.ReadAllText(file)) ?? new T() : new T();
+
+	public static void Save<T>(string file, T values) => File.WriteAllText(file, JsonSerializer.Serialize(values));
+}
+
 public sealed class HostPreferences : IPreferences
 {
-	readonly Dictionary<string, Dictionary<string, object?>> stores = new();
+	// By shared name and key, each value as invariant text (a date and time as its round-trip form).
+	readonly Dictionary<string, Dictionary<string, string>> stores;
+	readonly string file;
 
-	Dictionary<string, object?> Store(string? sharedName)
+	public HostPreferences(string file)
+	{
+		this.file = file;
+		stores = HostStorage.Load<Dictionary<string, Dictionary<string, string>>>(file);
+	}
+
+	Dictionary<string, string> Store(string? sharedName)
 	{
 		var name = sharedName ?? "";
 		if (!stores.TryGetValue(name, out var store))
-			stores[name] = store = new Dictionary<string, object?>();
+			stores[name] = store = new Dictionary<string, string>();
 		return store;
 	}
 
@@ -31,14 +62,18 @@ public sealed class HostPreferences : IPreferences
 
 	public void Remove(string key, string? sharedName = null)
 	{
-		lock (stores)
+		lock (stores) {
 			Store(sharedName).Remove(key);
+			HostStorage.Save(file, stores);
+		}
 	}
 
 	public void Clear(string? sharedName = null)
 	{
-		lock (stores)
+		lock (stores) {
 			Store(sharedName).Clear();
+			HostStorage.Save(file, stores);
+		}
 	}
 
 	public void Set<T>(string key, T value, string? sharedName = null)
@@ -48,25 +83,34 @@ public sealed class HostPreferences : IPreferences
 			if (value is null)
 				Store(sharedName).Remove(key);
 			else
-				Store(sharedName)[key] = value;
+				Store(sharedName)[key] = value is DateTime time ? time.ToString("O", CultureInfo.InvariantCulture) : Convert.ToString(value, CultureInfo.InvariantCulture)!;
+			HostStorage.Save(file, stores);
 		}
 	}
 
 	public T Get<T>(string key, T defaultValue, string? sharedName = null)
 	{
-		object? value;
+		string? value;
 		lock (stores)
-			if (!Store(sharedName).TryGetValue(key, out value) || value is null)
+			if (!Store(sharedName).TryGetValue(key, out value))
 				return defaultValue;
-		if (value is T typed)
-			return typed;
-		return (T)Convert.ChangeType(value, Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T), CultureInfo.InvariantCulture);
+		var type = Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T);
+		if (type == typeof(DateTime))
+			return (T)(object)DateTime.Parse(value, CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind);
+		return (T)Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
 	}
 }
 
 public sealed class HostSecureStorage : ISecureStorage
 {
-	readonly Dictionary<string, string> values = new();
+	readonly Dictionary<string, string> values;
+	readonly string file;
+
+	public HostSecureStorage(string file)
+	{
+		this.file = file;
+		values = HostStorage.Load<Dictionary<string, string>>(file);
+	}
 
 	public Task<string?> GetAsync(string key)
 	{
@@ -77,21 +121,28 @@ public sealed class HostSecureStorage : ISecureStorage
 	public Task SetAsync(string key, string value)
 	{
 		ArgumentNullException.ThrowIfNull(value);
-		lock (values)
+		lock (values) {
 			values[key] = value;
+			HostStorage.Save(file, values);
+		}
 		return Task.CompletedTask;
 	}
 
 	public bool Remove(string key)
 	{
-		lock (values)
-			return values.Remove(key);
+		lock (values) {
+			var removed = values.Remove(key);
+			HostStorage.Save(file, values);
+			return removed;
+		}
 	}
 
 	public void RemoveAll()
 	{
-		lock (values)
+		lock (values) {
 			values.Clear();
+			HostStorage.Save(file, values);
+		}
 	}
 }
 
@@ -99,9 +150,9 @@ public sealed class HostFileSystem : IFileSystem
 {
 	readonly string root;
 
-	public HostFileSystem(string packageName)
+	public HostFileSystem(string deviceFolder)
 	{
-		root = Path.Combine(Path.GetTempPath(), "taltenor-host", packageName);
+		root = deviceFolder;
 	}
 
 	public string CacheDirectory => Folder("cache");

@@ -60,9 +60,12 @@ public class AccountTests
         Assert.Contains("=== LoginPage ===", app.Screen());
 
         app.Type("entry", "demo1234", after: "PASSWORD");
+        app.Tap("check box", after: "PASSWORD");
         app.Tap("LOGIN", after: "REMEMBER LOGIN");
         app.WaitFor(s => app.Service<AuthenticationViewModel>().IsAuthenticated);
         Assert.Contains("Dana Demo", app.OpenUserMenu());
+        // REMEMBER LOGIN kept: the device's next start signs the user in.
+        Assert.Contains("Dana Demo", app.SecondStart());
         if (!signedIn)
             app.SignOut();
     }

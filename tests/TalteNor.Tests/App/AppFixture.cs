@@ -1,4 +1,5 @@
 using System.Collections.Concurrent;
+using System.Diagnostics;
 using System.Text;
 using System.Text.RegularExpressions;
 using Android.Runtime;
@@ -9,6 +10,9 @@ using TalteNor.Host.Essentials;
 using TalteNor.Interfaces;
 using TalteNor.Server;
 using Xunit;
+
+// The program's device settings (its time zone and locale) are the process's: no test runs beside the app.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace TalteNor.Tests.App;
 
@@ -29,6 +33,7 @@ public sealed class AppFixture : IAsyncLifetime
     public WebApplication Server { get; private set; }
     public string Url { get; private set; }
     public AppHost Host { get; private set; }
+    public string DeviceFolder { get; private set; }
 
     /// <summary>The server's billing stand-in: only a test sets it to take payments.</summary>
     public Billing Billing => Server.Services.GetRequiredService<Billing>();
@@ -40,6 +45,9 @@ public sealed class AppFixture : IAsyncLifetime
         Url = Server.Urls.Single().TrimEnd('/') + "/";
         // App.DataServiceUrl reads it once, while the app is built.
         Environment.SetEnvironmentVariable("TALTENOR_DATA_URL", Url);
+        // The device starts new: its preferences and files in a folder of this run's own.
+        DeviceFolder = Directory.CreateTempSubdirectory("taltenor-device-").FullName;
+        Environment.SetEnvironmentVariable(HostStorage.Setting, DeviceFolder);
 
         // What the host and the app print (screens, the host's reports) is kept for the tests.
         var writer = TextWriter.Synchronized(new StringWriter(log));
@@ -162,6 +170,56 @@ public sealed class AppFixture : IAsyncLifetime
         return screen;
     }
 
+    /// <summary>
+    /// Starts the program again, as start.sh starts the host, in a process of its own on this device (its
+    /// folder) against the same server; answers what the app asks on the way (a reward offered, a loyalty
+    /// alert), as Through does, opens the user menu from home and returns that screen.
+    /// </summary>
+    public string SecondStart()
+    {
+        // The host's own build, beside this one (the solution builds both).
+        var host = AppContext.BaseDirectory.Replace(Path.Combine("tests", "TalteNor.Tests"), Path.Combine("stubs", "Host"));
+        var start = new ProcessStartInfo("dotnet", Path.Combine(host, "TalteNor.Host.dll")) {
+            RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true,
+        };
+        var output = new StringBuilder();
+        using var process = Process.Start(start)!;
+        process.OutputDataReceived += (_, e) => { lock (output) output.AppendLine(e.Data); };
+        process.ErrorDataReceived += (_, e) => { lock (output) output.AppendLine(e.Data); };
+        process.BeginOutputReadLine();
+        process.BeginErrorReadLine();
+        // The last screen it printed, once it has printed nothing more for a second.
+        string Latest()
+        {
+            var (shown, quiet) = ("", Stopwatch.StartNew());
+            while (quiet.Elapsed < TimeSpan.FromSeconds(1)) {
+                Thread.Sleep(100);
+                lock (output)
+                    if (output.Length != shown.Length) {
+                        shown = output.ToString();
+                        quiet.Restart();
+                    }
+            }
+            return shown[Math.Max(0, shown.LastIndexOf("=== "))..];
+        }
+        var answers = new Dictionary<string, string> { ["=== RewardPage ==="] = "NO THANKS", ["=== AlertPage ==="] = "OK", ["=== HomePage ==="] = "Slide out menu" };
+        try {
+            for (var end = DateTime.UtcNow.AddSeconds(60); DateTime.UtcNow < end;) {
+                var screen = Latest();
+                if (screen.Contains("=== PopoutPage") && screen.Contains("SETTINGS"))
+                    return screen;
+                if (answers.FirstOrDefault(a => screen.Contains(a.Key)).Value is { } answer)
+                    process.StandardInput.WriteLine($"tap {Number(answer, screen: screen)}");
+            }
+            throw new TimeoutException($"the second start did not show the user menu:\n{output}");
+        } finally {
+            if (!process.HasExited)
+                process.StandardInput.WriteLine("quit");
+            if (!process.WaitForExit(30000))
+                process.Kill(true);
+        }
+    }
+
     /// <summary>A service of the app (view models, navigation), from its container.</summary>
     public T Service<T>() => TalteNor.ServiceProvider.GetService<T>();
 
@@ -209,6 +267,7 @@ public sealed class AppFixture : IAsyncLifetime
         uiThread?.Join(TimeSpan.FromSeconds(5));
         await Server.StopAsync();
         await Server.DisposeAsync();
+        Directory.Delete(DeviceFolder, true);
     }
 }
 

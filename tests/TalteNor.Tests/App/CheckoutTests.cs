@@ -60,12 +60,16 @@ public class CheckoutTests
         app.OpenOrder();
         app.Tap("CHECKOUT");
         app.LogIn();
+        app.Through("=== CheckoutPage ===");
+        app.Type("editor", "Extra napkins");
         app.ContinueToPayment();
         Assert.Equal(order.nlOrderNumber, app.Service<OrderViewModel>().CurrentOrder.nlOrderNumber);
         app.Tap("PAY AT");
         var screen = app.WaitFor(s => s.Contains("=== ReceiptPage ==="));
 
         Assert.Contains("Fries", screen);
-        Assert.True(app.Server.Services.GetRequiredService<ServerState>().Order(order.nlOutletCode, order.nlOrderNumber).Closed);
+        var record = app.Server.Services.GetRequiredService<ServerState>().Order(order.nlOutletCode, order.nlOrderNumber);
+        Assert.True(record.Closed);
+        Assert.Equal("Extra napkins", record.Order.tInstructions);
     }
 }

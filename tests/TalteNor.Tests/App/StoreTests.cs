@@ -26,6 +26,12 @@ public class StoreTests
         var milwaukee = screen.IndexOf("310 E Wells St");
         Assert.True(stateStreet >= 0 && stateStreet < evanston && evanston < milwaukee, screen);
 
+        // An address search lists the stores nearest to it: from Milwaukee, its own store first.
+        app.Type("Search By Address", "Milwaukee, WI");
+        app.Command($"enter {app.Number("Search By Address")}");
+        screen = app.Screen();
+        Assert.True(screen.IndexOf("310 E Wells St") is >= 0 and var wells && wells < screen.IndexOf("1630 Sherman Ave"), screen);
+
         app.Tap("SELECT CASTLE", after: "1630 Sherman Ave");
         screen = app.Through("=== MenuPage ===");
 
