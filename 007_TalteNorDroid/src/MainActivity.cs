@@ -15,6 +15,7 @@ using Newtonsoft.Json;
 using TalteNor.CheetahLoyalty.Model;
 using TalteNor.Interfaces;
 using TalteNor.Helpers;
+using TalteNor.Droid.Services;
 
 namespace TalteNor.Droid
 {
@@ -42,6 +43,11 @@ namespace TalteNor.Droid
         {
             WeakReferenceMessenger.Default.Register(this);
             base.OnCreate(savedInstanceState);
+
+            // Crashes go to the error log that HELP offers.
+            TaskScheduler.UnobservedTaskException += TaskScheduler_UnobservedTaskException;
+            AndroidEnvironment.UnhandledExceptionRaiser += AndroidEnvironment_UnhandledExceptionRaiser;
+            MauiExceptions.UnhandledException += MauiExceptions_UnhandledException;
 
             // The DropInLifecycleCallbacks instance is added each time OnCreate runs.
             Application.RegisterActivityLifecycleCallbacks(new DropInLifecycleCallbacks());

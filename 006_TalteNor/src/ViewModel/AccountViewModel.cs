@@ -228,8 +228,8 @@ namespace TalteNor.ViewModel
                 CurrentUser.City = City;
                 CurrentUser.State = State;
                 CurrentUser.ZipCode = ZipCode;
-                // PhoneNumber is written from MobileNumber, not from the PhoneNumber field.
-                CurrentUser.PhoneNumber = MobileNumber;
+                // The user's own PhoneNumber is kept (ValidateData fills a blank one from MobileNumber).
+                CurrentUser.PhoneNumber = PhoneNumber;
                 CurrentUser.MobileNumber = MobileNumber;
                 CurrentUser.Company = Company;
                 CurrentUser.AllowPromotions = AllowPromotions;
@@ -269,6 +269,8 @@ namespace TalteNor.ViewModel
                     await ServiceProvider.GetService<IDialog>().ShowDialog("Error", results.Error.Message);
                     return;
                 }
+                // The signed-in user is the saved one: the menu's name follows it.
+                ServiceProvider.GetService<AuthenticationViewModel>().CurrentUser = CurrentUser;
 
                 // Any existing rewards session is closed and reopened, so the next calls act on
                 // the just-saved user.

@@ -83,14 +83,18 @@ public class AccountTests
     {
         var signedIn = SignedIn;
         var email = NewEmail();
-        app.Register(email, "secret123");
+        app.Register(email, "secret123", phone: "(312) 555-0199");
         OpenAccount();
+        app.Type("entry", "Robyn", after: "FIRST NAME");
         app.Type("entry", "Roe Foods", after: "COMPANY");
         app.Type("entry", "Evanston", after: "CITY");
         app.Tap("SAVE");
         Assert.Contains("Account Information Saved", app.WaitFor(s => s.Contains("dialog")));
         app.Tap("OK", after: "dialog");
-        Assert.Equal(("Roe Foods", "Evanston"), (server.FindUser(email).User.Company, server.FindUser(email).User.City));
+        var user = server.FindUser(email).User;
+        Assert.Equal(("Robyn", "Roe Foods", "Evanston", "(312) 555-0199"), (user.FirstName, user.Company, user.City, user.PhoneNumber));
+        Assert.Contains("Robyn Roe", app.OpenUserMenu());
+        OpenAccount();
 
         app.Type("entry", "secret123", after: "OLD PASSWORD");
         app.Type("entry", "newsecret9", after: "NEW PASSWORD");

@@ -133,7 +133,7 @@ public static class AppSteps
     }
 
     /// <summary>Signs out, registers a new user through the login page's REGISTER and ends signed in as them, at home.</summary>
-    public static void Register(this AppFixture app, string email, string password, string first = "Robin", string last = "Roe")
+    public static void Register(this AppFixture app, string email, string password, string first = "Robin", string last = "Roe", string phone = null)
     {
         app.SignOut();
         app.OpenLogin();
@@ -148,6 +148,8 @@ public static class AppSteps
         app.Type("entry", "Rex", after: "SECURITY ANSWER");
         app.Type("entry", first, after: "FIRST NAME");
         app.Type("entry", last, after: "LAST NAME");
+        if (phone != null)
+            app.Type("entry", phone, after: "PHONE NUMBER");
         app.Tap("REGISTER", after: "REMEMBER LOGIN");
         app.WaitFor(s => app.Service<AuthenticationViewModel>().IsAuthenticated && !s.Contains("LoyaltySignUpPage"));
         app.Home();

@@ -1,5 +1,6 @@
 using System.Collections.Concurrent;
 using System.Diagnostics;
+using System.Runtime.CompilerServices;
 using Microsoft.AspNetCore.Http;
 using Microsoft.Maui.ApplicationModel;
 using SolleVia.Mobile.Data;
@@ -20,14 +21,16 @@ public class DeviceTests
     [Fact]
     public void APushMessageIsShownAsANotificationWithItsTitleAndText()
     {
-        app.Home();
+        app.SignIn();
         // The app (NotificationViewModel, MainActivity) posts a status-bar notification from the push data.
         app.Command("notify {\"message\":\"Two for one today\",\"extra_json\":\"{\\\"Title\\\":\\\"Castle deal\\\",\\\"OfferId\\\":701}\"}");
         var screen = app.WaitFor(s => s.Contains("notification:"));
         Assert.Contains("notification: Castle deal — Two for one today", screen);
 
-        // Tapped, so later screens do not carry it (the offer it opens is the loyalty job's).
+        // Tapped, it opens the member's offer it carries.
         app.Tap("notification:");
+        app.Through("=== LoyaltyDetailNewPage ===");
+        Assert.Contains("the fries are on us", app.WaitFor(s => s.Contains("REDEEM")));
     }
 
     [Fact]
@@ -49,6 +52,22 @@ public class DeviceTests
         app.WaitFor(s => s.Contains("SETTINGS"));
         var screen = app.Tap("SETTINGS");
         Assert.Contains($"VERSION {AppInfo.Current.VersionString}", screen);
+
+        // A task's exception that nobody observed is written to the error log that HELP shows.
+        var lost = $"lost task {Guid.NewGuid():N}";
+        LoseTask(lost);
+        GC.Collect();
+        GC.WaitForPendingFinalizers();
+        app.Tap("HELP");
+        app.Tap("APPLICATION ERROR LOG");
+        app.WaitFor(s => s.Contains(lost));
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    static void LoseTask(string message)
+    {
+        var task = Task.Run(() => throw new InvalidOperationException(message));
+        SpinWait.SpinUntil(() => task.IsCompleted);
     }
 
     // The requests the ordering server stand-in begins, from ASP.NET Core's diagnostic events.

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
 using CommunityToolkit.Mvvm.Messaging;
 using Microsoft.Maui.Devices;
@@ -107,11 +108,15 @@ namespace TalteNor.Services.TalteNor.Services
         {
             try
             {
-                await Task.CompletedTask;
+                // The member's offer with that id, as LoadOffers reads and converts them; one the
+                // member does not have is an error.
+                var offers = await LoadOffers();
+                if (offers.HasError) throw offers.Error;
 
-                // Returns success with a null Result, so callers must check Result as well as
-                // HasError.
-                return new LoadSingleResult<ValralioOffer>() { Result = null };
+                return new LoadSingleResult<ValralioOffer>()
+                {
+                    Result = offers.Results.FirstOrDefault(q => q.Id == offerId) ?? throw new Exception("This offer is not available to you")
+                };
             }
             catch (Exception ex)
             {
