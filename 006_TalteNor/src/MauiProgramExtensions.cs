@@ -79,8 +79,9 @@ public static class MauiProgramExtensions
     }
 
     /// <summary>
-    /// Every screen model is a singleton, so state such as the current order and user persists
-    /// across page visits.
+    /// The screen models are singletons, so state such as the current order and user persists
+    /// across page visits; the account and registration forms are made per page, so each opens on
+    /// the user signed in then, or empty.
     /// </summary>
     public static MauiAppBuilder RegisterViewModels(this MauiAppBuilder mauiAppBuilder)
     {
@@ -98,7 +99,7 @@ public static class MauiProgramExtensions
         mauiAppBuilder.Services.AddSingleton<OrderViewModel>();
         mauiAppBuilder.Services.AddSingleton<ProductViewModel>();
         mauiAppBuilder.Services.AddSingleton<ReceiptViewModel>();
-        mauiAppBuilder.Services.AddSingleton<RegistrationViewModel>();
+        mauiAppBuilder.Services.AddTransient<RegistrationViewModel>();
         mauiAppBuilder.Services.AddSingleton<SalesItemViewModel>();
         mauiAppBuilder.Services.AddSingleton<SettingsViewModel>();
         mauiAppBuilder.Services.AddSingleton<NotificationViewModel>();

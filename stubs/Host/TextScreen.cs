@@ -219,7 +219,8 @@ public sealed class TextScreen
 				editor.IsReadOnly ? null : Typing(editor));
 			return;
 		case DatePicker date:
-			Line($"date: {date.Date:d}");
+			// The date dialog's pick, typed: type N 5/17/1990.
+			Act(date, null, $"date: {date.Date:d}", t => date.Date = DateTime.TryParse(t, out var picked) ? picked : throw new HostCommandException("type a date, e.g. 5/17/1990"));
 			return;
 		case TimePicker time:
 			Line($"time: {time.Time}");

@@ -58,6 +58,33 @@ public class LoyaltyTests
     }
 
     [Fact]
+    public async Task ANewUserJoinsTheRewardsClubWithTheirBirthDate()
+    {
+        var signedIn = app.Service<AuthenticationViewModel>().IsAuthenticated;
+        var email = $"j{Guid.NewGuid():N}"[..12] + "@example.com";
+        app.Register(email, "secret123", "Jo", "Joiner");
+        app.Tap("Rewards");
+        app.WaitFor(s => s.Contains("=== LoyaltySignUpPage ===") && s.Contains("JOIN REWARDS"));
+        app.Type("date:", "5/17/1990");
+        app.Tap("SIGN UP");
+        app.Through("=== RewardsMainPage ===");
+
+        app.Tap("SCAN ID");
+        var screen = app.WaitFor(s => s.Contains("POINTS"));
+        var member = app.Server.Services.GetRequiredService<ServerState>().Member(app.Service<AuthenticationViewModel>().CurrentUser);
+        Assert.Equal(new DateTime(1990, 5, 17), member.BirthDate);
+        Assert.Contains("0 POINTS", screen);
+        Assert.Contains(member.CardId, screen);
+        // The server counts them as a member at their next sign-in.
+        var login = await new SolleVia.Mobile.Data.AuthenticationDataSourceAsync(app.Url, new DataLayer.ServerFixture.Online()).Login(email, "secret123");
+        Assert.True(login.User.Loyalty.lAllowLoyalty);
+
+        app.SignOut();
+        if (signedIn)
+            app.SignIn();
+    }
+
+    [Fact]
     public void TheQuestsPageListsTheMembersQuestsByCategoryWithTheirPoints()
     {
         app.SignIn();
