@@ -87,11 +87,23 @@ public static class AppSteps
         app.ContinueToPayment();
     }
 
+    /// <summary>
+    /// On the way to the checkout page: ends there once the page has set itself up, answering what
+    /// the app asks meanwhile (a pickup time whose reservation ran out is taken again).
+    /// </summary>
+    public static string ToCheckout(this AppFixture app)
+    {
+        for (var end = DateTime.UtcNow.AddSeconds(30); ; Thread.Sleep(200)) {
+            var screen = app.Through("=== CheckoutPage ===");
+            if (screen.Contains("CONTINUE") && !screen.Contains("(working…)") || DateTime.UtcNow > end)
+                return screen;
+        }
+    }
+
     /// <summary>On the way to the checkout page: continue with the pickup time offered; ends on the payment page.</summary>
     public static void ContinueToPayment(this AppFixture app)
     {
-        app.Through("=== CheckoutPage ===");
-        app.WaitFor(s => s.Contains("=== CheckoutPage ===") && s.Contains("CONTINUE"));
+        app.ToCheckout();
         app.Tap("CONTINUE");
         app.Tap("OK", after: "Pickup Time");
         app.WaitFor(s => s.Contains("PAY NOW"));

@@ -60,7 +60,7 @@ public class CheckoutTests
         app.OpenOrder();
         app.Tap("CHECKOUT");
         app.LogIn();
-        app.Through("=== CheckoutPage ===");
+        app.ToCheckout();
         app.Type("editor", "Extra napkins");
         app.ContinueToPayment();
         Assert.Equal(order.nlOrderNumber, app.Service<OrderViewModel>().CurrentOrder.nlOrderNumber);
