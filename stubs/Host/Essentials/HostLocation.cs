@@ -93,14 +93,14 @@ public sealed class HostGeocoding : IGeocoding
 	public Task<IEnumerable<Placemark>> GetPlacemarksAsync(double latitude, double longitude)
 	{
 		var here = new Location(latitude, longitude);
-		var near = places.Where(p => Location.CalculateDistance(here, p.Location, DistanceUnits.Miles) <= NearMiles)
-			.OrderBy(p => Location.CalculateDistance(here, p.Location, DistanceUnits.Miles))
-			.Select(p => new Placemark {
-				Location = here, Locality = p.City, AdminArea = p.State, PostalCode = p.Zip, CountryName = "United States", CountryCode = "US",
-			}).Take(1).ToList();
-		if (near.Count == 0)
+		var (nearest, miles) = places.Select(p => (Place: p, Miles: Location.CalculateDistance(here, p.Location, DistanceUnits.Miles))).MinBy(p => p.Miles);
+		if (miles > NearMiles) {
 			HostLog.Device($"the geocoder knows no place near {latitude.ToString(CultureInfo.InvariantCulture)},{longitude.ToString(CultureInfo.InvariantCulture)}");
-		return Task.FromResult<IEnumerable<Placemark>>(near);
+			return Task.FromResult(Enumerable.Empty<Placemark>());
+		}
+		return Task.FromResult<IEnumerable<Placemark>>(new[] { new Placemark {
+			Location = here, Locality = nearest.City, AdminArea = nearest.State, PostalCode = nearest.Zip, CountryName = "United States", CountryCode = "US",
+		} });
 	}
 
 	public Task<IEnumerable<Location>> GetLocationsAsync(string address)

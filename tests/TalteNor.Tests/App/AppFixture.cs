@@ -202,7 +202,7 @@ public sealed class AppFixture : IAsyncLifetime
             }
             return shown[Math.Max(0, shown.LastIndexOf("=== "))..];
         }
-        var answers = new Dictionary<string, string> { ["=== RewardPage ==="] = "NO THANKS", ["=== AlertPage ==="] = "OK", ["=== HomePage ==="] = "Slide out menu" };
+        var answers = AppSteps.Answers.Append(KeyValuePair.Create("=== HomePage ===", "Slide out menu")).ToList();
         try {
             for (var end = DateTime.UtcNow.AddSeconds(60); DateTime.UtcNow < end;) {
                 var screen = Latest();

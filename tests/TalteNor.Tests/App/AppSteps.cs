@@ -18,6 +18,11 @@ public static class AppSteps
         return app.Through("=== MenuPage ===");
     }
 
+    /// <summary>What the app asks on the way (shown on the screen) and what a user taps to answer it.</summary>
+    public static readonly IReadOnlyDictionary<string, string> Answers = new Dictionary<string, string> {
+        ["Changing Restaurant"] = "OK", ["Choose Your Crave Time"] = "Yes", ["=== RewardPage ==="] = "NO THANKS", ["=== AlertPage ==="] = "OK",
+    };
+
     /// <summary>
     /// Waits for the page, answering what the app asks on the way: the sack of another store is
     /// cleared, a pickup slot is taken when offered, a reward offered to a signed-in user is declined, and
@@ -25,10 +30,9 @@ public static class AppSteps
     /// </summary>
     public static string Through(this AppFixture app, string page)
     {
-        var answers = new Dictionary<string, string> { ["Changing Restaurant"] = "OK", ["Choose Your Crave Time"] = "Yes", ["=== RewardPage ==="] = "NO THANKS", ["=== AlertPage ==="] = "OK" };
         string screen;
-        while (!(screen = app.WaitFor(s => s.Contains(page) && !s.Contains("modal page") || answers.Keys.Any(s.Contains))).Contains(page) || screen.Contains("modal page"))
-            app.Tap(answers.First(a => screen.Contains(a.Key)).Value);
+        while (!(screen = app.WaitFor(s => s.Contains(page) && !s.Contains("modal page") || Answers.Keys.Any(s.Contains))).Contains(page) || screen.Contains("modal page"))
+            app.Tap(Answers.First(a => screen.Contains(a.Key)).Value);
         return screen;
     }
 
