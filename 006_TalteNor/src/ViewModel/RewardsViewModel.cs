@@ -197,6 +197,10 @@ namespace TalteNor.ViewModel
         public Offer SelectedOffer { get => _selectedOffer; set => SetProperty(ref _selectedOffer, value); }
         Offer _selectedOffer;
 
+        // The top tile of the SEE ALL pages: the offer or reward that their selected tab's list leaves out.
+        public Offer Item { get => _item; set => SetProperty(ref _item, value); }
+        Offer _item;
+
         public ObservableCollection<ChallengeCategory> ChallengeCategories { get => _challengeCategories; set => SetProperty(ref _challengeCategories, value); }
         ObservableCollection<ChallengeCategory> _challengeCategories = new ObservableCollection<ChallengeCategory>();
 

@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using CommunityToolkit.Maui.Behaviors;
 using CommunityToolkit.Maui.Markup;
 using CommunityToolkit.Mvvm.ComponentModel;
@@ -7,6 +8,7 @@ using CommunityToolkit.Mvvm.Messaging.Messages;
 using TalteNor.CheetahLoyalty.Model;
 using TalteNor.Controls;
 using TalteNor.Controls.LoyaltyControls;
+using TalteNor.Interfaces;
 using TalteNor.ViewModel;
 using Microsoft.Maui.Layouts;
 
@@ -40,10 +42,29 @@ public partial class RewardAllOffersPage : MyBasePage, IDisposable
 		NowToolbar.ShowMenuOption = true;
 		NowToolbar.ShowOrderOption = false;
 		NowToolbar.ShowRewardOption = false;
+		rewardsViewModel.PropertyChanged += ShowFirstItem;
+		ShowFirstItem();
+    }
+
+    protected override bool OnBackButtonPressed()
+    {
+        ServiceProvider.GetService<IMobileNavigation>().GoBack();
+        return true;
+    }
+
+    /// <summary>
+    /// The top tile shows the first offer of the selected tab, which RewardOfferConverter leaves out
+    /// of the tab's list; none when the tab has no offer.
+    /// </summary>
+    void ShowFirstItem(object sender = null, PropertyChangedEventArgs e = null)
+    {
+        if (e == null || e.PropertyName == nameof(RewardsViewModel.Offers))
+            rewardsViewModel.Item = rewardsViewModel.Offers?.FirstOrDefault(ctrlSelection.Option1Selected ? LoyaltyExtensions.IsMobile : LoyaltyExtensions.IsAtCastle);
     }
 
     public void Dispose()
     {
+        rewardsViewModel.PropertyChanged -= ShowFirstItem;
         ctrlSelection.SelectedIndexChanged -= ctrlSelection_SelectedIndexChanged;
         BindingContext = null;
         NowToolbar.Dispose();
@@ -229,5 +250,6 @@ public partial class RewardAllOffersPage : MyBasePage, IDisposable
         // leaving only this handler in control.
         flexLayout.IsVisible = (ctrlSelection.Option1Selected == true);
         flexLayout2.IsVisible = (ctrlSelection.Option1Selected == false);
+        ShowFirstItem();
     }
 }

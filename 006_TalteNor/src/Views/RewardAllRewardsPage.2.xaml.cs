@@ -20,6 +20,8 @@ public partial class RewardAllRewardsPage : MyBasePage, IDisposable
 		NowToolbar.ShowRewardOption = false;
 		rewardTile.SizeChanged += RewardTile_SizeChanged;
 		ScrollContainer.Scrolled += ScrollContainer_Scrolled;
+		vm.PropertyChanged += ShowFirstItem;
+		ShowFirstItem();
 	}
 
 	private void ScrollContainer_Scrolled(object? sender, ScrolledEventArgs e)

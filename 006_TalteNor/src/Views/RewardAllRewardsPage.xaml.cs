@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using CommunityToolkit.Maui.Behaviors;
 using Microsoft.Maui.Layouts;
 using TalteNor.Controls;
@@ -28,6 +29,7 @@ public partial class RewardAllRewardsPage : MyBasePage, IDisposable
 
     public void Dispose()
     {
+        vm.PropertyChanged -= ShowFirstItem;
         rewardTile.SizeChanged -= RewardTile_SizeChanged;
         ScrollContainer.Scrolled -= ScrollContainer_Scrolled;
         ctrlSelection.SelectedIndexChanged -= ctrlSelection_SelectedIndexChanged;
@@ -43,6 +45,23 @@ public partial class RewardAllRewardsPage : MyBasePage, IDisposable
     {
         flexLayout.IsVisible = ctrlSelection.Option1Selected;
         flexLayout2.IsVisible = !ctrlSelection.Option1Selected;
+        ShowFirstItem();
+    }
+
+    /// <summary>
+    /// The top tile shows the first reward of the selected tab, which RewardOfferConverter leaves out
+    /// of the tab's list; none when the tab has no reward.
+    /// </summary>
+    private void ShowFirstItem(object sender = null, PropertyChangedEventArgs e = null)
+    {
+        if (e == null || e.PropertyName == nameof(RewardsViewModel.Rewards))
+            vm.Item = vm.Rewards?.FirstOrDefault(ctrlSelection.Option1Selected ? LoyaltyExtensions.IsMobile : LoyaltyExtensions.IsAtCastle);
+    }
+
+    protected override bool OnBackButtonPressed()
+    {
+        ServiceProvider.GetService<Interfaces.IMobileNavigation>().GoBack();
+        return true;
     }
 
     private async void GoToCompletedQuests_Tapped(object sender, TappedEventArgs e)

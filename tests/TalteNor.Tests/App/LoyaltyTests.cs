@@ -38,11 +38,24 @@ public class LoyaltyTests
         Assert.Contains(member.CardId, screen);
         app.Tap("X", after: "REWARDS");
 
-        // SEE ALL sorts the rewards by campaign: both are used in the app (MOBILE, the list it opens on).
+        // SEE ALL sorts the rewards by campaign: both are used in the app (MOBILE, the tab it opens on);
+        // the top tile shows the first, which the tab's list leaves out. Back returns to the rewards.
         app.Tap("SEE ALL", after: "MY REWARDS");
-        app.WaitFor(s => s.Contains("=== RewardAllRewardsPage ===") && s.Contains("Free Burger Combo"));
-        app.Home();
-        app.Tap("Rewards");
+        screen = app.WaitFor(s => s.Contains("=== RewardAllRewardsPage ===") && s.Contains("Free Burger Combo"));
+        Assert.Matches(@"MY REWARDS\n.*Border\n\s+Free Apple Pie\n.*MOBILE", screen);
+        app.Tap("Back");
+        app.WaitFor(s => s.Contains("=== RewardsMainPage ===") && s.Contains("Free Apple Pie"));
+
+        // SEE ALL offers: each tab's one offer is on its top tile, which opens the offer.
+        app.Tap("SEE ALL", after: "OFFERS");
+        screen = app.WaitFor(s => s.Contains("=== RewardAllOffersPage ===") && s.Contains("Free fries with any burger"));
+        Assert.DoesNotContain("Buy one shake", screen);
+        Assert.Contains("Buy one shake, get one free", app.Tap("IN-STORE"));
+        app.Tap("Border", after: "EXCLUSIVE OFFERS");
+        app.WaitFor(s => s.Contains("=== OfferPage ===") && s.Contains("Show this at the counter."));
+        app.Tap("Back");
+        app.WaitFor(s => s.Contains("=== RewardAllOffersPage ==="));
+        app.Tap("Back");
         app.WaitFor(s => s.Contains("=== RewardsMainPage ===") && s.Contains("Free Apple Pie"));
 
         // The first reward, Free Apple Pie, costs 150 points; claiming it opens its item.
