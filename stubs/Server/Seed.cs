@@ -59,6 +59,8 @@ public class SeedStore
     public List<PickupArea> PickupAreas { get; set; } = new();
     /// <summary>PLUs this store does not sell; menus and orders leave them out.</summary>
     public List<int> UnavailablePlus { get; set; } = new();
+    /// <summary>The store's Apex pickup site, if it has one (its outlet record's tApexSiteID).</summary>
+    public string ApexSiteID { get; set; }
 }
 
 public class SeedItem

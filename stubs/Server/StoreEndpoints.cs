@@ -119,7 +119,7 @@ public static class StoreEndpoints
             nlOutletCode = x.OutletCode, tOutletName = x.OutletName, tAddress1 = x.Address1, tAddress2 = x.Address2,
             tAddress3 = x.Address3, tAddress4 = x.Address4, tAddress5 = x.Address5, tPostCode = x.Zipcode,
             tPhoneNumber = x.PhoneNumber, ndLatitude = x.Latitude, ndLongitude = x.Longitude, tTimeZone = x.tTimeZone,
-            lDeleted = !x.lEnabled,
+            lDeleted = !x.lEnabled, tApexSiteID = store.ApexSiteID,
             WebOutletParameter = new WebOutletParameter { ndMinCashValue = store.MinCashValue }
         };
         outlet.OutletPickupAreas.Refill(store.PickupAreas.Select(p => new OutletPickupArea { nlOutletCode = x.OutletCode, nlPickupAreaCode = p.nlPickupAreaCode, PickupArea = p }));

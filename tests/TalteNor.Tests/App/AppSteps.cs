@@ -7,6 +7,7 @@ public static class AppSteps
 {
     public const string Evanston = "1630 Sherman Ave";
     public const string StateStreet = "120 N State St";
+    public const string Milwaukee = "310 E Wells St";
 
     /// <summary>From home: the location page, then SELECT CASTLE under the store's address; ends on its menu.</summary>
     public static string ChooseStore(this AppFixture app, string address)
@@ -92,14 +93,14 @@ public static class AppSteps
     }
 
     /// <summary>
-    /// On the way to the checkout page: ends there once the page has set itself up, answering what
-    /// the app asks meanwhile (a pickup time whose reservation ran out is taken again).
+    /// On the way to the checkout page: ends there once its view model has set itself up, answering
+    /// what the app asks meanwhile (a pickup time whose reservation ran out is taken again).
     /// </summary>
     public static string ToCheckout(this AppFixture app)
     {
         for (var end = DateTime.UtcNow.AddSeconds(30); ; Thread.Sleep(200)) {
             var screen = app.Through("=== CheckoutPage ===");
-            if (screen.Contains("CONTINUE") && !screen.Contains("(working…)") || DateTime.UtcNow > end)
+            if (screen.Contains("CONTINUE") && !app.Service<CheckoutViewModel>().IsBusy || DateTime.UtcNow > end)
                 return screen;
         }
     }

@@ -65,11 +65,34 @@ public class CheckoutTests
         app.ContinueToPayment();
         Assert.Equal(order.nlOrderNumber, app.Service<OrderViewModel>().CurrentOrder.nlOrderNumber);
         app.Tap("PAY AT");
-        var screen = app.WaitFor(s => s.Contains("=== ReceiptPage ==="));
+        var screen = app.Through("=== ReceiptPage ===");
 
         Assert.Contains("Fries", screen);
         var record = app.Server.Services.GetRequiredService<ServerState>().Order(order.nlOutletCode, order.nlOrderNumber);
         Assert.True(record.Closed);
         Assert.Equal("Extra napkins", record.Order.tInstructions);
+    }
+
+    [Fact]
+    public void AStoreWithAnApexSiteAsksForTheMobileNumberBeforePaying()
+    {
+        app.SignIn();
+        app.ChooseStore(AppSteps.Milwaukee);
+        app.AddItem("Sides & Drinks", "Fries");
+        app.ToPayment();
+        app.Tap("PAY NOW");
+        app.WaitFor(s => s.Contains("=== PhoneNumberPage ===") && s.Contains("Mobile Number\": 3"));
+        app.Type("Mobile Number", "");
+        app.Tap("SAVE");
+        Assert.Contains("You must provide a mobile phone number", app.WaitFor(s => s.Contains("dialog")));
+        app.Tap("OK");
+
+        // The new number is saved and the payment goes on (the billing stand-in answers unpaid).
+        app.Type("Mobile Number", "4145550123");
+        app.Tap("SAVE");
+        Assert.Contains("Payment", app.WaitFor(s => s.Contains("=== CheckoutPaymentPage ===") && s.Contains("dialog")));
+        app.Tap("OK");
+        var user = app.Server.Services.GetRequiredService<ServerState>().FindUser("demo@taltenor.example").User;
+        Assert.Equal("4145550123", user.MobileNumber);
     }
 }

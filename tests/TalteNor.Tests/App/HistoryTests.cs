@@ -24,7 +24,7 @@ public class HistoryTests
         var closed = app.Service<OrderViewModel>().CurrentOrder;
         app.ToPayment();
         app.Tap("PAY AT");
-        app.WaitFor(s => s.Contains("=== ReceiptPage ==="));
+        app.Through("=== ReceiptPage ===");
 
         app.Home();
         app.Tap("Your past orders");
