@@ -208,15 +208,17 @@ public static class OrderEndpoints
             var store = s.Store(q.Int("outletCode"));
             var installed = q.Date("installDateTime");
             var now = ServerState.LocalNow(store);
-            var menuItems = MenuEndpoints.OutletMenus(s, store).SelectMany(m => m.WebSalesMenuItems).Select(i => i.nlRecordCode).ToHashSet();
+            var menus = MenuEndpoints.OutletMenus(s, store);
             var rewards = new List<OnlineWebReward>();
             foreach (var r in s.Seed.Rewards)
             {
                 var end = installed.AddDays(r.DaysFromInstall);
-                if (end < now || s.RewardsRedeemed.Contains((user, r.WebRewardId)) || !menuItems.Contains(r.RewardMenuItemId))
+                // The store's menu that holds the reward's item comes with it.
+                var menu = menus.FirstOrDefault(m => m.WebSalesMenuItems.Any(i => i.nlRecordCode == r.RewardMenuItemId));
+                if (end < now || s.RewardsRedeemed.Contains((user, r.WebRewardId)) || menu == null)
                     continue;
                 s.RewardsOffered[(user, r.WebRewardId)] = end;
-                rewards.Add(new OnlineWebReward { WebRewardId = r.WebRewardId, RewardMenuItemId = r.RewardMenuItemId, Quantity = r.Quantity, RedemptionEndDate = end });
+                rewards.Add(new OnlineWebReward { WebRewardId = r.WebRewardId, RewardMenuItemId = r.RewardMenuItemId, Quantity = r.Quantity, RedemptionEndDate = end, WebSalesMenu = menu });
             }
             return rewards;
         });

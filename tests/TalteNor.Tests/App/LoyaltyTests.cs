@@ -1,3 +1,4 @@
+using System.Text.RegularExpressions;
 using Microsoft.Extensions.DependencyInjection;
 using TalteNor.Server;
 using TalteNor.ViewModel;
@@ -20,15 +21,35 @@ public class LoyaltyTests
     {
         var signedIn = app.Service<AuthenticationViewModel>().IsAuthenticated;
         app.SignIn();
-        // A reward is ordered from the chosen store.
-        app.ChooseStore(AppSteps.StateStreet);
-        var member = app.Server.Services.GetRequiredService<ServerState>().Member(app.Service<AuthenticationViewModel>().CurrentUser);
+        var server = app.Server.Services.GetRequiredService<ServerState>();
+        var member = server.Member(app.Service<AuthenticationViewModel>().CurrentUser);
         var points = member.Balance;
+        // The rewards tile of the home page shows the member's points.
+        app.WaitFor(s => Regex.IsMatch(s, @"WELCOME DANA\n\s+\d+\n"));
+
+        // The free item offered to a new install with a store goes in the sack as a reward line.
+        app.Tap("Location Finder");
+        app.WaitFor(s => s.Contains(AppSteps.Evanston) && s.Contains("SELECT CASTLE"));
+        app.Tap("SELECT CASTLE", after: AppSteps.Evanston);
+        var screen = app.WaitFor(s => s.Contains("=== RewardPage ===") || s.Contains("Changing Restaurant"));
+        if (!screen.Contains("=== RewardPage ==="))
+            app.Tap("OK");
+        Assert.Contains("Apple Pie", app.WaitFor(s => s.Contains("=== RewardPage ===")));
+        app.Tap("ADD TO ORDER");
+        app.WaitFor(s => s.Contains("=== SalesItemPage ===") && s.Contains("Apple Pie"));
+        app.Tap("ADD TO ORDER");
+        app.WaitFor(s => s.Contains("=== MenuPage ==="));
+        Assert.Matches(@"Apple Pie\n\s+0\.00", app.OpenOrder());
+        var order = app.Service<OrderViewModel>().CurrentOrder;
+        Assert.Contains(server.Order(order.nlOutletCode, order.nlOrderNumber).Items, i => i.nlRewardId == 1);
+
+        // A reward is ordered from the chosen store (which clears that sack).
+        app.ChooseStore(AppSteps.StateStreet);
         app.Home();
         app.Tap("Rewards");
         app.Through("=== RewardsMainPage ===");
         app.WaitFor(s => s.Contains("Free Apple Pie"));
-        var screen = app.AnswerAlert();
+        screen = app.AnswerAlert();
         Assert.Contains("Free Apple Pie", screen);
         Assert.Contains("Buy one shake, get one free", screen);
 
@@ -53,6 +74,9 @@ public class LoyaltyTests
         Assert.Contains("Buy one shake, get one free", app.Tap("IN-STORE"));
         app.Tap("Border", after: "EXCLUSIVE OFFERS");
         app.WaitFor(s => s.Contains("=== OfferPage ===") && s.Contains("Show this at the counter."));
+        app.Tap("TERMS AND CONDITIONS");
+        Assert.Contains("same size as the one bought", app.WaitFor(s => s.Contains("=== TermsAndConditions ===")));
+        app.Tap("OK");
         app.Tap("Back");
         app.WaitFor(s => s.Contains("=== RewardAllOffersPage ==="));
         app.Tap("Back");
