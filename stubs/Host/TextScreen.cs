@@ -223,7 +223,8 @@ public sealed class TextScreen
 			Act(date, null, $"date: {date.Date:d}", t => date.Date = DateTime.TryParse(t, out var picked) ? picked : throw new HostCommandException("type a date, e.g. 5/17/1990"));
 			return;
 		case TimePicker time:
-			Line($"time: {time.Time}");
+			// The time dialog's pick, typed: type N 12:00.
+			Act(time, null, $"time: {time.Time}", t => time.Time = TimeSpan.TryParse(t, out var picked) ? picked : throw new HostCommandException("type a time, e.g. 12:00"));
 			return;
 		case ActivityIndicator busy:
 			if (busy.IsRunning)

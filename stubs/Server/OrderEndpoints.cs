@@ -147,8 +147,8 @@ public static class OrderEndpoints
         app.Get("talteNor/Data/GetWebAdjustments", q =>
         {
             var code = (q.Str("couponCode") ?? "").Trim();
-            return s.Seed.Coupons.Where(c => string.Equals(c.Code, code, StringComparison.OrdinalIgnoreCase) && InDates(c, DateTime.Now))
-                .Select(c => c.Adjustment).ToList();
+            // With its promotion dates: the app tells the customer when the pickup falls outside them.
+            return s.Seed.Coupons.Where(c => string.Equals(c.Code, code, StringComparison.OrdinalIgnoreCase)).Select(c => c.Adjustment).ToList();
         });
 
         // 0: it would take the order below zero; -1: not at this store; else the adjustment's number.

@@ -147,7 +147,8 @@ public static class Ordering
         {
             nlOutletCode = order.nlOutletCode, nlOrderNumber = order.nlOrderNumber, dTradingDate = order.dTradingDate,
             nlOrderItemNumber = record.NextItemNumber++, nlSalesItem = plu, nsSalesQuantity = quantity,
-            tCellDescription = description, ncSalesTotal = total, nlAdverbNumber = 0, dAddedSystemDate = s.NextItemStamp(), IsAvailable = true
+            tCellDescription = description, ncSalesTotal = total, nlAdverbNumber = 0, dAddedSystemDate = s.NextItemStamp(), IsAvailable = true,
+            OnlineSalesItemTime = s.Seed.Items.FirstOrDefault(i => i.Plu == plu)?.SalesTime
         };
         record.Items.Add(line);
         return line;

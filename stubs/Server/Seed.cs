@@ -70,6 +70,8 @@ public class SeedItem
     public decimal Price { get; set; }
     public string Image { get; set; }
     public bool Taxable { get; set; } = true;
+    /// <summary>When the item is sold, where it is not all the time; its order lines carry it.</summary>
+    public OnlineSalesItemTime SalesTime { get; set; }
 }
 
 public class SeedProduct

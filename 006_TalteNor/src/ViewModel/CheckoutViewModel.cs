@@ -1473,7 +1473,7 @@ namespace TalteNor.ViewModel
         /// <summary>
         /// Removes any items from the current order that are not available at the current Sales Area
         /// </summary>
-        private async void RemoveUnAvailiableItems()
+        private async Task RemoveUnAvailiableItems()
         {
             if (_orderVm?.CurrentOrder == null)
                 return;
@@ -1582,7 +1582,7 @@ namespace TalteNor.ViewModel
 
                     if (await ServiceProvider.GetService<IDialog>().ShowDialog("Unavailable Items Selected", error, true))
                     {
-                        RemoveUnAvailiableItems();
+                        await RemoveUnAvailiableItems();
                     }
                     return;
                 }

@@ -22,15 +22,29 @@ public class CheckoutTests
         app.SignIn();
         app.ChooseStore(AppSteps.Evanston);
         app.AddItem("Burgers", "Cheeseburger");
+        app.Tap("Back");
+        app.AddItem("Breakfast", "Hash Brown");
         var order = app.Service<OrderViewModel>().CurrentOrder;
-        app.ToPayment();
+        var orders = app.Server.Services.GetRequiredService<ServerState>();
+
+        // Hash browns are sold until 10:30: for a pickup at noon tomorrow the checkout removes it.
+        app.OpenOrder();
+        app.Tap("CHECKOUT");
+        app.ToCheckout();
+        app.Type("date:", DateTime.Today.AddDays(1).ToString("M/d/yyyy"));
+        app.Type("time:", "12:00");
+        app.Tap("CONTINUE");
+        Assert.Contains("Unavailable Items Selected", app.WaitFor(s => s.Contains("dialog")));
+        app.Tap("OK", after: "dialog");
+        app.WaitFor(s => !s.Contains("Hash Brown"));
+        Assert.DoesNotContain(orders.Order(order.nlOutletCode, order.nlOrderNumber).Items, i => i.tCellDescription == "Hash Brown");
+        app.ContinueToPayment();
 
         // The billing stand-in answers unpaid: the app says so and the order stays open.
         var screen = app.Tap("PAY NOW");
         Assert.Contains("Payment", app.WaitFor(s => s.Contains("dialog")));
         app.Tap("OK");
         Assert.Equal(order.nlOrderNumber, app.Service<OrderViewModel>().CurrentOrder.nlOrderNumber);
-        var orders = app.Server.Services.GetRequiredService<ServerState>();
         Assert.False(orders.Order(order.nlOutletCode, order.nlOrderNumber).Closed);
 
         app.Billing.TakePayments = true;

@@ -29,8 +29,17 @@ public class ComboTests
         app.Type("editor", "no salt");
         app.Tap("DONE");
 
-        // Another drink than the default, and the optional dessert (it adds its price).
+        // Large fries, the side's size; the shakes are a drink sub-group of their own.
+        app.Tap("CHANGE", after: "Choose your side");
+        app.Tap("CONTINUE");
+        app.Tap("Large");
+        app.Tap("DONE");
         app.Tap("CHANGE", after: "Choose your drink");
+        app.Tap("Shakes");
+        app.WaitFor(s => s.Contains("Chocolate Milkshake") && !s.Contains("Medium Iced Tea"));
+        app.Tap("GO BACK");
+
+        // Another drink than the default, and the optional dessert (it adds its price).
         app.Tap("+", after: "Medium Iced Tea");
         app.Tap("CONTINUE");
         app.Tap("DONE");
@@ -43,7 +52,7 @@ public class ComboTests
         app.Through("=== MenuItemPage ===");
 
         var combo = app.Service<OrderViewModel>().CurrentOrder.OpenOrderItems.Last(i => i.tCellDescription == "Burger Combo");
-        Assert.Equal(new[] { "Classic Burger", "Medium Fries", "Medium Iced Tea", "Apple Pie" }, combo.ChildItems.Select(i => i.tCellDescription));
+        Assert.Equal(new[] { "Classic Burger", "Large Fries", "Medium Iced Tea", "Apple Pie" }, combo.ChildItems.Select(i => i.tCellDescription));
         var order = app.Server.Services.GetRequiredService<ServerState>().Order(combo.nlOutletCode, combo.nlOrderNumber);
         Assert.Equal("no salt", order.Items.Single(i => i.nlParentOrderItemNumber == combo.nlOrderItemNumber && i.tCellDescription == "Classic Burger").tOnlineInstructions);
         Assert.Equal(8.99m + 1.99m, combo.ncNetTotal + combo.ChildItems.Sum(i => i.ncNetTotal));

@@ -27,6 +27,12 @@ public class CouponTests
         app.Tap("CHECKOUT");
         app.WaitFor(s => s.Contains("=== CheckoutPage ===") && s.Contains("$11.48"));
 
+        // The Fourth of July's $1 off is for a pickup on that day only.
+        app.Type("Coupon code", "JULY4");
+        app.Tap("[ ADD ]");
+        Assert.Contains("This promotion is only available on Saturday 04, Jul, 2026", app.WaitFor(s => s.Contains("dialog")));
+        app.Tap("OK", after: "dialog");
+
         // Evanston's $5 off needs $15; $11.48 is refused.
         app.Type("Coupon code", "EVANSTON5");
         app.Tap("[ ADD ]");

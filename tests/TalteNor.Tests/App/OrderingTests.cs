@@ -43,6 +43,17 @@ public class OrderingTests
         Assert.Contains($"TOTAL\n      ${totals.ncGrossTotal:0.00}", screen);
         Assert.Contains("NO Onion", screen);
         Assert.Contains("ADD Bacon\n      1.25", screen);
+
+        // Burgers link to Sides & Drinks; the Classic Burger's button adds medium fries.
+        app.Command("back");
+        app.Tap("VIEW LINKED MENU");
+        app.WaitFor(s => s.Contains("Sides & Drinks") && s.Contains("[ Fries ]"));
+        app.Command("back");
+        app.Tap("Classic Burger");
+        app.WaitFor(s => s.Contains("ADD MEDIUM FRIES"));
+        app.Tap("ADD MEDIUM FRIES");
+        app.WaitFor(s => s.Contains("=== MenuItemPage ==="));
+        Assert.Equal("Medium Fries", app.Service<OrderViewModel>().CurrentOrder.OpenOrderItems.Last().tCellDescription);
     }
 
     [Fact]
