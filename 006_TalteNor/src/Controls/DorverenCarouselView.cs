@@ -42,6 +42,12 @@ public class DorverenCarouselView : ContentView
         _timer.Interval = TimeSpan.FromSeconds(5);
         _timer.Tick += (s, e) =>
         {
+            // A carousel that is no longer on a window (its page was rebuilt or left) stops.
+            if (Window == null)
+            {
+                _timer.Stop();
+                return;
+            }
             var count = CarouselItems?.Count ?? 0;
             if (count > 1)
                 _carousel.Position = (_carousel.Position + 1) % count;
