@@ -1,3 +1,5 @@
+using Microsoft.Extensions.DependencyInjection;
+using TalteNor.Server;
 using TalteNor.ViewModel;
 
 namespace TalteNor.Tests.App;
@@ -103,6 +105,26 @@ public static class AppSteps
             if (screen.Contains("CONTINUE") && !app.Service<CheckoutViewModel>().IsBusy || DateTime.UtcNow > end)
                 return screen;
         }
+    }
+
+    /// <summary>
+    /// The first quarter hour at least half an hour ahead at which the seed's hours have the store open for
+    /// half an hour more, on the store's clock (as the checkout's date and time fields show it).
+    /// </summary>
+    public static DateTime OpenPickupTime(this AppFixture app, string address)
+    {
+        var store = app.Server.Services.GetRequiredService<ServerState>().Seed.Stores.Single(s => s.Store.Address1 == address);
+        var time = StoreEndpoints.RoundUp(ServerState.LocalNow(store).AddMinutes(30));
+        while (!StoreEndpoints.IsOpen(store, time) || !StoreEndpoints.IsOpen(store, time.AddMinutes(30)))
+            time = time.AddMinutes(15);
+        return time;
+    }
+
+    /// <summary>On the checkout page: types the pickup time into its date and time fields.</summary>
+    public static void PickUpAt(this AppFixture app, DateTime time)
+    {
+        app.Type("date:", time.ToString("M/d/yyyy"));
+        app.Type("time:", time.ToString("HH:mm"));
     }
 
     /// <summary>On the way to the checkout page: continue with the pickup time offered; ends on the payment page.</summary>

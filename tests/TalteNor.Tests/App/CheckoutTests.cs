@@ -27,12 +27,11 @@ public class CheckoutTests
         var order = app.Service<OrderViewModel>().CurrentOrder;
         var orders = app.Server.Services.GetRequiredService<ServerState>();
 
-        // Hash browns are sold until 10:30: for a pickup at noon tomorrow the checkout removes it.
+        // Hash browns are sold until 10:30: for a pickup at noon tomorrow (Evanston is open all day) the checkout removes it.
         app.OpenOrder();
         app.Tap("CHECKOUT");
         app.ToCheckout();
-        app.Type("date:", DateTime.Today.AddDays(1).ToString("M/d/yyyy"));
-        app.Type("time:", "12:00");
+        app.PickUpAt(DateTime.Today.AddDays(1).AddHours(12));
         app.Tap("CONTINUE");
         Assert.Contains("Unavailable Items Selected", app.WaitFor(s => s.Contains("dialog")));
         app.Tap("OK", after: "dialog");
@@ -93,7 +92,12 @@ public class CheckoutTests
         app.SignIn();
         app.ChooseStore(AppSteps.Milwaukee);
         app.AddItem("Sides & Drinks", "Fries");
-        app.ToPayment();
+        // Milwaukee is not open all day: the pickup is one its hours allow, within the 24 hours in which the number is asked.
+        app.OpenOrder();
+        app.Tap("CHECKOUT");
+        app.ToCheckout();
+        app.PickUpAt(app.OpenPickupTime(AppSteps.Milwaukee));
+        app.ContinueToPayment();
         app.Tap("PAY NOW");
         app.WaitFor(s => s.Contains("=== PhoneNumberPage ===") && s.Contains("Mobile Number\": 3"));
         app.Type("Mobile Number", "");
