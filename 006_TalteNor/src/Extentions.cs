@@ -38,7 +38,7 @@ namespace TalteNor
             {
                 var timeZone = BclDateTimeZone.FromTimeZoneInfo(TimeZoneInfo.FindSystemTimeZoneById(store.tTimeZone));
                 var localtime = new ZonedDateTime(Instant.FromDateTimeUtc(dateTimeUtc), timeZone);
-                var returnTime = " " + (localtime.ToString("MMMM' 'dd', 'yyyy' at 'hh':'mm' 'tt' x'", CultureInfo.InvariantCulture)); ;
+                var returnTime = " " + (localtime.ToString("MMMM' 'dd', 'yyyy' at 'hh':'mm' 'tt' 'x", CultureInfo.InvariantCulture)); ;
 
                 return returnTime;
             }

@@ -1,6 +1,7 @@
 using Microsoft.Extensions.DependencyInjection;
 using TalteNor.Server;
 using TalteNor.ViewModel;
+using Xunit;
 
 namespace TalteNor.Tests.App;
 
@@ -29,13 +30,16 @@ public static class AppSteps
     /// <summary>
     /// Waits for the page, answering what the app asks on the way: the sack of another store is
     /// cleared, a pickup slot is taken when offered, a reward offered to a signed-in user is declined, and
-    /// a loyalty alert is answered.
+    /// a loyalty alert is answered. The pickup slot offered is named with the store's time zone after it.
     /// </summary>
     public static string Through(this AppFixture app, string page)
     {
         string screen;
-        while (!(screen = app.WaitFor(s => s.Contains(page) && !s.Contains("modal page") || Answers.Keys.Any(s.Contains))).Contains(page) || screen.Contains("modal page"))
+        while (!(screen = app.WaitFor(s => s.Contains(page) && !s.Contains("modal page") || Answers.Keys.Any(s.Contains))).Contains(page) || screen.Contains("modal page")) {
+            if (screen.Contains("The next open pick-up time is"))
+                Assert.Matches(@"The next open pick-up time is +\w+ \d\d, \d{4} at \d\d:\d\d [AP]M Central (Standard|Daylight) Time\. Want this slot\?", screen);
             app.Tap(Answers.First(a => screen.Contains(a.Key)).Value);
+        }
         return screen;
     }
 
