@@ -90,12 +90,12 @@ public static class AppSteps
         return screen;
     }
 
-    /// <summary>From the sack: checkout, continue with the pickup time offered; ends on the payment page.</summary>
-    public static void ToPayment(this AppFixture app)
+    /// <summary>From the sack: checkout, continue with the pickup time given or else offered; ends on the payment page.</summary>
+    public static void ToPayment(this AppFixture app, DateTime? pickup = null)
     {
         app.OpenOrder();
         app.Tap("CHECKOUT");
-        app.ContinueToPayment();
+        app.ContinueToPayment(pickup);
     }
 
     /// <summary>
@@ -131,10 +131,12 @@ public static class AppSteps
         app.Type("time:", time.ToString("HH:mm"));
     }
 
-    /// <summary>On the way to the checkout page: continue with the pickup time offered; ends on the payment page.</summary>
-    public static void ContinueToPayment(this AppFixture app)
+    /// <summary>On the way to the checkout page: continue with the pickup time given or else offered; ends on the payment page.</summary>
+    public static void ContinueToPayment(this AppFixture app, DateTime? pickup = null)
     {
         app.ToCheckout();
+        if (pickup is { } time)
+            app.PickUpAt(time);
         app.Tap("CONTINUE");
         app.Tap("OK", after: "Pickup Time");
         app.WaitFor(s => s.Contains("PAY NOW"));

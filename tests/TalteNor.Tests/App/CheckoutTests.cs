@@ -93,11 +93,7 @@ public class CheckoutTests
         app.ChooseStore(AppSteps.Milwaukee);
         app.AddItem("Sides & Drinks", "Fries");
         // Milwaukee is not open all day: the pickup is one its hours allow, within the 24 hours in which the number is asked.
-        app.OpenOrder();
-        app.Tap("CHECKOUT");
-        app.ToCheckout();
-        app.PickUpAt(app.OpenPickupTime(AppSteps.Milwaukee));
-        app.ContinueToPayment();
+        app.ToPayment(app.OpenPickupTime(AppSteps.Milwaukee));
         app.Tap("PAY NOW");
         app.WaitFor(s => s.Contains("=== PhoneNumberPage ===") && s.Contains("Mobile Number\": 3"));
         app.Type("Mobile Number", "");
