@@ -16,7 +16,7 @@ namespace TalteNor.Droid
     {
         public Task<CapacityResult> ShowCapacityDialog(string title, string message)
         {
-            // The task completes only from one of the three button handlers below.
+            // The task completes from one of the three button handlers below, or as Cancel when the dialog is cancelled.
             var tcs = new TaskCompletionSource<CapacityResult>();
 
             // Needs Platform.CurrentActivity to be set, since the dialog is built on the current
@@ -37,6 +37,7 @@ namespace TalteNor.Droid
                 tcs.SetResult(CapacityResult.Calendar);
             });
             Dialog dialog = eventArgs.Create();
+            dialog.CancelEvent += (sender, args) => tcs.TrySetResult(CapacityResult.Cancel);
             dialog.Show();
 
             return tcs.Task;
