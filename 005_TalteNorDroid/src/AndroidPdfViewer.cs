@@ -63,16 +63,8 @@ namespace TalteNor.Droid
                 // The viewer is offered only when the download left a file at path.
                 if (File.Exists(path))
                 {
-                    var file = new Java.IO.File(path);
-                    var u = Android.Net.Uri.FromFile(file);
-
-                    var intent = new Intent(Intent.ActionView);
-
-                    intent.SetDataAndType(u, "application/pdf");
-                    // NewTask lets the start succeed when _context is not an Activity.
-                    intent.SetFlags(ActivityFlags.NewTask | ActivityFlags.ClearWhenTaskReset);
-
-                    _context.StartActivity(Intent.CreateChooser(intent, "Choose an Application:"));
+                    // The launcher shares the file through a content URI and shows a chooser.
+                    await Launcher.OpenAsync(new OpenFileRequest("Choose an Application:", new ReadOnlyFile(path, "application/pdf")));
                 }
 
             }
