@@ -161,8 +161,15 @@ namespace TalteNor.Droid
                 {
                     //download image
                     var imageUrl = data.FirstOrDefault(q => q.Key == "image_url").Value?.ToString();
-                    var img = await GetImageBitmapFromUrl(imageUrl);
-                    imageBitmap = img;
+                    try
+                    {
+                        var img = await GetImageBitmapFromUrl(imageUrl);
+                        imageBitmap = img;
+                    }
+                    catch (Exception exImg)
+                    {
+                        DorverenHelper.DorverenDebug($"Notification image download failed: {exImg.Message}", true);
+                    }
                 }
 
 
@@ -194,7 +201,7 @@ namespace TalteNor.Droid
 
                 // The fixed request code and notification id mean each new push replaces the
                 // previous one and its pending intent.
-                var pendingIntent = PendingIntent.GetActivity(_context, NOTIFICATION_ID, intent, PendingIntentFlags.OneShot | PendingIntentFlags.Immutable);
+                var pendingIntent = PendingIntent.GetActivity(_context, NOTIFICATION_ID, intent, PendingIntentFlags.OneShot | PendingIntentFlags.UpdateCurrent | PendingIntentFlags.Immutable);
 
                 var notificationBuilder = new NotificationCompat.Builder(_context, CHANNEL_ID)
                  .SetSmallIcon(2131165629)
