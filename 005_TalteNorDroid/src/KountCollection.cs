@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Net;
 using System.Security.Cryptography;
@@ -119,10 +120,10 @@ namespace TalteNor.Droid
                 postData.Add("location_et", DateTime.Now.Subtract(startTime).TotalMilliseconds.ToString());
 
                 //Latitude and longitude
-                postData.Add("lat", location.Latitude.ToString());
+                postData.Add("lat", location.Latitude.ToString(CultureInfo.InvariantCulture));
                 // A null location throws here, which skips the rest of this method, so reverse
                 // geocoding is never attempted.
-                postData.Add("lon", location.Longitude.ToString());
+                postData.Add("lon", location.Longitude.ToString(CultureInfo.InvariantCulture));
 
                 //Performing Reverse Geolocation to get the location details like city, state, country, etc.,
                 DateTime geoStart = DateTime.Now;
