@@ -310,6 +310,7 @@ namespace TalteNor
                             startclosed = null;
                             endclosed = null;
                         }
+                        startclosed = null;
                     }
                     startTime = startTime.AddMinutes(15);
                 }
