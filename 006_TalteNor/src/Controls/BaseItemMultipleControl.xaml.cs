@@ -41,10 +41,11 @@ public partial class BaseItemMultipleControl : Grid
                 VerticalOptions = LayoutOptions.Start
             };
             baseItem.SetBinding(BaseItemMultipleItem.ItemProperty, "Item", BindingMode.TwoWay);
-            // The binding on line 76 resolves "Item" against this context, which has no such
-            // property, so the directly set Item is what each entry shows.
+            // The binding on line 76 resolves "Item" against this context, which supplies the
+            // same child, so each entry keeps showing its own item.
             baseItem.BindingContext = new
             {
+                Item = children,
                 OnlineBaseSalesItem = children
             };
   
