@@ -60,6 +60,7 @@ public partial class  CarInfoControl: StackLayout
                     ctrl.VehicleTypePicker.Items.Add(q.tDescription);
                 });
 
+                ctrl.VehicleColorPicker.Items.Clear();
                 items.Where(q => q.lDeleted == false && q.nbType == 1).OrderBy(q=>q.tDescription).ToList().ForEach(q =>
                 {
                     ctrl.VehicleColorPicker.Items.Add(q.tDescription);
@@ -130,10 +131,10 @@ public partial class  CarInfoControl: StackLayout
     {
         try
         {
-            var result=OptionsCollection.FirstOrDefault(q => q.lDeleted == false && q.nbType == 2 && q.tDescription == VehicleTypePicker.SelectedItem.ToString());
+            var result=OptionsCollection.FirstOrDefault(q => q.lDeleted == false && q.nbType == 2 && q.tDescription == VehicleTypePicker.SelectedItem?.ToString());
             if (CarInfo != null)
             {
-                CarInfo.VehicleType = result.tDescription;
+                CarInfo.VehicleType = result?.tDescription;
             }
         }
         catch (Exception exception)
@@ -164,10 +165,10 @@ public partial class  CarInfoControl: StackLayout
         try
         {
             var result = OptionsCollection.FirstOrDefault(q =>
-                q.lDeleted == false && q.nbType == 1 && q.tDescription == VehicleColorPicker.SelectedItem.ToString());
+                q.lDeleted == false && q.nbType == 1 && q.tDescription == VehicleColorPicker.SelectedItem?.ToString());
             if (CarInfo != null)
             {
-                CarInfo.VehicleColor = result.tDescription;
+                CarInfo.VehicleColor = result?.tDescription;
             }
         }
         catch (Exception exception)
