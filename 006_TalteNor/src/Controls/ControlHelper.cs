@@ -85,19 +85,23 @@ public static class ControlHelper
             });
         }
 
-        // No RowDefinition is added for row 0; one is added only at each wrap, as Auto height. For
-        // example, 5 controls in 2 columns land in rows 0, 0, 1, 1, 2, and two RowDefinitions are
-        // added.
+        // No RowDefinition is added until the first wrap, which also adds one for row 0; each wrap
+        // adds one, as Auto height. For example, 5 controls in 2 columns land in rows 0, 0, 1, 1,
+        // 2, and three RowDefinitions are added.
         int row = 0, col = 0;
 
         foreach (var control in controls)
         {
             // The wrap check runs before the control is placed, so a new row is only started when
-            // another control actually needs it. Exactly 4 controls in 2 columns therefore add one
-            // RowDefinition, not two.
+            // another control actually needs it. Exactly 4 controls in 2 columns therefore wrap
+            // once, not twice.
             if (col == numberOfColumns)
             {
                 col = 0;
+                if (gridLayout.RowDefinitions.Count == 0)
+                {
+                    gridLayout.RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
+                }
                 gridLayout.RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
                 row++;
             }
@@ -524,6 +528,7 @@ public static class ControlHelper
                         }
                         AutomationProperties.SetName(desLabel, s.Trim());
                     }
+                    if (showPrice)
                     {
                         var priceLabel = new BrandonLabel()
                         {
