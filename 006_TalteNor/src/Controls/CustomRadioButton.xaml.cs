@@ -39,7 +39,7 @@ public partial class CustomRadioButton
     public static readonly BindableProperty RadioButtonSizeProperty =
         BindableProperty.Create(propertyName: "RadioButtonSize",
             returnType: typeof(double), declaringType: typeof(CustomRadioButton),
-            defaultValue: Microsoft.Maui.Devices.DeviceInfo.Idiom == Microsoft.Maui.Devices.DeviceIdiom.Phone ? 40 : 50,
+            defaultValue: Microsoft.Maui.Devices.DeviceInfo.Idiom == Microsoft.Maui.Devices.DeviceIdiom.Phone ? 40.0 : 50.0,
             defaultBindingMode: BindingMode.OneWay, propertyChanged: SizePropertyChanged);
 
     private static void SizePropertyChanged(BindableObject bindable,
