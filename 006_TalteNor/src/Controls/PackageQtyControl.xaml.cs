@@ -253,6 +253,7 @@ public partial class PackageQtyControl : Grid
                 if (newVal > 9999)
                 {
                     TxtQty.Text = oldVal.ToString();
+                    return;
                 }
             }
             catch
