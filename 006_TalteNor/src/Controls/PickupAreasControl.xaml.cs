@@ -144,8 +144,9 @@ public partial class PickupAreasControl : Grid
         }
         catch (Exception ex)
         {
-            // If an exception escapes after the flag is set, it stays true and later checks are
-            // ignored.
+            // If an exception escapes after the flag is set, it is cleared so later checks are
+            // still handled.
+            _processingRadioButtons = false;
             await ServiceProvider.GetService<IDialog>().ShowDialog("Error", ex, false);
         }
     }
