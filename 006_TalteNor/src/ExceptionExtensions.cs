@@ -8,14 +8,14 @@ namespace TalteNor
     public static class ExceptionExtensions
     {
         /// <summary>
-        /// Returns true when both arguments are the same reference or both null, and false for
-        /// different types or different JSON output, so identical content reads as not modified.
+        /// Returns false when both arguments are the same reference or both null, or for
+        /// different types, and true for different JSON output, so identical content reads as not modified.
         /// </summary>
         public static bool IsModified(this Object obj, object another)
         {
             if (obj == another)
             {
-                return true;
+                return false;
             }
 
             if (obj == null || another == null)
