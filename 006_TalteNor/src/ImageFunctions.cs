@@ -9,14 +9,14 @@ namespace TalteNor
     public static class ImageFunctions
     {
         /// <summary>
-        /// The client is disposed when the method returns, while the caller still holds the
-        /// returned stream.
+        /// The client is disposed when the method returns; the returned stream holds the
+        /// image in memory.
         /// </summary>
         public async static Task<Stream> GetImageStreamAsync(string url)
         {
             using(var http = new HttpClient())
             {
-                return await http.GetStreamAsync(url);
+                return new MemoryStream(await http.GetByteArrayAsync(url));
             }
         }
 
