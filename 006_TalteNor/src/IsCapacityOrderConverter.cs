@@ -19,9 +19,8 @@ namespace TalteNor
                 else if(order.OnlineReservation==null)
                     result = false;
 
-                // Unlike the other converters, a null parameter throws here, and the catch returns
-                // false even where "!" would have given true.
-                if (parameter.ToString() == "!")
+                // Like the other converters, a null parameter means the result is not negated.
+                if (parameter?.ToString() == "!")
                 {
                     return !result;
                 }
