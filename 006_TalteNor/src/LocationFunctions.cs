@@ -47,13 +47,13 @@ namespace TalteNor
                 //So skip checking if they have it...
                 if (ignoreDisabledLocationService)
                 {
-                    var result = await RequestLocationServices(false);
+                    var result = await RequestLocationServices(true);
                     return;
                 }
 
                 if (!permissions)
                 {
-                    var result = await RequestLocationServices(false);
+                    var result = await RequestLocationServices(true);
                 }
             }
             catch (System.Exception ex)
@@ -82,7 +82,7 @@ namespace TalteNor
                 var hasPermissions = await HasLocationPermission();
 
                 // firstTime gates the whole prompt; with it false this only re-checks the current
-                // grants, so the calls from CheckLocationServices never show a system dialog.
+                // grants.
                 if (!hasPermissions & firstTime)
                 {
                     // shownOnce is always false here, so this branch always runs and the
