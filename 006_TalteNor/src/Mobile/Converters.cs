@@ -507,7 +507,7 @@ namespace TalteNor.Mobile
                     {
                         // The quotient is parsed back from its invariant text. Format "0" rounds
                         // it, so 5/2 shows as 3 (2.5 rounds away from zero).
-                        result = decimal.Parse((line.nsSalesQuantity.Value / parent.nsSalesQuantity.Value).ToString(CultureInfo.InvariantCulture));
+                        result = decimal.Parse((line.nsSalesQuantity.Value / parent.nsSalesQuantity.Value).ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
                     }
                 }
                 else
@@ -634,7 +634,7 @@ namespace TalteNor.Mobile
                         var result = lineitem.ncSalesTotal.Value;
                         // The value goes through invariant text and back before formatting with
                         // two decimals. For example, 3.5 becomes "3.50".
-                        result = decimal.Parse(result.ToString(CultureInfo.InvariantCulture));
+                        result = decimal.Parse(result.ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
                         return result.ToString("0.00");
                     }
                 }
