@@ -285,6 +285,8 @@ namespace TalteNor
                 //insert new page before
                 _navigation.InsertPageBefore(GetNewPage(MobilePage.SplashScreen), _navigation.NavigationStack.LastOrDefault());
                 await _navigation.PopAsync(false);
+                if (_mobileNavigationStack.Count > 0) _mobileNavigationStack.RemoveAt(_mobileNavigationStack.Count - 1);
+                _mobileNavigationStack.Add(MobilePage.SplashScreen);
                 return true;
             }
             catch (Exception)
