@@ -47,10 +47,9 @@ namespace TalteNor
                         {
                             return null;
                         }
-                        // Round-trips through a string using the current culture; in cultures
-                        // whose decimal separator is not "." this can misread the value or throw,
-                        // and the catch returns null.
-                        decimal total = decimal.Parse(orderItem.ncSalesTotal.Value.ToString(CultureInfo.InvariantCulture));
+                        // Round-trips through a string using the invariant culture both ways, so
+                        // the value is read the same whatever the device culture.
+                        decimal total = decimal.Parse(orderItem.ncSalesTotal.Value.ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 
                         // Always two decimals, so 3.5 shows as 3.50.
                         return total.ToString("0.00");
