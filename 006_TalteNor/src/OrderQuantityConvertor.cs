@@ -36,10 +36,9 @@ namespace TalteNor
                     {
                         if (orderItem.nsSalesQuantity != null && parent.nsSalesQuantity != null)
                         {
-                            // Formatting with the invariant culture and parsing with the current
-                            // culture can fail or misread decimals in some cultures; the catch
-                            // then shows empty.
-                            qty = decimal.Parse((orderItem.nsSalesQuantity.Value / parent.nsSalesQuantity.Value).ToString(CultureInfo.InvariantCulture));
+                            // Formatting and parsing both use the invariant culture, so decimals
+                            // are read the same in every culture.
+                            qty = decimal.Parse((orderItem.nsSalesQuantity.Value / parent.nsSalesQuantity.Value).ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
                         }
                     }
                     else if (orderItem != null)
