@@ -158,7 +158,7 @@ namespace TalteNor.Services
                                 {
                                     Id = entity.Id,
                                     Channel = "",
-                                    AdvertUrl = entity.ExtraJson.BannerLink,
+                                    AdvertUrl = entity.ExtraJson?.BannerLink,
                                     Title = entity.Heading?.StripHTML(),                                    
                                     Description = entity.Body?.StripHTML(),
                                     ImageUrl = (i < 3 ? entity.ImageUrl : entity.ExtraJson?.LcodeImage),
@@ -231,9 +231,9 @@ namespace TalteNor.Services
                         }
                         catch (Exception ex)
                         {
-                            // Heading is used without a null check here, so a null heading makes
-                            // this logging line throw as well.
-                            DorverenHelper.DorverenDebug($"Error Loading Advert {entity.Heading.StripHTML()} - {ex.Message}", true);
+                            // Heading is read with a null check here, so a null heading is logged
+                            // as empty.
+                            DorverenHelper.DorverenDebug($"Error Loading Advert {entity.Heading?.StripHTML()} - {ex.Message}", true);
                         }
                     }
                 }                
@@ -337,7 +337,7 @@ namespace TalteNor.Services
                                     ImageUrl = (i < 3 ? entity.ImageUrl : entity.ExtraJson?.LcodeImage),
                                     Weight = entity.CampaignRank,
                                     TermsAndConditions = entity.AcceptanceText,
-                                    RepeatingOffer = entity.ExtraJson?.RepeatingOffer.ToLower() == "true" ? true : false,
+                                    RepeatingOffer = entity.ExtraJson?.RepeatingOffer?.ToLower() == "true" ? true : false,
                                     RedemptionCount = 1,
                                     AlternativeImageUrl = entity.ExtraJson?.LcodeImage
                                 };
@@ -383,7 +383,7 @@ namespace TalteNor.Services
                                 ValralioExtendedData extraInfo = new ValralioExtendedData()
                                 {
                                     menuitemId = string.IsNullOrEmpty(entity.ExtraJson?.MenuID) ? 0 : Convert.ToInt32(entity.ExtraJson?.MenuID),
-                                    promoCode = entity.ExtraJson.Promo
+                                    promoCode = entity.ExtraJson?.Promo
                                 };
                                 offer.ExtendedData = JsonConvert.SerializeObject(extraInfo);
                                 offer.DaysOfTheWeek = new List<int> { 0, 1, 2, 3, 4, 5, 6 };
@@ -394,7 +394,7 @@ namespace TalteNor.Services
                         }
                         catch (Exception ex)
                         {
-                            DorverenHelper.DorverenDebug($"Error Loading Offer {entity.Heading.StripHTML()} - {ex.Message}", true);
+                            DorverenHelper.DorverenDebug($"Error Loading Offer {entity.Heading?.StripHTML()} - {ex.Message}", true);
                         }
                     }
                 }
