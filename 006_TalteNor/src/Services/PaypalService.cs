@@ -45,11 +45,13 @@ namespace TalteNor.Services
             _order = order;
             _dataService = dataService;
             _timerRunning = true;
+            _retryCounter = 1;
 
             // Polls every ten seconds; the first check runs immediately.
             while (_timerRunning)
             {
-                _timerRunning = await CheckForPayment();
+                if (!await CheckForPayment())
+                    _timerRunning = false;
                 await Task.Delay(new TimeSpan(0, 0, 0, 10));
             }
         }
@@ -85,8 +87,7 @@ namespace TalteNor.Services
 
             }
 
-            // The counter is never reset, so a later WaitForPayment call on the same instance
-            // continues from its previous count.
+            // The counter is reset by each WaitForPayment call on the same instance.
             _retryCounter++;
 
             return true;
