@@ -52,9 +52,9 @@ namespace TalteNor.ViewModel
 
             CurrentUser = ServiceProvider.GetService<AuthenticationViewModel>().CurrentUser;
 
-            // This runs before the null check below, so a null CurrentUser throws here rather than
-            // skipping the field copy.
-            IsLoyalty = CurrentUser.Loyalty?.lAllowLoyalty;
+            // This runs before the null check below, so a null CurrentUser leaves IsLoyalty null
+            // here.
+            IsLoyalty = CurrentUser?.Loyalty?.lAllowLoyalty;
             AllowPromotions = true;
             ReceiveBrasaTixNews = true;
             if (CurrentUser != null)
