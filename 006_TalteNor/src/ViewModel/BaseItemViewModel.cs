@@ -331,6 +331,7 @@ public class BaseItemViewModel : MobileViewModelBase
         ModifierGroups = null;
         BaseItemGroups = null;
         OriginalItem = null;
+        CurrentModifierMask = null;
         try
         {
             IsBusy = true;
