@@ -771,7 +771,8 @@ namespace TalteNor.ViewModel
 
 
 
-                await TotalOrder();
+                if (!await TotalOrder())
+                    return;
 
                 if (await GetAdjustmentsToBeRemoved(ScheduleDateTime))
                 {
@@ -1357,7 +1358,8 @@ namespace TalteNor.ViewModel
 
                 UpdateScheduled();
 
-                await TotalOrder();
+                if (!await TotalOrder())
+                    return;
 
                 if (await GetAdjustmentsToBeRemoved(ScheduleDateTime))
                 {
@@ -1401,7 +1403,8 @@ namespace TalteNor.ViewModel
 
                 UpdateScheduled();
 
-                await TotalOrder();
+                if (!await TotalOrder())
+                    return;
 
                 if (await GetAdjustmentsToBeRemoved(ScheduleDateTime))
                 {
@@ -1712,7 +1715,7 @@ namespace TalteNor.ViewModel
                 if (_orderVm?.CurrentOrder == null)
                     return;
 
-                if (_orderVm.CurrentOrder.nlMobileOrderType == (int)MobileOrderTypes.Delivery &&
+                if (_orderVm.CurrentOrder.nlMobileOrderType == (int)MobileOrderTypes.Delivery ||
                     _orderVm.CurrentOrder.nlMobileOrderType == (int)MobileOrderTypes.WayfareDelivery)
                     return;
 
