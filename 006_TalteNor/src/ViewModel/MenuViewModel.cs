@@ -237,6 +237,7 @@ namespace TalteNor.ViewModel
                                     MenuHistory.Add(SelectedMenu);
                                     MenuItems = newMenu.WebSalesMenuItems.OrderBy(q => q.nlPosition).ToObservableCollection();
                                     SelectedMenu = newMenu;
+                                    LinkMenu = newMenu.WebSalesMenuLinking;
                                 }
                                 break;
                             }
@@ -260,6 +261,7 @@ namespace TalteNor.ViewModel
                                     {
                                         MenuItems = submenu.WebSalesMenuItems.OrderBy(q => q.nlPosition).ToObservableCollection();
                                         SelectedMenu = submenu;
+                                        LinkMenu = submenu.WebSalesMenuLinking;
                                     }
                                 }
                             }
