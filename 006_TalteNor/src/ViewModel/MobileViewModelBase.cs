@@ -87,7 +87,7 @@ namespace TalteNor.ViewModel
 
         public void AddErrorForProperty(string property, string error)
         {
-            RemoveErrorForProperty("ScheduleDateTime", error);
+            RemoveErrorForProperty(property, error);
 
             MakeOrCreatePropertyErrorList(property);
             _currentErrors[property].Add(error);
