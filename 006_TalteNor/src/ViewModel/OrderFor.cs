@@ -218,10 +218,10 @@ namespace TalteNor.ViewModel
                 // the previous page shows the updated order.
                 ServiceProvider.GetService<OrderViewModel>()!.CurrentOrder = d.Order;
 
-                // After an edit, OriginalItem points at the first line of the returned order.
+                // After an edit, OriginalItem points at the line that was just saved.
                 // After an add, the instructions are cleared so a repeat add starts blank.
                 if (IsEdit)
-                    OriginalItem = d.Order!.OpenOrderItems.FirstOrDefault();
+                    OriginalItem = d.ItemAdded;
                 else
                     Instructions = "";
 
@@ -386,7 +386,7 @@ namespace TalteNor.ViewModel
         {
             get
             {
-                return Settings.DisableGraphics;
+                return _disableGraphics;
             }
             set
             {
