@@ -386,6 +386,11 @@ namespace TalteNor.ViewModel
                 errors.AppendLine("Security Question Required");
             }
 
+            if (IsOver13 == false)
+            {
+                errors.AppendLine("You must be 13 years of age or older to register");
+            }
+
             // The mobile number is optional. Its format is checked only when something was
             // entered.
             if (string.IsNullOrEmpty(MobileNumber) == false &&
