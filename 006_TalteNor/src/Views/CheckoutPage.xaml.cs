@@ -82,8 +82,13 @@ public partial class CheckoutPage : MyBasePage, IDisposable
     {
         try
         {
-            // Handlers are added on every appearance and removed only in Dispose, so a page shown
-            // more than once without Dispose gets each handler added again.
+            // Handlers are removed and added again on every appearance and removed in Dispose, so
+            // a page shown more than once without Dispose still holds each handler only once.
+            _vm.PropertyChanged -= _vm_PropertyChanged;
+            _orderVm.PropertyChanged -= _orderVm_PropertyChanged;
+            SelectedDate.PropertyChanged -= SelectedDate_PropertyChanged;
+            SelectedTime.PropertyChanged -= SelectedTime_PropertyChanged;
+            InstructionControl.OnInstructionTextChanged -= InstructionControl_OnInstructionTextChanged;
             _vm.PropertyChanged += _vm_PropertyChanged;
             _orderVm.PropertyChanged += _orderVm_PropertyChanged;
             SelectedDate.PropertyChanged += SelectedDate_PropertyChanged;
@@ -179,12 +184,12 @@ public partial class CheckoutPage : MyBasePage, IDisposable
                                 .AddMinutes(_vm._delivery.CurrentQuote.nlDeliveryDurationMinutes);
                             // Taken before the seconds are trimmed, so the dialog shows the full
                             // earliest local time and the reset below uses its hour and minute.
-                            var minLocal = Common.GetLocalDateTime(minDate, Math.Abs(_orderVm.CurrentOrder.nlUtcOffset));
+                            var minLocal = Common.GetLocalDateTime(minDate, _orderVm.CurrentOrder.nlUtcOffset);
                             minDate = minDate.AddSeconds(-minDate.Second);
 
-                            // Compares the picked time, converted to store-local, against minDate
-                            // with its seconds cut off, so a pick in the same minute as the
-                            // earliest delivery time still passes.
+                            // Compares the picked time, converted to UTC, against minDate with its
+                            // seconds cut off, so a pick in the same minute as the earliest delivery
+                            // time still passes.
                             if (Common.GetLocalDateTime(dt, Math.Abs(_orderVm.CurrentOrder.nlUtcOffset)) < minDate)
                             {
                                 await ServiceProvider.GetService<ViewModel.Interfaces.IDialog>()
