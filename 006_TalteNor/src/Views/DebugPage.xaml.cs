@@ -172,7 +172,7 @@ public partial class DebugPage : MyBasePage, IDisposable, IRecipient<DebugMessag
         }
         catch (Exception ex)
         {
-            throw;
+            await ServiceProvider.GetService<IDialog>().ShowDialog("Error", ex);
         }
 
     }
