@@ -221,11 +221,13 @@ public partial class DeliveryAddressPage : MyBasePage, IDisposable, IRecipient<L
 	{
 		// Checking this button writes 1 and unchecking it writes 2, so whichever of the pair fires
 		// last leaves the stored value consistent with the checked button.
+		if (_vm?.DeliveryAddress is null) return;
 		_vm.DeliveryAddress.niDeliverableAction = e.Value == true ? (short)1 : (short)2;
 	}
 
 	private void RadioButton_CheckedChanged_1(object sender, CheckedChangedEventArgs e)
 	{
+        if (_vm?.DeliveryAddress is null) return;
         _vm.DeliveryAddress.niDeliverableAction = e.Value == true ? (short)2 : (short)1;
     }
 }
