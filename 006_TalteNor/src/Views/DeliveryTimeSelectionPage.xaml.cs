@@ -220,19 +220,17 @@ public partial class DeliveryTimeSelectionPage : MyBasePage, IDisposable
                             // delivery minutes at 14:00 UTC gives 14:45 UTC.
                             var prepMinUtc = DateTime.UtcNow.AddMinutes(_vm.PrepMinutes);
                             var minSchedDt = prepMinUtc.AddMinutes(_vm.CurrentQuote.nlDeliveryDurationMinutes);
-                            // minLocal is the same minimum converted with the order's UTC offset;
-                            // only its absolute value is passed, so the offset's sign is dropped
-                            // before conversion. It is used for the message text and for the
+                            // minLocal is the same minimum converted with the order's UTC offset.
+                            // It is used for the comparison, the message text and the
                             // replacement time.
-                            var minLocal = Common.GetLocalDateTime(minSchedDt,Math.Abs(_orderVm.CurrentOrder.nlUtcOffset));
+                            var minLocal = Common.GetLocalDateTime(minSchedDt,_orderVm.CurrentOrder.nlUtcOffset);
                             //avoid miscalculations due to different execution time
                             minSchedDt = minSchedDt.AddSeconds(-minSchedDt.Second);
 
-                            // The picked time is converted with the same offset before being
-                            // compared with the UTC minimum, so both sides of the comparison come
-                            // from one conversion rule.
-                            var scheduledLocal = Common.GetLocalDateTime(scheduledUser,Math.Abs(_orderVm.CurrentOrder.nlUtcOffset));
-                            if (scheduledLocal < minSchedDt)
+                            // The picked time is already local, so it is compared with the local
+                            // minimum truncated to whole minutes.
+                            var scheduledLocal = scheduledUser;
+                            if (scheduledLocal < minLocal.AddTicks(-(minLocal.Ticks % TimeSpan.TicksPerMinute)))
                             {                            
                                 // On a time that is too early the user is told the minimum, and
                                 // the schedule is replaced by minLocal truncated to whole minutes;
@@ -316,11 +314,13 @@ public partial class DeliveryTimeSelectionPage : MyBasePage, IDisposable
 
     private void radioASAP_CheckedChanged(object sender, CheckedChangedEventArgs e)
     {
-        _vm.CurrentQuote.lScheduled = false;
+        if (e.Value)
+            _vm.CurrentQuote.lScheduled = false;
     }
 
     private void radioScheduled_CheckedChanged(object sender, CheckedChangedEventArgs e)
     {
-        _vm.CurrentQuote.lScheduled = true;
+        if (e.Value)
+            _vm.CurrentQuote.lScheduled = true;
     }
 }
