@@ -29,8 +29,8 @@ public partial class FavPage : MyBasePage, IDisposable
     private readonly ListPage _popup = new();
     private bool _firstTime;
     /// <summary>
-    /// Guards against stacking a second store pop-up while one is already shown; cleared only when
-    /// a result comes back.
+    /// Guards against stacking a second store pop-up while one is already shown; cleared when
+    /// a result comes back or when opening the pop-up fails.
     /// </summary>
     private bool _modelOpen;
     
@@ -207,12 +207,12 @@ public partial class FavPage : MyBasePage, IDisposable
             // FavoriteStores is not null-checked here; a null list throws and the error dialog is
             // shown.
             _popup.ShowPopup(_vm.FavoriteStores.Select(q => q.FullAddress), selectedStore?.FullAddress ?? "");
-            // If opening the modal fails, _modelOpen stays true and later taps are ignored until a
-            // dialog result resets it.
-            await ServiceProvider.GetService<IMobileNavigation>().ShowModal(_popup);
+            // If opening the modal fails, _modelOpen is cleared so later taps work.
+            if (!await ServiceProvider.GetService<IMobileNavigation>().ShowModal(_popup)) _modelOpen = false;
         }
         catch (Exception ex)
         {
+            _modelOpen = false;
             await ServiceProvider.GetService<IDialog>().ShowDialog("Error", ex, false);
         }
         finally
