@@ -298,6 +298,8 @@ public partial class HomePage : MyBasePage, IDisposable, IRecipient<LocationPerm
 
             }
 
+            if (tempCouples != null) { gridRowsOfCouplesItems.Add(tempCouples); }
+
             int rowNo = 0;//No of rows in grid
             Grid grid = GridHolder;
 
@@ -501,11 +503,13 @@ public partial class HomePage : MyBasePage, IDisposable, IRecipient<LocationPerm
             }
             catch (Exception)
             {
+                _isBuildingScreen = false;
                 _vm.IsBusy = false;
             }
         }
         catch (Exception ex)
         {
+            _isBuildingScreen = false;
             IsBusy = false;
             await ServiceProvider.GetService<IDialog>().ShowDialog("Error", ex);
             DorverenHelper.DorverenDebug("Build Screen Error" + ex.Message);
