@@ -115,6 +115,8 @@ public partial class LocationPage : MyBasePage, IDisposable, IRecipient<AppResum
             {
                 // The map is built only once permission is granted, so a denied user gets no map
                 // and no store list until permission changes.
+                if (_myMap != null)
+                    MapHolder.Children.Remove(_myMap);
                 _myMap = new DorverenMap(MapSpan.FromCenterAndRadius(new Location(39.9602601, -83.0092803), Distance.FromMiles(2)))
                 {
                     IsShowingUser = true,
