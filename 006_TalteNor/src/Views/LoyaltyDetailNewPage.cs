@@ -337,16 +337,12 @@ public partial class LoyaltyDetailNewPage : MyBasePage, IDisposable
 
             if (!string.IsNullOrEmpty(LoyaltyOffer.PromoCode))
             {
-                // A coupon is added only once per offer Id. If it is already applied, execution
-                // falls through to the menu-item path below.
+                // A coupon is added only once per offer Id, once the offer is redeemed. If it is
+                // already applied, execution falls through to the menu-item path below.
                 var isContained = appliedCoupons.Any(q => q.Id == LoyaltyOffer.Id);
 
                 if (!isContained)
                 {
-                    appliedCoupons.Add(LoyaltyOffer);
-
-                    Settings.AppliedCoupons = appliedCoupons;
-
                     // Promo-only offers are reserved and then go straight to the menu. Offers that
                     // also carry a menu code continue on to add the item.
                     if (LoyaltyOffer.MenuCode == 0)
@@ -359,6 +355,9 @@ public partial class LoyaltyDetailNewPage : MyBasePage, IDisposable
                             {
                                 throw isReserved.Error;
                             }
+
+                            appliedCoupons.Add(LoyaltyOffer);
+                            Settings.AppliedCoupons = appliedCoupons;
 
                             LoyaltyOffer.IsActive = isReserved.Result;
 
@@ -399,6 +398,12 @@ public partial class LoyaltyDetailNewPage : MyBasePage, IDisposable
                 if (isReserved.HasError)
                 {
                     throw isReserved.Error;
+                }
+
+                if (!string.IsNullOrEmpty(LoyaltyOffer.PromoCode) && !appliedCoupons.Any(q => q.Id == LoyaltyOffer.Id))
+                {
+                    appliedCoupons.Add(LoyaltyOffer);
+                    Settings.AppliedCoupons = appliedCoupons;
                 }
 
                 await ServiceProvider.GetService<MenuViewModel>().MenuItemSelectedCmd.ExecuteAsync(new ChangeMenuItemCommand()

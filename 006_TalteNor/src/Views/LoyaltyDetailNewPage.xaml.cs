@@ -51,6 +51,9 @@ public partial class LoyaltyDetailNewPage : MyBasePage
     {
         try
         {
+            DeviceDisplay.KeepScreenOn = true;
+            BindingContext = this;
+
             // Waits half a second before reading the current selection, so each appearance shows
             // the content only after this pause.
             await Task.Delay(500);
