@@ -85,6 +85,9 @@ namespace TalteNor.Views
                 // for the bindings to work when the page reappears.
                 BindingContext = this;
 
+                btnRedeem.Clicked -= BtnRedeem_Clicked;
+                btnRedeem.Clicked += BtnRedeem_Clicked;
+
                 CurrentValralioItem currentValralioOffer = SimpleIoc.Default.GetInstance<TalteNor.ViewModel.OrderViewModel>().CurrentValralioOffer;
                 
                 // At most one of LoyaltyOffer and LoyaltyAdvert is non-null. The XAML shows only
