@@ -446,19 +446,19 @@ public partial class OfferPage : MyBasePage, IDisposable
             // exception message is shown to the user by the catch below.
             if(LoyaltyOffer.MenuCode==0 && string.IsNullOrEmpty(LoyaltyOffer.PromoCode))throw new Exception("Configuration Error: No Menu Item Code or Promotion Code Configured");
 
-            // A promo offer is added to the applied coupons only once per Id. A promo-only offer
-            // (MenuCode 0) is then redeemed and the user goes to the menu. An offer that also has
-            // a menu code falls through so its item is added as well.
+            // A promo offer is added to the applied coupons only once per Id, after it is redeemed.
+            // A promo-only offer (MenuCode 0) is redeemed and the user goes to the menu. An offer
+            // that also has a menu code falls through so its item is added as well.
             if(!string.IsNullOrEmpty(LoyaltyOffer.PromoCode) && !appliedCoupons.Any(q=>q.Id==LoyaltyOffer.Id))
             {
-                appliedCoupons.Add(LoyaltyOffer);
-                Settings.AppliedCoupons=appliedCoupons;
                 if(LoyaltyOffer.MenuCode==0)
                 {
                     if (valralio != null)
                     {
                         var redeemResult = await valralio.RedeemOffer(LoyaltyOffer.Id,LoyaltyOffer.InstanceID);
                         if (redeemResult.HasError) throw redeemResult.Error;
+                        appliedCoupons.Add(LoyaltyOffer);
+                        Settings.AppliedCoupons=appliedCoupons;
                         this.LoyaltyOffer.IsActive=redeemResult.Result;
                         IsBusy = false;
                         await ServiceProvider.GetService<IMobileNavigation>().NavigateTo(MobilePage.MenuPage, 1);
@@ -491,6 +491,11 @@ public partial class OfferPage : MyBasePage, IDisposable
                     // IsBusy is cleared before the menu command runs.
                     var redeemResult = await valralio.RedeemOffer(LoyaltyOffer.Id,LoyaltyOffer.InstanceID);
                     if (redeemResult.HasError) throw redeemResult.Error;
+                    if(!string.IsNullOrEmpty(LoyaltyOffer.PromoCode) && !appliedCoupons.Any(q=>q.Id==LoyaltyOffer.Id))
+                    {
+                        appliedCoupons.Add(LoyaltyOffer);
+                        Settings.AppliedCoupons=appliedCoupons;
+                    }
                     IsBusy = false;
                     await ServiceProvider.GetService<MenuViewModel>().MenuItemSelectedCmd.ExecuteAsync(new ChangeMenuItemCommand
                     {
