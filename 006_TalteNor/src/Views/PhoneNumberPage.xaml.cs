@@ -14,8 +14,8 @@ public partial class PhoneNumberPage : MyBasePage, IDisposable
         BindableProperty.Create(nameof(User), typeof(TalteNorUser), typeof(PhoneNumberPage));
 
     /// <summary>
-    /// Read by OnDisappearing and handed to PageClosedTask; both buttons set it to true, so only
-    /// the hardware back button yields false.
+    /// Read by OnDisappearing and handed to PageClosedTask; only the save button sets it to true, so
+    /// cancel and the hardware back button yield false.
     /// </summary>
     public bool DialogResult;
     public Task PageClosedTask => Tcs.Task;
@@ -103,7 +103,7 @@ public partial class PhoneNumberPage : MyBasePage, IDisposable
         try
         {
             User.MobileNumber = OriginalNumber;
-            DialogResult = true;
+            DialogResult = false;
             await ServiceProvider.GetService<TalteNor.Interfaces.IMobileNavigation>().GoBack();
         }
         catch (Exception)
