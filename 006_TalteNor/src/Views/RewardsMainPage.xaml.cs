@@ -208,28 +208,43 @@ public partial class RewardsMainPage : MyBasePage, IDisposable
     {
         if (ViewModel != null)
         {
-            // Slots are only assigned when the list has items; an emptied list leaves the previous
-            // Reward1/Offer1/Quest1 in place, so the sections never hide again once shown.
+            // Slots are only assigned when the list has items; an emptied list clears the previous
+            // Reward1/Offer1/Quest1, so the sections hide again.
             if (ViewModel.Rewards.Any())
             {
                 Reward1 = ViewModel.Rewards.FirstOrDefault();
             }
+            else
+            {
+                Reward1 = null;
+            }
 
-            // Count > 1 guards the second slot; with exactly one reward, Reward2 keeps whatever
-            // value it held before rather than being cleared.
+            // Count > 1 guards the second slot; with one reward or none, Reward2 is cleared.
             if (ViewModel.Rewards.Any() && ViewModel.Rewards.Count > 1)
             {
                 Reward2 = ViewModel.Rewards.Skip(1)?.FirstOrDefault();
+            }
+            else
+            {
+                Reward2 = null;
             }
 
             if (ViewModel.Offers.Any())
             {
                 Offer1 = ViewModel.Offers.FirstOrDefault();
             }
+            else
+            {
+                Offer1 = null;
+            }
 
             if (ViewModel.Offers.Any() && ViewModel.Offers.Count > 1)
             {
                 Offer2 = ViewModel.Offers.Skip(1)?.FirstOrDefault();
+            }
+            else
+            {
+                Offer2 = null;
             }
 
             if (ViewModel.Challenges.Any())
@@ -238,12 +253,20 @@ public partial class RewardsMainPage : MyBasePage, IDisposable
                 // from list order; e.g. SortOrder 2/Rank 1 comes after SortOrder 1/Rank 5.
                 Quest1 = ViewModel.Challenges.OrderBy(q => q.SortOrder).ThenBy(q => q.Rank).FirstOrDefault();
             }
+            else
+            {
+                Quest1 = null;
+            }
 
             if (ViewModel.Challenges.Any() && ViewModel.Challenges.Count > 1)
             {
                 // The same ordering as Quest1 must be kept here, or the two cards could show the
                 // same quest or skip one.
                 Quest2 = ViewModel.Challenges.OrderBy(q => q.SortOrder).ThenBy(q => q.Rank).Skip(1)?.FirstOrDefault();
+            }
+            else
+            {
+                Quest2 = null;
             }
 
             // Visibility is derived after all six slots are set, so each flag reflects the final
