@@ -134,10 +134,11 @@ namespace TalteNor.Views
                 }
                 if (pageHolder.CurrentChild != null)
                 {
-                    // Order and user menu panels live in fields and are shown again later, so they
+                    // Order, user menu and loyalty panels live in fields and are shown again later, so they
                     // are kept; any other current panel is disposed before it is replaced.
                     if ((!(pageHolder.CurrentChild is OrderPage)) && 
-                        (!(pageHolder.CurrentChild is UserMenuPage))) 
+                        (!(pageHolder.CurrentChild is UserMenuPage)) &&
+                        (!(pageHolder.CurrentChild is LoyaltyMenuPage))) 
                     {
                         pageHolder.CurrentChild.Dispose();
                     }
