@@ -8,8 +8,8 @@ namespace TalteNor.Droid;
 public class AlertService : IAlert
 {
 	/// <summary>
-	/// The returned task completes only when a button is pressed; the task may never complete if
-	/// the dialog is dismissed another way.
+	/// The returned task completes when a button is pressed, or with Cancel if
+	/// the dialog is cancelled another way.
 	/// </summary>
 	public Task<CapacityResult> ShowCapacityDialog(string title, string message)
 	{
@@ -34,6 +34,7 @@ public class AlertService : IAlert
 
 
 		var dialog = alert.Create();
+		dialog.CancelEvent += (sender, args) => result.TrySetResult(CapacityResult.Cancel);
 		dialog.Show();
 
 		return result.Task;

@@ -184,6 +184,15 @@ namespace Android.App
 		{
 			showing.Remove (this);
 		}
+
+		public event EventHandler? CancelEvent;
+
+		/// <summary>Cancels the dialog, as the back key does: the dialog closes and CancelEvent is raised.</summary>
+		public virtual void Cancel ()
+		{
+			Dismiss ();
+			CancelEvent?.Invoke (this, EventArgs.Empty);
+		}
 	}
 
 	[Register ("android/app/AlertDialog", DoNotGenerateAcw = true)]

@@ -141,7 +141,7 @@ public sealed class HostDialogs
 			if (open.Any(d => d.AndroidDialog == shown))
 				continue;
 			var alert = shown as AlertDialog;
-			var dialog = new HostDialog(alert?.Title, alert?.Message, shown.Dismiss) { AndroidDialog = shown };
+			var dialog = new HostDialog(alert?.Title, alert?.Message, shown.Cancel) { AndroidDialog = shown };
 			if (alert != null) {
 				// Android lays the buttons out as negative, neutral, positive.
 				foreach (var which in new[] { DialogButtonType.Negative, DialogButtonType.Neutral, DialogButtonType.Positive })
