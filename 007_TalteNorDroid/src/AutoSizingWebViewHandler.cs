@@ -53,8 +53,8 @@ namespace TalteNor.Droid
                     {
                         if (handler.VirtualView is MauiWebView webView)
                         {
-                            // Convert DP (from JS) to current screen pixel density
-                            var heightPx = heightValue * view.Scale;
+                            // The height from JS is in CSS pixels, which match MAUI device-independent units
+                            var heightPx = heightValue;
 
                             // Set the WebView's height
                             webView.HeightRequest = heightPx;
