@@ -5,6 +5,7 @@ using TalteNor.Helpers;
 using TalteNor.Interfaces;
 
 using Microsoft.Maui.ApplicationModel;
+using Microsoft.Maui.Storage;
 
 using Java.IO;
 
@@ -54,13 +55,8 @@ public class PdfViewerService: IPdfViewer
 			// The viewer opens only if the download produced a file.
 			if (File.Exists(file))
 			{
-				var actualfile = Android.Net.Uri.FromFile(new Java.IO.File(file));
-				Intent intent = new Intent(Intent.ActionView);
-				intent.SetDataAndType(actualfile, "application/pdf");
-				// NewTask is needed because the chooser may be started outside a normal activity
-				// stack.
-				intent.SetFlags(ActivityFlags.NewTask | ActivityFlags.ClearWhenTaskReset);
-				_context.StartActivity(Intent.CreateChooser(intent, "Choose an Application:"));
+				// The launcher shares the file through a content URI and shows a chooser.
+				await Launcher.Default.OpenAsync(new OpenFileRequest("Choose an Application:", new ReadOnlyFile(file, "application/pdf")));
 			}
 		}
 		catch (Exception e)
