@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Net.Http;
 using System.Net.Http.Headers;
@@ -37,11 +38,10 @@ namespace SolleVia.Mobile.Data.Model.Services
                 url.Append($"orderNumber={orderNumber}&");
                 url.Append($"outletCode={outletCode}&");
                 // The date goes out without a time zone or offset, so the service reads it as a
-                // local wall-clock time. In a custom format string ':' stands for the current
-                // culture's time separator, so on a culture that uses another separator the value
-                // changes too. For example, 5 March 2024 at 14:30 becomes 2024-03-05T14:30:00
-                // where the separator is ':'.
-                url.Append($"tradingDate={tradingDate:yyyy-MM-ddTHH:mm:ss}&");
+                // local wall-clock time. The invariant culture is used, so ':' and the Gregorian
+                // calendar apply whatever the device culture. For example, 5 March 2024 at 14:30
+                // becomes 2024-03-05T14:30:00.
+                url.Append($"tradingDate={tradingDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture)}&");
                 url.Append($"orderItemNumber={orderItemNumber}&");
                 url.Append($"parentOrderItemNumber={parentOrderItemNumber}");
 
@@ -272,7 +272,7 @@ namespace SolleVia.Mobile.Data.Model.Services
                 url.Append("talteNor/Data/GetAddOrderToFavorites?");
                 url.Append($"orderNumber={orderNumber}&");
                 url.Append($"outletCode={outletCode}&");
-                url.Append($"tradingDate={tradingDate:yyyy-MM-ddTHH:mm:ss}&");
+                url.Append($"tradingDate={tradingDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture)}&");
                 url.Append($"userId={userId.ToString()}");
 
                 var client = new HttpClient(_handler) { BaseAddress = new Uri(_url, UriKind.Absolute) };
@@ -340,7 +340,7 @@ namespace SolleVia.Mobile.Data.Model.Services
                 url.Append("talteNor/Data/GetAddOpenOrderItemToFavorites?");
                 url.Append($"orderNumber={orderNumber}&");
                 url.Append($"outletCode={outletCode}&");
-                url.Append($"tradingDate={tradingDate:yyyy-MM-ddTHH:mm:ss}&");
+                url.Append($"tradingDate={tradingDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture)}&");
                 url.Append($"userId={userId}&");
                 url.Append($"orderItemNumber={orderItemNumber}");
 
