@@ -5,6 +5,7 @@ using System.Text;
 using System.Net.Http;
 using Newtonsoft.Json;
 using System.Net.Http.Headers;
+using System.Globalization;
 using System.Threading.Tasks;
 
 namespace SolleVia.Mobile.Data.Model.Services
@@ -114,7 +115,7 @@ namespace SolleVia.Mobile.Data.Model.Services
                 // server reads it as a plain local value. HH is the 24-hour clock, so 9:05:07 in
                 // the afternoon is sent as T21:05:07. Seconds are kept, and fractions of a second
                 // are cut off.
-                relativePath.Append($"tradingDate={tradingDate:yyyy-MM-ddTHH:mm:ss}");
+                relativePath.Append($"tradingDate={tradingDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture)}");
 
                 var client = new HttpClient(_handler) { BaseAddress = new Uri(_url, UriKind.Absolute) };
                 client.DefaultRequestHeaders.Accept.Clear();
@@ -188,7 +189,7 @@ namespace SolleVia.Mobile.Data.Model.Services
                 relativePath.Append($"tradingDate={order.dTradingDate:yyyy-MM-ddTHH:mm:ss}&");
                 relativePath.Append($"selectedDateTime={selectedDateTime:yyyy-MM-ddTHH:mm:ss}&");
                 // userId is put into the query exactly as given. The same holds for every other
-                // string parameter built this way in this class.
+                // string parameter in this class except paymentMethod and device.
                 relativePath.Append($"userId={userId}");
 
                 var client = new HttpClient(_handler) { BaseAddress = new Uri(_url, UriKind.Absolute) };
@@ -721,9 +722,9 @@ namespace SolleVia.Mobile.Data.Model.Services
                 relativePath.Append($"outletCode={outletCode}&");
                 relativePath.Append($"orderNumber={orderNumber}&");
                 relativePath.Append($"tradingDate={tradingDate:yyyy-MM-ddTHH:mm:ss}&");
-                // paymentMethod and device go into the query exactly as given.
-                relativePath.Append($"paymentMethod={paymentMethod}&");
-                relativePath.Append($"device={device}");
+                // paymentMethod and device are escaped before they go into the query.
+                relativePath.Append($"paymentMethod={Uri.EscapeDataString(paymentMethod ?? string.Empty)}&");
+                relativePath.Append($"device={Uri.EscapeDataString(device ?? string.Empty)}");
 
 
                 var client = new HttpClient(_handler) { BaseAddress = new Uri(_url, UriKind.Absolute) };
