@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
+using System.Globalization;
 using System.Linq;
 using System.Net.Http;
 using System.Net.Http.Headers;
@@ -169,10 +170,9 @@ namespace SolleVia.Mobile.Data.Model.Services
 
                 var uri = new StringBuilder();
                 uri.Append("talteNor/Data/GetPrepTime?");
-                // string.Format writes the decimal using the current culture and keeps its scale.
-                // For example, 12.50m is sent as "12.50" under a culture that uses a point as the
-                // decimal separator.
-                uri.Append(string.Format("grossValue={0}", grossValue));
+                // string.Format writes the decimal using the invariant culture and keeps its scale.
+                // For example, 12.50m is sent as "12.50" whatever the device culture is.
+                uri.Append(string.Format(CultureInfo.InvariantCulture, "grossValue={0}", grossValue));
 
                 var httpClient = new HttpClient(_handler);
                 httpClient.BaseAddress = new Uri(_url, UriKind.Absolute);
@@ -476,10 +476,10 @@ namespace SolleVia.Mobile.Data.Model.Services
 
                 var uri = new StringBuilder();
                 uri.Append("talteNor/Data/GetNearestStores?");
-                // Latitude and longitude are formatted with the current culture, in the same way
+                // Latitude and longitude are formatted with the invariant culture, in the same way
                 // as the gross value in LoadPrepTime.
-                uri.Append(string.Format("latitude={0}&", latitude));
-                uri.Append(string.Format("longitude={0}&", longitude));
+                uri.Append(string.Format(CultureInfo.InvariantCulture, "latitude={0}&", latitude));
+                uri.Append(string.Format(CultureInfo.InvariantCulture, "longitude={0}&", longitude));
                 uri.Append(string.Format("maxNumberOfStoresToReturn={0}", maxNumberOfStoresToReturn));
 
                 var httpClient = new HttpClient(_handler);
