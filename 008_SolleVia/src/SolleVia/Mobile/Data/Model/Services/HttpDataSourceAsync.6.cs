@@ -53,7 +53,7 @@ namespace SolleVia.Mobile.Data.Model.Services
                 // The trading date is sent to the second with no offset, such as
                 // "2024-03-05T00:00:00", so it is the same DateTime text the order holds. Any
                 // change to this format must match every other method here that sends tradingDate.
-                url.Append($"tradingDate={order.dTradingDate:yyyy-MM-ddTHH:mm:ss}&");
+                url.Append($"tradingDate={order.dTradingDate:yyyy-MM-ddTHH':'mm':'ss}&");
                 // Items is the last parameter, so it takes no trailing ampersand. Each earlier
                 // Append ends in "&", and adding a parameter after this one needs that separator
                 // added first.
@@ -148,7 +148,7 @@ namespace SolleVia.Mobile.Data.Model.Services
                 url.Append("talteNor/Data/GetChangeOrderDestinationArea?");
                 url.Append($"outletCode={order.nlOutletCode}&");
                 url.Append($"orderNumber={order.nlOrderNumber}&");
-                url.Append($"tradingDate={order.dTradingDate:yyyy-MM-ddTHH:mm:ss}&");
+                url.Append($"tradingDate={order.dTradingDate:yyyy-MM-ddTHH':'mm':'ss}&");
                 url.Append($"salesAreaCode={salesAreaCode}");
 
                 var httpClient = new HttpClient(_handler) { BaseAddress = new Uri(_url, UriKind.Absolute) };
@@ -220,7 +220,7 @@ namespace SolleVia.Mobile.Data.Model.Services
                 url.Append("talteNor/Data/GetSaveExtraInformation?");
                 url.Append($"outletCode={order.nlOutletCode}&");
                 url.Append($"orderNumber={order.nlOrderNumber}&");
-                url.Append($"tradingDate={order.dTradingDate:yyyy-MM-ddTHH:mm:ss}&");
+                url.Append($"tradingDate={order.dTradingDate:yyyy-MM-ddTHH':'mm':'ss}&");
                 // The free-text notes go through OrderFunctions.EncodeString, unlike the other
                 // query values, because user text can contain characters such as "&" or "=" that
                 // would otherwise split the query string. The numeric and date values need no
@@ -426,10 +426,10 @@ namespace SolleVia.Mobile.Data.Model.Services
                 url.Append("talteNor/Data/GetAllWebAdjustments?");
                 url.Append($"outletCode={order.nlOutletCode}&");
                 url.Append($"orderNumber={order.nlOrderNumber}&");
-                url.Append($"tradingDate={order.dTradingDate:yyyy-MM-ddTHH:mm:ss}&");
+                url.Append($"tradingDate={order.dTradingDate:yyyy-MM-ddTHH':'mm':'ss}&");
                 // The selected time uses the same second-precision format as the trading date. It
                 // is sent as text with no offset, so its Kind is not carried to the server.
-                url.Append($"selectedDateTime={selectedDateTime:yyyy-MM-ddTHH:mm:ss}");
+                url.Append($"selectedDateTime={selectedDateTime:yyyy-MM-ddTHH':'mm':'ss}");
 
                 var httpClient = new HttpClient(_handler) { BaseAddress = new Uri(_url, UriKind.Absolute) };
                 httpClient.DefaultRequestHeaders.Accept.Clear();
@@ -506,7 +506,7 @@ namespace SolleVia.Mobile.Data.Model.Services
                 url.Append($"uuid={uuid}&");
                 url.Append($"major={major}&");
                 url.Append($"minor={minor}&");
-                url.Append($"eventDateTime={eventDateTime:yyyy-MM-ddTHH:mm:ss}&");
+                url.Append($"eventDateTime={eventDateTime:yyyy-MM-ddTHH':'mm':'ss}&");
                 url.Append($"orderNumber={orderNumber}&");
                 url.Append($"outletCode={outletCode}");
 
@@ -900,11 +900,11 @@ namespace SolleVia.Mobile.Data.Model.Services
                 url.Append("talteNor/Data/GetValidateRewards?");
                 url.Append($"outletCode={order.nlOutletCode}&");
                 url.Append($"orderNumber={order.nlOrderNumber}&");
-                url.Append($"tradingDate={order.dTradingDate:yyyy-MM-ddTHH:mm:ss}&");
+                url.Append($"tradingDate={order.dTradingDate:yyyy-MM-ddTHH':'mm':'ss}&");
                 // The pickup time is sent in the same second-precision format as the trading date.
                 // Rewards returned here reflect the order as the server holds it, not any unsaved
                 // local changes.
-                url.Append($"pickupDateTime={pickupDateTime:yyyy-MM-ddTHH:mm:ss}");
+                url.Append($"pickupDateTime={pickupDateTime:yyyy-MM-ddTHH':'mm':'ss}");
 
                 var httpClient = new HttpClient(_handler) { BaseAddress = new Uri(_url, UriKind.Absolute) };
                 httpClient.DefaultRequestHeaders.Accept.Clear();
@@ -970,7 +970,7 @@ namespace SolleVia.Mobile.Data.Model.Services
                 url.Append("talteNor/Data/TotalOrderNew?");
                 url.Append($"outletCode={order.nlOutletCode}&");
                 url.Append($"orderNumber={order.nlOrderNumber}&");
-                url.Append($"tradingDate={order.dTradingDate:yyyy-MM-ddTHH:mm:ss}");
+                url.Append($"tradingDate={order.dTradingDate:yyyy-MM-ddTHH':'mm':'ss}");
 
                 var httpClient = new HttpClient(_handler) { BaseAddress = new Uri(_url, UriKind.Absolute) };
                 httpClient.DefaultRequestHeaders.Accept.Clear();
