@@ -283,7 +283,7 @@ namespace SolleVia.Mobile.Data.Model.Services
         }
 
         /// <summary>
-        /// The coordinates go into the query as written by default number formatting.
+        /// The coordinates go into the query as written by invariant number formatting.
         /// </summary>
         public async Task<LoadBoolResult> LoadNewsAndOffersAvailable(double latitude, double longitude)
         {
@@ -294,8 +294,8 @@ namespace SolleVia.Mobile.Data.Model.Services
 
                 var builder = new StringBuilder();
                 builder.Append("talteNor/Data/GetNewsAndOffersAvailable?");
-                builder.Append($"latitude={latitude}&");
-                builder.Append($"longitude={longitude}");
+                builder.Append(FormattableString.Invariant($"latitude={latitude}&"));
+                builder.Append(FormattableString.Invariant($"longitude={longitude}"));
 
                 var hm = new HttpClient(_handler) { BaseAddress = new Uri(_url, UriKind.Absolute) };
                 hm.DefaultRequestHeaders.Accept.Clear();
