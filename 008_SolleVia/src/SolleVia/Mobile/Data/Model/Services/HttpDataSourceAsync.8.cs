@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Net.Http;
 using System.Net.Http.Headers;
@@ -27,15 +28,15 @@ namespace SolleVia.Mobile.Data.Model.Services
         public async Task<LoadSingleResult<WebDeliveryPrepTimes>> DeliveryPrepTime(Decimal value)
         {
             // "0.00" always gives two decimals and rounds the rest, so 12.345 becomes "12.35"; the
-            // decimal separator still follows the current culture.
-            Dictionary<string, string> q = new Dictionary<string, string>() { { "value", value.ToString("0.00") } };
+            // decimal separator follows the invariant culture.
+            Dictionary<string, string> q = new Dictionary<string, string>() { { "value", value.ToString("0.00", CultureInfo.InvariantCulture) } };
             var weboutlets = await GetResult<WebDeliveryPrepTimes>("talteNor/Data/GetDeliveryPrepTime", q);
             return weboutlets;
         }
 
         public async Task<LoadSingleResult<WebDeliverySizes>> DeliverySize(Decimal value)
         {
-            Dictionary<string, string> q = new Dictionary<string, string>() { { "value", value.ToString("0.00") } };
+            Dictionary<string, string> q = new Dictionary<string, string>() { { "value", value.ToString("0.00", CultureInfo.InvariantCulture) } };
             var weboutlets = await GetResult<WebDeliverySizes>("talteNor/Data/GetDeliverySize", q);
             return weboutlets;
         }
