@@ -522,8 +522,15 @@ namespace TalteNor.Droid
                     // Get the image URL from data
                     string? imageUrl = data.FirstOrDefault(q => q.Key == "image_url").Value?.ToString();
 
-                    // Download the image and get a Bitmap object
-                    imageBitmap = await GetImageBitmapFromUrl(imageUrl);
+                    // Download the image and get a Bitmap object; a failed download, logged there,
+                    // leaves the notification plain.
+                    try
+                    {
+                        imageBitmap = await GetImageBitmapFromUrl(imageUrl);
+                    }
+                    catch (System.Exception)
+                    {
+                    }
 
                 }
 
@@ -547,8 +554,9 @@ namespace TalteNor.Droid
 
                 const string channelId = "brasatix_notification";
                 // OneShot lets the pending intent fire only once; Immutable keeps its extras from
-                // being changed by the launcher.
-                var pendingIntent = PendingIntent.GetActivity(Platform.CurrentActivity, pendingIntentId, intent, PendingIntentFlags.Immutable | PendingIntentFlags.OneShot);
+                // being changed by the launcher; UpdateCurrent gives a pending intent still left
+                // from an earlier notification this one's extras.
+                var pendingIntent = PendingIntent.GetActivity(Platform.CurrentActivity, pendingIntentId, intent, PendingIntentFlags.Immutable | PendingIntentFlags.OneShot | PendingIntentFlags.UpdateCurrent);
 
                 var notificationBuilder = new AndroidX.Core.App.NotificationCompat.Builder(Platform.CurrentActivity, channelId)
                         .SetSmallIcon(2131165539)
