@@ -77,8 +77,8 @@ namespace TalteNor.Droid
                 postData.Add("ltm", (DateTime.Now - initTime).TotalSeconds.ToString());
                var location = await Geolocation.Default.GetLocationAsync();
                 postData.Add("location_et", (DateTime.Now - startTime).TotalMilliseconds.ToString());
-                postData.Add("lat", location.Latitude.ToString());
-                postData.Add("lon", location.Longitude.ToString());
+                postData.Add("lat", location.Latitude.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                postData.Add("lon", location.Longitude.ToString(System.Globalization.CultureInfo.InvariantCulture));
                 DateTime geoStart = DateTime.Now;
                 try
                 {
