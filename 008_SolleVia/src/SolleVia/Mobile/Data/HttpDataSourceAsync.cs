@@ -4,6 +4,7 @@ using SolleVia.Mobile.Data;
 using SolleVia.Mobile.Data.Model;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
@@ -166,7 +167,7 @@ namespace SolleVia.Mobile.Data
             var parameters = new Dictionary<string, string>
             {
                 {"userId", userId},
-                {"installDateTime", installDateTime.ToString("yyyy-MM-ddTHH:mm:ss")},
+                {"installDateTime", installDateTime.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture)},
                 {"outletCode", outletCode.ToString()}
             };
 
@@ -221,7 +222,7 @@ namespace SolleVia.Mobile.Data
             var parameters = new Dictionary<string, string>
             {
                 {"outletCode", outletCode.ToString()},
-                {"tradingDate", tradingDate.ToString("yyyy-MM-ddTHH:mm:ss")},
+                {"tradingDate", tradingDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture)},
                 {"OrderNumber", ordernumber.ToString()}
             };
 
@@ -376,7 +377,7 @@ namespace SolleVia.Mobile.Data
             {
                 {"outletCode", outletCode.ToString()},
                 {"orderNumber", orderNumber.ToString()},
-                {"tradingDate", tradingDate.ToString("yyyy-MM-ddTHH:mm:ss")}
+                {"tradingDate", tradingDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture)}
             };
 
             var result = await GetResults<OpenOrder>("talteNor/Data/GetTotalOrder", parameters);
@@ -394,8 +395,8 @@ namespace SolleVia.Mobile.Data
             {
                 {"orderNumber", order.nlOrderNumber.ToString()},
                 {"outletCode", order.nlOutletCode.ToString()},
-                {"tradingDate", order.dTradingDate.ToString("yyyy-MM-ddTHH:mm:ss")},
-                {"selectedDateTime", selectedDateTime.ToString("yyyy-MM-ddTHH:mm:ss")},
+                {"tradingDate", order.dTradingDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture)},
+                {"selectedDateTime", selectedDateTime.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture)},
                 {"userId", userId.ToString()}
             };
 
@@ -423,7 +424,7 @@ namespace SolleVia.Mobile.Data
             {
                 {"outletCode", outletCode.ToString()},
                 {"orderNumber", orderNumber.ToString()},
-                {"tradingDate", tradingDate.ToString("yyyy-MM-ddTHH:mm:ss")}
+                {"tradingDate", tradingDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture)}
             };
             return await GetResults<ReceiptInfo>("talteNor/Data/GetReceiptAndPayment", parameters);
         }
@@ -433,7 +434,7 @@ namespace SolleVia.Mobile.Data
             var parameters = new Dictionary<string, string>
             {
                 {"outletCode", outletCode.ToString()},
-                {"tradingDate", tradingDate.ToString("yyyy-MM-ddTHH:mm:ss")},
+                {"tradingDate", tradingDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture)},
                 {"userId", userId.ToString()}
             };
 
@@ -451,7 +452,7 @@ namespace SolleVia.Mobile.Data
             var parameters = new Dictionary<string, string>
             {
                 {"outletCode", outletCode.ToString()},
-                {"tradingDate", tradingDate.ToString("yyyy-MM-ddTHH:mm:ss")},
+                {"tradingDate", tradingDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture)},
                 {"orderNumber", orderNumber.ToString()}
             };
 
@@ -471,7 +472,7 @@ namespace SolleVia.Mobile.Data
             var parameters = new Dictionary<string, string>
             {
                 {"outletCode", outletCode.ToString()},
-                {"orderDateTime", scheduledDateTime.ToString("yyyy-MM-ddTHH:mm:ss")},
+                {"orderDateTime", scheduledDateTime.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture)},
                 {"salesAreaCode", salesAreaCode.ToString()}
             };
 
@@ -515,9 +516,9 @@ namespace SolleVia.Mobile.Data
             {
                 {"outletCode", outletCode.ToString()},
                 {"orderNumber", orderNumber.ToString()},
-                {"tradingDate", tradingDate.ToString("yyyy-MM-ddTHH:mm:ss")},
-                {"paymentMethod", paymentMethod.ToString()},
-                {"device", device.ToString()}
+                {"tradingDate", tradingDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture)},
+                {"paymentMethod", Uri.EscapeDataString(paymentMethod)},
+                {"device", Uri.EscapeDataString(device)}
             };
             var result = await GetResult<BraintreePaymentResponse>("talteNor/Data/GetApplePayPayment2", parameters);
             if (result.HasError)
@@ -583,7 +584,7 @@ namespace SolleVia.Mobile.Data
                 str.Append(string.Format("orderNumber={0}&", orderNumber));
                 // The date uses a custom format with no offset or zone, so the server reads it as
                 // local time. Example: 2024-03-05T14:07:00.
-                str.Append(string.Format("tradingDate={0:yyyy-MM-ddTHH:mm:ss}", tradingDate));
+                str.Append(string.Format(CultureInfo.InvariantCulture, "tradingDate={0:yyyy-MM-ddTHH:mm:ss}", tradingDate));
 
                 HttpResponseMessage content = await this.GetNewClient().GetAsync(str.ToString());
                 try
@@ -619,7 +620,7 @@ namespace SolleVia.Mobile.Data
                 str.Append("talteNor/Data/GetCloseOrder?");
                 str.Append(string.Format("outletCode={0}&", outletCode));
                 str.Append(string.Format("orderNumber={0}&", orderNumber));
-                str.Append(string.Format("tradingDate={0:yyyy-MM-ddTHH:mm:ss}", tradingDate));
+                str.Append(string.Format(CultureInfo.InvariantCulture, "tradingDate={0:yyyy-MM-ddTHH:mm:ss}", tradingDate));
 
                 HttpResponseMessage content = await this.GetNewClient().GetAsync(str.ToString());
 
@@ -655,7 +656,7 @@ namespace SolleVia.Mobile.Data
                 StringBuilder str = new StringBuilder();
                 str.Append("talteNor/Data/GetClosedOrder?");
                 str.Append(string.Format("outletCode={0}&", outletCode));
-                str.Append(string.Format("tradingDate={0:yyyy-MM-ddTHH:mm:ss}&", tradingDate));
+                str.Append(string.Format(CultureInfo.InvariantCulture, "tradingDate={0:yyyy-MM-ddTHH:mm:ss}&", tradingDate));
                 str.Append(string.Format("orderNumber={0}", orderNumber));
 
                 HttpResponseMessage content = await this.GetNewClient().GetAsync(str.ToString());
@@ -692,7 +693,7 @@ namespace SolleVia.Mobile.Data
                 StringBuilder str = new StringBuilder();
                 str.Append("talteNor/Data/GetClosedPayment?");
                 str.Append(string.Format("outletCode={0}&", outletCode));
-                str.Append(string.Format("tradingDate={0:yyyy-MM-ddTHH:mm:ss}&", tradingDate));
+                str.Append(string.Format(CultureInfo.InvariantCulture, "tradingDate={0:yyyy-MM-ddTHH:mm:ss}&", tradingDate));
                 str.Append(string.Format("orderNumber={0}", orderNumber));
 
                 HttpResponseMessage content = await this.GetNewClient().GetAsync(str.ToString());
@@ -729,7 +730,7 @@ namespace SolleVia.Mobile.Data
                 StringBuilder str = new StringBuilder();
                 str.Append("talteNor/Data/GetPaypallTransaction?");
                 str.Append(string.Format("outletCode={0}&", outletCode));
-                str.Append(string.Format("tradingDate={0:yyyy-MM-ddTHH:mm:ss}&", tradingDate));
+                str.Append(string.Format(CultureInfo.InvariantCulture, "tradingDate={0:yyyy-MM-ddTHH:mm:ss}&", tradingDate));
                 str.Append(string.Format("orderNumber={0}", orderNumber));
 
                 HttpResponseMessage content = await this.GetNewClient().GetAsync(str.ToString());
@@ -765,9 +766,9 @@ namespace SolleVia.Mobile.Data
 
                 StringBuilder str = new StringBuilder();
                 str.Append("talteNor/Data/GetPrepTime?");
-                // The decimal is formatted with the current culture. Under a culture that uses a
-                // comma separator, 12.5 is sent as 12,5.
-                str.Append(string.Format("grossValue={0}", grossValue));
+                // The decimal is formatted with the invariant culture, so 12.5 is sent as 12.5
+                // whatever the device's culture.
+                str.Append(string.Format(CultureInfo.InvariantCulture, "grossValue={0}", grossValue));
 
                 HttpResponseMessage content = await this.GetNewClient().GetAsync(str.ToString());
 
@@ -874,7 +875,7 @@ namespace SolleVia.Mobile.Data
                 str.Append("talteNor/Data/GetAddPromotion?");
                 str.Append(string.Format("outletCode={0}&", outletCode));
                 str.Append(string.Format("orderNumber={0}&", orderNumber));
-                str.Append(string.Format("tradingDate={0:yyyy-MM-ddTHH:mm:ss}&", tradingDate));
+                str.Append(string.Format(CultureInfo.InvariantCulture, "tradingDate={0:yyyy-MM-ddTHH:mm:ss}&", tradingDate));
                 str.Append(string.Format("referenceNumber={0}&", referenceNumber));
                 str.Append(string.Format("webPromotionCode={0}&", webPromotionCode));
                 str.Append(string.Format("userId={0}", userId));
@@ -946,10 +947,10 @@ namespace SolleVia.Mobile.Data
 
                 StringBuilder str = new StringBuilder();
                 str.Append("talteNor/Data/GetNearestStores?");
-                // Latitude and longitude use the current culture's number format, so the decimal
-                // separator depends on device settings.
-                str.Append(string.Format("latitude={0}&", latitude));
-                str.Append(string.Format("longitude={0}&", longitude));
+                // Latitude and longitude use the invariant number format, so the decimal
+                // separator is a point whatever the device settings.
+                str.Append(string.Format(CultureInfo.InvariantCulture, "latitude={0}&", latitude));
+                str.Append(string.Format(CultureInfo.InvariantCulture, "longitude={0}&", longitude));
                 str.Append(string.Format("maxNumberOfStoresToReturn={0}", maxNumberOfStoresToReturn));
 
                 HttpResponseMessage content = await this.GetNewClient().GetAsync(str.ToString());
@@ -1021,7 +1022,7 @@ namespace SolleVia.Mobile.Data
                 str.Append("talteNor/Data/GetCancelOrder?");
                 str.Append(string.Format("outletCode={0}&", outletCode));
                 str.Append(string.Format("orderNumber={0}&", orderNumber));
-                str.Append(string.Format("tradingDate={0:yyyy-MM-ddTHH:mm:ss}", tradingDate));
+                str.Append(string.Format(CultureInfo.InvariantCulture, "tradingDate={0:yyyy-MM-ddTHH:mm:ss}", tradingDate));
 
                 HttpResponseMessage content = await this.GetNewClient().GetAsync(str.ToString());
                 try
@@ -1057,7 +1058,7 @@ namespace SolleVia.Mobile.Data
                 str.Append("talteNor/Data/GetDeleteOpenOrder?");
                 str.Append(string.Format("OutletCode={0}&", order.nlOutletCode));
                 str.Append(string.Format("OrderNumber={0}&", order.nlOrderNumber));
-                str.Append(string.Format("TradingDate={0:yyyy-MM-ddTHH:mm:ss}", order.dTradingDate));
+                str.Append(string.Format(CultureInfo.InvariantCulture, "TradingDate={0:yyyy-MM-ddTHH:mm:ss}", order.dTradingDate));
 
                 HttpResponseMessage content = await this.GetNewClient().GetAsync(str.ToString());
                 try
@@ -1172,7 +1173,7 @@ namespace SolleVia.Mobile.Data
                 str.Append("talteNor/Data/GetReOrderClosedOrder?");
                 str.Append(string.Format("orderNumber={0}&", orderNumber));
                 str.Append(string.Format("outletCode={0}&", outletCode));
-                str.Append(string.Format("tradingDate={0:yyyy-MM-ddTHH:mm:ss}&", tradingDate));
+                str.Append(string.Format(CultureInfo.InvariantCulture, "tradingDate={0:yyyy-MM-ddTHH:mm:ss}&", tradingDate));
                 str.Append(string.Format("currentOutletCode={0}&", currentOutlet));
                 str.Append(string.Format("utcOffSet={0}", utcOffSet));
 
@@ -1214,7 +1215,7 @@ namespace SolleVia.Mobile.Data
                 str.Append("talteNor/Data/GetOpenOrderItemPackageItem?");
                 str.Append(string.Format("orderNumber={0}&", orderNumber));
                 str.Append(string.Format("outletCode={0}&", outletCode));
-                str.Append(string.Format("tradingDate={0:yyyy-MM-ddTHH:mm:ss}&", tradingDate));
+                str.Append(string.Format(CultureInfo.InvariantCulture, "tradingDate={0:yyyy-MM-ddTHH:mm:ss}&", tradingDate));
                 str.Append(string.Format("orderItemNumber={0}&", orderItemNumber));
                 str.Append(string.Format("parentOrderItemNumber={0}", parentOrderItemNumber));
 
@@ -1332,7 +1333,7 @@ namespace SolleVia.Mobile.Data
                 str.Append("talteNor/Data/GetAddOrderToFavorites?");
                 str.Append(string.Format("orderNumber={0}&", orderNumber));
                 str.Append(string.Format("outletCode={0}&", outletCode));
-                str.Append(string.Format("tradingDate={0:yyyy-MM-ddTHH:mm:ss}&", tradingDate));
+                str.Append(string.Format(CultureInfo.InvariantCulture, "tradingDate={0:yyyy-MM-ddTHH:mm:ss}&", tradingDate));
                 str.Append(string.Format("userId={0}", userId.ToString()));
 
                 HttpResponseMessage content = await this.GetNewClient().GetAsync(str.ToString());
@@ -1369,7 +1370,7 @@ namespace SolleVia.Mobile.Data
                 str.Append("talteNor/Data/GetAddOpenOrderItemToFavorites?");
                 str.Append(string.Format("orderNumber={0}&", orderNumber));
                 str.Append(string.Format("outletCode={0}&", outletCode));
-                str.Append(string.Format("tradingDate={0:yyyy-MM-ddTHH:mm:ss}&", tradingDate));
+                str.Append(string.Format(CultureInfo.InvariantCulture, "tradingDate={0:yyyy-MM-ddTHH:mm:ss}&", tradingDate));
                 str.Append(string.Format("userId={0}&", userId));
                 str.Append(string.Format("orderItemNumber={0}", orderItemNumber));
 
@@ -1758,7 +1759,7 @@ namespace SolleVia.Mobile.Data
                 str.Append("talteNor/Data/GetAddModifiersToParentItem?");
                 str.Append(string.Format("orderNumber={0}&", currentOrder.nlOrderNumber));
                 str.Append(string.Format("outletCode={0}&", currentOrder.nlOutletCode));
-                str.Append(string.Format("tradingDate={0:yyyy-MM-ddTHH:mm:ss}&", currentOrder.dTradingDate));
+                str.Append(string.Format(CultureInfo.InvariantCulture, "tradingDate={0:yyyy-MM-ddTHH:mm:ss}&", currentOrder.dTradingDate));
                 // The order item number is sent as parentItemCode.
                 str.Append(string.Format("parentItemCode={0}&", parentItem.nlOrderItemNumber));
                 str.Append(string.Format("modifierMask={0}", modifierMask));
@@ -1913,7 +1914,7 @@ namespace SolleVia.Mobile.Data
                 str.Append("talteNor/Data/GetSendOrderToSolleVia?");
                 str.Append(string.Format("orderNumber={0}&", orderNumber));
                 str.Append(string.Format("outletCode={0}&", outletCode));
-                str.Append(string.Format("tradingDate={0:yyyy-MM-ddTHH:mm:ss}&", tradingDate));
+                str.Append(string.Format(CultureInfo.InvariantCulture, "tradingDate={0:yyyy-MM-ddTHH:mm:ss}&", tradingDate));
                 str.Append(string.Format("paymentType={0}&", paymentType));
 
                 HttpResponseMessage content = await this.GetNewClient().GetAsync(str.ToString());
@@ -1952,7 +1953,7 @@ namespace SolleVia.Mobile.Data
                 // The item's order item number is sent under the orderNumber key.
                 str.Append(string.Format("orderNumber={0}&", item.nlOrderItemNumber));
                 str.Append(string.Format("outletCode={0}&", item.nlOutletCode));
-                str.Append(string.Format("tradingDate={0:yyyy-MM-ddTHH:mm:ss}&", item.dTradingDate));
+                str.Append(string.Format(CultureInfo.InvariantCulture, "tradingDate={0:yyyy-MM-ddTHH:mm:ss}&", item.dTradingDate));
 
                 HttpResponseMessage content = await this.GetNewClient().GetAsync(str.ToString());
                 try
@@ -2093,12 +2094,12 @@ namespace SolleVia.Mobile.Data
                 str.Append("talteNor/Data/GetTotalOrderExtraInfo?");
                 str.Append(string.Format("outletCode={0}&", order.nlOutletCode));
                 str.Append(string.Format("orderNumber={0}&", order.nlOrderNumber));
-                str.Append(string.Format("tradingDate={0:yyyy-MM-ddTHH:mm:ss}&", order.dTradingDate));
+                str.Append(string.Format(CultureInfo.InvariantCulture, "tradingDate={0:yyyy-MM-ddTHH:mm:ss}&", order.dTradingDate));
                 str.Append(string.Format("userId={0}&", order.nlOnlineID));
                 str.Append(string.Format("deviceType={0}&", order.tDeviceType));
                 // When there is no pickup time, the device's current local time is sent in its
                 // place.
-                str.Append(string.Format("scheduledDateTime={0:yyyy-MM-ddTHH:mm:ss}", order.dPickupDateTime ?? DateTime.Now));
+                str.Append(string.Format(CultureInfo.InvariantCulture, "scheduledDateTime={0:yyyy-MM-ddTHH:mm:ss}", order.dPickupDateTime ?? DateTime.Now));
 
                 HttpResponseMessage content = await this.GetNewClient().GetAsync(str.ToString());
 
@@ -2139,12 +2140,12 @@ namespace SolleVia.Mobile.Data
                 str.Append("talteNor/Data/GetTotalOrderExtraInfo2?");
                 str.Append(string.Format("outletCode={0}&", order.nlOutletCode));
                 str.Append(string.Format("orderNumber={0}&", order.nlOrderNumber));
-                str.Append(string.Format("tradingDate={0:yyyy-MM-ddTHH:mm:ss}&", order.dTradingDate));
+                str.Append(string.Format(CultureInfo.InvariantCulture, "tradingDate={0:yyyy-MM-ddTHH:mm:ss}&", order.dTradingDate));
                 str.Append(string.Format("userId={0}&", order.nlOnlineID));
                 str.Append(string.Format("deviceType={0}&", order.tDeviceType));
-                str.Append(string.Format("scheduledDateTime={0:yyyy-MM-ddTHH:mm:ss}&", order.dPickupDateTime ?? DateTime.Now));
+                str.Append(string.Format(CultureInfo.InvariantCulture, "scheduledDateTime={0:yyyy-MM-ddTHH:mm:ss}&", order.dPickupDateTime ?? DateTime.Now));
                 // A missing delayed order time also falls back to the current local time.
-                str.Append(string.Format("delayedOrderTime={0:yyyy-MM-ddTHH:mm:ss}&", order.dDelayedOrderTime ?? DateTime.Now));
+                str.Append(string.Format(CultureInfo.InvariantCulture, "delayedOrderTime={0:yyyy-MM-ddTHH:mm:ss}&", order.dDelayedOrderTime ?? DateTime.Now));
                 // Instructions are passed through OrderFunctions.EncodeString before they go into
                 // the query. A null becomes an empty string first.
                 str.Append(string.Format("extaInformation={0}", OrderFunctions.EncodeString(order.tInstructions ?? "")));
@@ -2188,11 +2189,11 @@ namespace SolleVia.Mobile.Data
                 str.Append("talteNor/Data/GetTotalOrderExtraInfo3?");
                 str.Append(string.Format("outletCode={0}&", order.nlOutletCode));
                 str.Append(string.Format("orderNumber={0}&", order.nlOrderNumber));
-                str.Append(string.Format("tradingDate={0:yyyy-MM-ddTHH:mm:ss}&", order.dTradingDate));
+                str.Append(string.Format(CultureInfo.InvariantCulture, "tradingDate={0:yyyy-MM-ddTHH:mm:ss}&", order.dTradingDate));
                 str.Append(string.Format("userId={0}&", order.nlOnlineID));
                 str.Append(string.Format("deviceType={0}&", order.tDeviceType));
-                str.Append(string.Format("scheduledDateTime={0:yyyy-MM-ddTHH:mm:ss}&", order.dPickupDateTime ?? DateTime.Now));
-                str.Append(string.Format("delayedOrderTime={0:yyyy-MM-ddTHH:mm:ss}&", order.dDelayedOrderTime ?? DateTime.Now));
+                str.Append(string.Format(CultureInfo.InvariantCulture, "scheduledDateTime={0:yyyy-MM-ddTHH:mm:ss}&", order.dPickupDateTime ?? DateTime.Now));
+                str.Append(string.Format(CultureInfo.InvariantCulture, "delayedOrderTime={0:yyyy-MM-ddTHH:mm:ss}&", order.dDelayedOrderTime ?? DateTime.Now));
                 str.Append(string.Format("extaInformation={0}&", OrderFunctions.EncodeString(order.tInstructions ?? "")));
                 str.Append(string.Format("isMobileExpress={0}&", order.lMobileExpress));
                 str.Append(string.Format("pickupAreaCode={0}&", order.nlPickupAreaCode));
@@ -2237,7 +2238,7 @@ namespace SolleVia.Mobile.Data
                 str.Append("talteNor/Data/GetRemoveItem?");
                 str.Append(string.Format("outletCode={0}&", item.nlOutletCode));
                 str.Append(string.Format("orderNumber={0}&", item.nlOrderNumber));
-                str.Append(string.Format("tradingDate={0:yyyy-MM-ddTHH:mm:ss}&", item.dTradingDate));
+                str.Append(string.Format(CultureInfo.InvariantCulture, "tradingDate={0:yyyy-MM-ddTHH:mm:ss}&", item.dTradingDate));
                 str.Append(string.Format("openOrderItem={0}", item.nlOrderItemNumber));
 
                 HttpResponseMessage content = await this.GetNewClient().GetAsync(str.ToString());
@@ -2279,7 +2280,7 @@ namespace SolleVia.Mobile.Data
                 str.Append("talteNor/Data/GetRemoveItems?");
                 str.Append(string.Format("outletCode={0}&", order.nlOutletCode));
                 str.Append(string.Format("orderNumber={0}&", order.nlOrderNumber));
-                str.Append(string.Format("tradingDate={0:yyyy-MM-ddTHH:mm:ss}&", order.dTradingDate));
+                str.Append(string.Format(CultureInfo.InvariantCulture, "tradingDate={0:yyyy-MM-ddTHH:mm:ss}&", order.dTradingDate));
                 str.Append(string.Format("Items={0}", ntext));
 
                 HttpResponseMessage content = await this.GetNewClient().GetAsync(str.ToString());
@@ -2318,7 +2319,7 @@ namespace SolleVia.Mobile.Data
                 str.Append("talteNor/Data/GetChangeOrderDestinationArea?");
                 str.Append(string.Format("outletCode={0}&", order.nlOutletCode));
                 str.Append(string.Format("orderNumber={0}&", order.nlOrderNumber));
-                str.Append(string.Format("tradingDate={0:yyyy-MM-ddTHH:mm:ss}&", order.dTradingDate));
+                str.Append(string.Format(CultureInfo.InvariantCulture, "tradingDate={0:yyyy-MM-ddTHH:mm:ss}&", order.dTradingDate));
                 str.Append(string.Format("salesAreaCode={0}", salesAreaCode));
 
                 HttpResponseMessage content = await this.GetNewClient().GetAsync(str.ToString());
@@ -2357,7 +2358,7 @@ namespace SolleVia.Mobile.Data
                 str.Append("talteNor/Data/GetSaveExtraInformation?");
                 str.Append(string.Format("outletCode={0}&", order.nlOutletCode));
                 str.Append(string.Format("orderNumber={0}&", order.nlOrderNumber));
-                str.Append(string.Format("tradingDate={0:yyyy-MM-ddTHH:mm:ss}&", order.dTradingDate));
+                str.Append(string.Format(CultureInfo.InvariantCulture, "tradingDate={0:yyyy-MM-ddTHH:mm:ss}&", order.dTradingDate));
                 str.Append(string.Format("extraInformation={0}", OrderFunctions.EncodeString(extraInformation)));
 
                 HttpResponseMessage content = await this.GetNewClient().GetAsync(str.ToString());
@@ -2468,8 +2469,8 @@ namespace SolleVia.Mobile.Data
                 str.Append("talteNor/Data/GetAllWebAdjustments?");
                 str.Append(string.Format("outletCode={0}&", order.nlOutletCode));
                 str.Append(string.Format("orderNumber={0}&", order.nlOrderNumber));
-                str.Append(string.Format("tradingDate={0:yyyy-MM-ddTHH:mm:ss}&", order.dTradingDate));
-                str.Append(string.Format("selectedDateTime={0:yyyy-MM-ddTHH:mm:ss}", selectedDateTime));
+                str.Append(string.Format(CultureInfo.InvariantCulture, "tradingDate={0:yyyy-MM-ddTHH:mm:ss}&", order.dTradingDate));
+                str.Append(string.Format(CultureInfo.InvariantCulture, "selectedDateTime={0:yyyy-MM-ddTHH:mm:ss}", selectedDateTime));
 
                 HttpResponseMessage content = await this.GetNewClient().GetAsync(str.ToString());
                 try
@@ -2507,7 +2508,7 @@ namespace SolleVia.Mobile.Data
                 str.Append(string.Format("uuid={0}&", uuid));
                 str.Append(string.Format("major={0}&", major));
                 str.Append(string.Format("minor={0}&", minor));
-                str.Append(string.Format("eventDateTime={0:yyyy-MM-ddTHH:mm:ss}&", eventDateTime));
+                str.Append(string.Format(CultureInfo.InvariantCulture, "eventDateTime={0:yyyy-MM-ddTHH:mm:ss}&", eventDateTime));
                 str.Append(string.Format("orderNumber={0}&", orderNumber));
                 str.Append(string.Format("outletCode={0}", outletCode));
 
@@ -2689,8 +2690,8 @@ namespace SolleVia.Mobile.Data
                 str.Append("talteNor/Data/GetValidateRewards?");
                 str.Append(string.Format("outletCode={0}&", order.nlOutletCode));
                 str.Append(string.Format("orderNumber={0}&", order.nlOrderNumber));
-                str.Append(string.Format("tradingDate={0:yyyy-MM-ddTHH:mm:ss}&", order.dTradingDate));
-                str.Append(string.Format("pickupDateTime={0:yyyy-MM-ddTHH:mm:ss}", pickupDateTime));
+                str.Append(string.Format(CultureInfo.InvariantCulture, "tradingDate={0:yyyy-MM-ddTHH:mm:ss}&", order.dTradingDate));
+                str.Append(string.Format(CultureInfo.InvariantCulture, "pickupDateTime={0:yyyy-MM-ddTHH:mm:ss}", pickupDateTime));
 
                 HttpResponseMessage content = await this.GetNewClient().GetAsync(str.ToString());
                 try
@@ -2726,7 +2727,7 @@ namespace SolleVia.Mobile.Data
                 str.Append("talteNor/Data/TotalOrderNew?");
                 str.Append(string.Format("outletCode={0}&", order.nlOutletCode));
                 str.Append(string.Format("orderNumber={0}&", order.nlOrderNumber));
-                str.Append(string.Format("tradingDate={0:yyyy-MM-ddTHH:mm:ss}", order.dTradingDate));
+                str.Append(string.Format(CultureInfo.InvariantCulture, "tradingDate={0:yyyy-MM-ddTHH:mm:ss}", order.dTradingDate));
 
                 HttpClient httpForPost = this.GetNewClient();
                 // The order number and trading date travel in the query string, and the full order
@@ -2768,7 +2769,7 @@ namespace SolleVia.Mobile.Data
                 str.Append("talteNor/Data/GetPackageItemsOrder?");
                 str.Append(string.Format("outletCode={0}&", order.nlOutletCode));
                 str.Append(string.Format("orderNumber={0}&", order.nlOrderNumber));
-                str.Append(string.Format("tradingDate={0:yyyy-MM-ddTHH:mm:ss}&", order.dTradingDate));
+                str.Append(string.Format(CultureInfo.InvariantCulture, "tradingDate={0:yyyy-MM-ddTHH:mm:ss}&", order.dTradingDate));
                 str.Append(string.Format("message={0}", message));
 
                 HttpResponseMessage content = await this.GetNewClient().GetAsync(str.ToString());
@@ -2989,8 +2990,8 @@ namespace SolleVia.Mobile.Data
 
                 StringBuilder str = new StringBuilder();
                 str.Append("talteNor/Data/GetNewsAndOffersAvailable?");
-                str.Append(string.Format("latitude={0}&", latitude));
-                str.Append(string.Format("longitude={0}", longitude));
+                str.Append(string.Format(CultureInfo.InvariantCulture, "latitude={0}&", latitude));
+                str.Append(string.Format(CultureInfo.InvariantCulture, "longitude={0}", longitude));
 
                 HttpResponseMessage content = await this.GetNewClient().GetAsync(str.ToString());
                 try
@@ -3096,7 +3097,7 @@ namespace SolleVia.Mobile.Data
                 StringBuilder str = new StringBuilder();
                 str.Append("talteNor/Data/GetOnlineNextNumberReservations?");
                 str.Append(string.Format("outletCode={0}&", outletCode));
-                str.Append(string.Format("tradingDate={0:yyyy-MM-ddTHH:mm:ss}&", tradingDate));
+                str.Append(string.Format(CultureInfo.InvariantCulture, "tradingDate={0:yyyy-MM-ddTHH:mm:ss}&", tradingDate));
                 str.Append(string.Format("orderNumber={0}", orderNumber));
 
                 HttpResponseMessage content = await this.GetNewClient().GetAsync(str.ToString());
@@ -3138,7 +3139,7 @@ namespace SolleVia.Mobile.Data
                 }
 
                 str.Append(string.Format("outletCode={0}&", outletCode));
-                str.Append(string.Format("tradingDate={0:yyyy-MM-ddTHH:mm:ss}&", tradingDate));
+                str.Append(string.Format(CultureInfo.InvariantCulture, "tradingDate={0:yyyy-MM-ddTHH:mm:ss}&", tradingDate));
                 str.Append(string.Format("orderNumber={0}", ordernumber));
 
                 HttpResponseMessage content = await this.GetNewClient().GetAsync(str.ToString());
@@ -3345,14 +3346,14 @@ namespace SolleVia.Mobile.Data
         public async Task<LoadSingleResult<WebDeliveryPrepTimes>> DeliveryPrepTime(decimal value)
         {
             // The amount is always sent with two decimals. Example: 7.5 becomes "7.50". The
-            // separator still follows the current culture.
-            var parameters = new Dictionary<string, string> { { "value", value.ToString("0.00") } };
+            // separator is a point whatever the current culture.
+            var parameters = new Dictionary<string, string> { { "value", value.ToString("0.00", CultureInfo.InvariantCulture) } };
             return await GetResult<WebDeliveryPrepTimes>("talteNor/Data/GetDeliveryPrepTime", parameters);
         }
 
         public async Task<LoadSingleResult<WebDeliverySizes>> DeliverySize(decimal value)
         {
-            var parameters = new Dictionary<string, string> { { "value", value.ToString("0.00") } };
+            var parameters = new Dictionary<string, string> { { "value", value.ToString("0.00", CultureInfo.InvariantCulture) } };
             return await GetResult<WebDeliverySizes>("talteNor/Data/GetDeliverySize", parameters);
         }
 
