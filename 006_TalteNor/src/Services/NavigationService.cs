@@ -399,6 +399,9 @@ namespace TalteNor.Services
 
         _navigation.InsertPageBefore(GetNewPage(MobilePage.SplashScreen), _navigation.NavigationStack.LastOrDefault());
         await _navigation.PopAsync(false);
+        // The splash screen takes the place of the page it replaced in the history.
+        if (_mobileNavigationStack.Count > 0) _mobileNavigationStack.RemoveAt(_mobileNavigationStack.Count - 1);
+        _mobileNavigationStack.Add(MobilePage.SplashScreen);
         return true;
       }
       catch (Exception ex)
