@@ -295,6 +295,7 @@ public partial class PackageCustomizeControl
         }
         catch (Exception ex)
         {
+            _processingRadioButtons = false;
         }
     }
 

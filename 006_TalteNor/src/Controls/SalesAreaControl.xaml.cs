@@ -70,13 +70,13 @@ public partial class SalesAreaControl : Grid
                         ProductChanged?.Invoke(this, item);
                     }
                 }
-                // The flag is only reset on success, so after an exception every later check
-                // change is ignored.
                 _processingRadioButtons = false;
             }
         }
         catch (Exception ex)
         {
+            // The flag is cleared here too, so later checks are still handled.
+            _processingRadioButtons = false;
             await ServiceProvider.GetService<TalteNor.ViewModel.Interfaces.IDialog>().ShowDialog("Error", ex, false);
         }
     }
