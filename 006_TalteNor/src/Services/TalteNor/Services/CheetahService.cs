@@ -166,7 +166,7 @@ namespace TalteNor.Services.TalteNor.Services
                                 ImageUrl = i < 3 ? data.ImageUrl : data.ExtraJson?.LcodeImage,
                                 Weight = data.CampaignRank,
                                 TermsAndConditions = data.AcceptanceText,
-                                RepeatingOffer = data.ExtraJson?.RepeatingOffer.ToLower() == "true" ? true : false,
+                                RepeatingOffer = data.ExtraJson?.RepeatingOffer?.ToLower() == "true" ? true : false,
                                 RedemptionCount = 1,
                                 AlternativeImageUrl = data.ExtraJson?.LcodeImage
                             };
