@@ -433,11 +433,9 @@ public partial class CheckoutPage : MyBasePage, IDisposable
                 }
             }
         }
-        catch (Exception)
+        catch (Exception ex)
         {
-            // Rethrowing from an async void handler passes the error to the synchronization
-            // context, where it is not caught here.
-            throw;
+            await ServiceProvider.GetService<ViewModel.Interfaces.IDialog>().ShowDialog("Error", ex);
         }
     }
 
