@@ -156,8 +156,8 @@ public partial class DeliveryAddressPage : MyBasePage, IDisposable, IRecipient<L
     {
         try
         {
-			// This flag stops a second tap from opening the popup twice; it is cleared only in the
-			// dialog result handler after the modal is closed.
+			// This flag stops a second tap from opening the popup twice; it is cleared in the
+			// dialog result handler after the modal is closed, or when opening the popup fails.
 			if (_modelOpen) return;
             if (_vm is null) return;
 
@@ -176,11 +176,12 @@ public partial class DeliveryAddressPage : MyBasePage, IDisposable, IRecipient<L
             var s = _vm.DeliveryAddresses.OrderBy(q => q.tAddress).Select(q => q.tAddress).ToList();
             // When no current address is found, an empty string is passed as the preselected item.
             _popup.ShowPopup(s, addr?.tAddress ?? "");
-            await ServiceProvider.GetService<IMobileNavigation>().ShowModal(_popup);
+            if (!await ServiceProvider.GetService<IMobileNavigation>().ShowModal(_popup)) _modelOpen = false;
 
         }
         catch (Exception ex)
         {
+            _modelOpen = false;
             await ServiceProvider.GetService<IDialog>().ShowDialog("Error", ex, false);
         }
     }
