@@ -34,7 +34,7 @@ public class AccountTests
     {
         var signedIn = SignedIn;
         var email = NewEmail();
-        app.Register(email, "secret123", "Robin", "Roe");
+        app.Register(email, "secret123", "Robin", "Roe", over13: false);
 
         Assert.Equal("Robin", server.FindUser(email).User.FirstName);
         Assert.True(server.FindUser(email).CheckPassword("secret123"));

@@ -177,8 +177,8 @@ public static class AppSteps
         return app.WaitFor(s => s.Contains("=== LoginPage ==="));
     }
 
-    /// <summary>Signs out, registers a new user through the login page's REGISTER and ends signed in as them, at home.</summary>
-    public static void Register(this AppFixture app, string email, string password, string first = "Robin", string last = "Roe", string phone = null)
+    /// <summary>Signs out, registers a new user through the login page's REGISTER (refused first while I AM OVER 13 is unticked, when over13 is false) and ends signed in as them, at home.</summary>
+    public static void Register(this AppFixture app, string email, string password, string first = "Robin", string last = "Roe", string phone = null, bool over13 = true)
     {
         app.SignOut();
         app.OpenLogin();
@@ -195,6 +195,15 @@ public static class AppSteps
         app.Type("entry", last, after: "LAST NAME");
         if (phone != null)
             app.Type("entry", phone, after: "PHONE NUMBER");
+        if (!over13) {
+            // Not over 13, the user is refused and nothing is registered until the box is ticked again.
+            app.Tap("check box", after: "PHONE CONSENT");
+            app.Tap("REGISTER", after: "REMEMBER LOGIN");
+            Assert.Contains("13 years of age or older", app.WaitFor(s => s.Contains("dialog")));
+            app.Tap("OK", after: "dialog");
+            Assert.Null(app.Server.Services.GetRequiredService<ServerState>().FindUser(email));
+            app.Tap("check box", after: "PHONE CONSENT");
+        }
         app.Tap("REGISTER", after: "REMEMBER LOGIN");
         app.WaitFor(s => app.Service<AuthenticationViewModel>().IsAuthenticated && !s.Contains("LoyaltySignUpPage"));
         app.Home();

@@ -101,6 +101,12 @@ public class CheckoutTests
         Assert.Contains("You must provide a mobile phone number", app.WaitFor(s => s.Contains("dialog")));
         app.Tap("OK");
 
+        // Cancelled, the number is asked again at the next PAY NOW, and nothing is paid meanwhile.
+        app.Tap("CANCEL");
+        app.WaitFor(s => s.Contains("=== CheckoutPaymentPage ===") && !s.Contains("PhoneNumberPage"));
+        app.Tap("PAY NOW");
+        app.WaitFor(s => s.Contains("=== PhoneNumberPage ==="));
+
         // The new number is saved and the payment goes on (the billing stand-in answers unpaid).
         app.Type("Mobile Number", "4145550123");
         app.Tap("SAVE");

@@ -22,8 +22,9 @@ public class DeviceTests
     public void APushMessageIsShownAsANotificationWithItsTitleAndText()
     {
         app.SignIn();
-        // The app (NotificationViewModel, MainActivity) posts a status-bar notification from the push data.
-        app.Command("notify {\"message\":\"Two for one today\",\"extra_json\":\"{\\\"Title\\\":\\\"Castle deal\\\",\\\"OfferId\\\":701}\"}");
+        // The app (NotificationViewModel, MainActivity) posts a status-bar notification from the push data;
+        // a picture that can't be downloaded leaves it plain.
+        app.Command("notify {\"message\":\"Two for one today\",\"image_url\":\"http://127.0.0.1:1/deal.png\",\"extra_json\":\"{\\\"Title\\\":\\\"Castle deal\\\",\\\"OfferId\\\":701}\"}");
         var screen = app.WaitFor(s => s.Contains("notification:"));
         Assert.Contains("notification: Castle deal — Two for one today", screen);
 

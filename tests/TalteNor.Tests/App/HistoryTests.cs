@@ -20,7 +20,16 @@ public class HistoryTests
     {
         app.SignIn();
         app.ChooseStore(AppSteps.StateStreet);
-        app.AddItem("Sides & Drinks", "Fries");
+        // Backed out of, the pickup time question is asked again at the next ADD TO ORDER.
+        app.Tap("Sides & Drinks");
+        app.Tap("Fries");
+        app.WaitFor(s => s.Contains("ADD TO ORDER"));
+        app.Tap("ADD TO ORDER");
+        app.WaitFor(s => s.Contains("Choose Your Crave Time"));
+        app.Command("back");
+        app.WaitFor(s => !s.Contains("dialog"));
+        app.Tap("ADD TO ORDER");
+        app.Through("=== MenuItemPage ===");
         var closed = app.Service<OrderViewModel>().CurrentOrder;
         app.ToPayment();
         app.Tap("PAY AT");

@@ -53,6 +53,11 @@ public class RuleTests
         Assert.Equal(2, closed.Count);
         Assert.Equal((monday.AddHours(2), monday.AddHours(10)), (closed[0].Start, closed[0].End));
         Assert.Equal(monday.AddHours(22), closed[1].Start);
+
+        // Opening a quarter hour after Sunday's close, that quarter is no block and the day is open until 22:00.
+        store.OpeningHours.Last().StartDateTime = monday.AddHours(2.25);
+        closed = new CapacityManagement().BuildClosedSlots(store, monday);
+        Assert.Equal(monday.AddHours(22), Assert.Single(closed).Start);
     }
 
     [Fact]
