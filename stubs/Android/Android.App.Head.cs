@@ -1,4 +1,4 @@
-// Stands in for Android: the android.app classes of Mono.Android that the Android head (007) and
+// Stands in for Android: the android.app classes of Mono.Android that the Android head (TalteNor.Droid) and
 // MAUI's Android entry classes call: the activity and application with the lifecycle calls that
 // Android makes, dialogs, notifications and the night-mode setting. There is no screen, status bar
 // or Java VM here: what would be shown or posted is remembered, so the host program can show it.

@@ -1,4 +1,4 @@
-// Stands in for Android: the android.content members of Mono.Android that the Android head (007)
+// Stands in for Android: the android.content members of Mono.Android that the Android head (TalteNor.Droid)
 // calls: system services, the app's package, files and preferences, intents and dialog clicks.
 // This machine is the device: one notification manager, one night-mode setting, one package
 // manager; preferences are kept in memory; an activity started for an intent is only remembered.

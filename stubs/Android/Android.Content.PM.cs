@@ -1,4 +1,4 @@
-// Stands in for Android: the android.content.pm classes of Mono.Android that the Android head (007)
+// Stands in for Android: the android.content.pm classes of Mono.Android that the Android head (TalteNor.Droid)
 // calls. The package manager of this machine knows the app's own package and nothing else.
 using System;
 using System.Collections.Generic;

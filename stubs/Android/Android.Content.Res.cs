@@ -1,5 +1,5 @@
 // Stands in for Android: android.content.res.ColorStateList of Mono.Android, which the Android head
-// (007) gives views as their background tint.
+// (TalteNor.Droid) gives views as their background tint.
 using System;
 using Android.Graphics;
 using Android.Runtime;

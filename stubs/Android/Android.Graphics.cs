@@ -1,4 +1,4 @@
-// Stands in for Android: the android.graphics types of Mono.Android that the Android head (007)
+// Stands in for Android: the android.graphics types of Mono.Android that the Android head (TalteNor.Droid)
 // calls. A color is its ARGB value; a bitmap keeps the encoded bytes it was made from, since
 // nothing draws it here.
 using System;

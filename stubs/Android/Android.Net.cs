@@ -1,4 +1,4 @@
-// Stands in for Android: android.net.Uri of Mono.Android, which the Android head (007) puts in
+// Stands in for Android: android.net.Uri of Mono.Android, which the Android head (TalteNor.Droid) puts in
 // intents. It holds its text.
 using System;
 using Android.Runtime;

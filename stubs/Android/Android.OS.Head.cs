@@ -1,4 +1,4 @@
-// Stands in for Android: the android.os members of Mono.Android that the Android head (007) calls:
+// Stands in for Android: the android.os members of Mono.Android that the Android head (TalteNor.Droid) calls:
 // a Bundle that holds its values, and the build description of this machine.
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
 // Stands in for Android: android.provider.Settings.Secure of Mono.Android, which the Android head
-// (007) reads the device id from. The id of this machine is made from its name, so it stays the
+// (TalteNor.Droid) reads the device id from. The id of this machine is made from its name, so it stays the
 // same from run to run as a phone's does.
 using System;
 using System.Security.Cryptography;

@@ -1,4 +1,4 @@
-// Stands in for Android: the android.view members of Mono.Android that the Android head (007) and
+// Stands in for Android: the android.view members of Mono.Android that the Android head (TalteNor.Droid) and
 // MAUI's Android entry classes call. Nothing is drawn here: a view keeps what it is given, and a
 // click runs its Click handlers.
 using System;

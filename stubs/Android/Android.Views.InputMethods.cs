@@ -1,5 +1,5 @@
 // Stands in for Android: android.view.inputmethod.InputMethodManager of Mono.Android, which the
-// Android head (007) asks to hide the soft keyboard. There is no soft keyboard here.
+// Android head (TalteNor.Droid) asks to hide the soft keyboard. There is no soft keyboard here.
 using System;
 using Android.Content;
 using Android.OS;

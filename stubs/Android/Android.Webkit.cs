@@ -1,4 +1,4 @@
-// Stands in for Android: the android.webkit types of Mono.Android that the Android head (007)
+// Stands in for Android: the android.webkit types of Mono.Android that the Android head (TalteNor.Droid)
 // calls. There is no browser engine here: a web view loads no page and runs no script.
 using System;
 using Android.Content;

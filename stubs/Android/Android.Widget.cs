@@ -1,4 +1,4 @@
-// Stands in for Android: android.widget.TextView of Mono.Android, which the Android head (007)
+// Stands in for Android: android.widget.TextView of Mono.Android, which the Android head (TalteNor.Droid)
 // gives a text highlight color.
 using System;
 using Android.Content;

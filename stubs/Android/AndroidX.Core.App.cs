@@ -1,5 +1,5 @@
 // Stands in for Android: NotificationCompat.Builder of AndroidX Core (Xamarin.AndroidX.Core), which
-// the Android head (007) builds its notifications with.
+// the Android head (TalteNor.Droid) builds its notifications with.
 using System;
 using Android.App;
 using Android.Content;

@@ -1,4 +1,4 @@
-// Stands in for Android: java.io.File of Mono.Android, which the Android head (007) makes from a
+// Stands in for Android: java.io.File of Mono.Android, which the Android head (TalteNor.Droid) makes from a
 // path. It names a file of this machine.
 using System;
 using Android.Runtime;

@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Starts the program with one command: the ordering server's stand-in (stubs/Server) in the
-# background and the host (stubs/Host), which plays Android's part for the Android head (007), in
+# background and the host (stubs/Host), which plays Android's part for the Android head (TalteNor.Droid), in
 # the foreground, reading commands from this terminal; the server stops when the host ends.
 # Settings: TALTENOR_SERVER_PORT (the server's port, default 5080), TALTENOR_DATA_URL (the address
 # the app calls, default http://127.0.0.1:<port>/), TALTENOR_LOCATION (where the device stands,

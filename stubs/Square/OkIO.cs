@@ -1,4 +1,4 @@
-// Stands in for the OkIO Java binding (Square.OkIO): the buffered source that 001_Com names. An
+// Stands in for the OkIO Java binding (Square.OkIO): the buffered source that Com names. An
 // empty shell: there is no Java VM to read from.
 using Android.Runtime;
 using Java.Interop;

@@ -1,5 +1,5 @@
 // Stands in for the Retrofit Java binding (Square.Retrofit2): the call, callback and response
-// types that 001_Com names. Empty shells: there is no Java VM to run a Retrofit call.
+// types that Com names. Empty shells: there is no Java VM to run a Retrofit call.
 using System;
 using Android.Runtime;
 using Java.Interop;

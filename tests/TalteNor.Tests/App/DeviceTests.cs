@@ -47,7 +47,7 @@ public class DeviceTests
         Assert.All(tokens, t => Assert.False(string.IsNullOrEmpty(t)));
         Assert.Contains(app.Service<IWafService>().GetToken(), tokens);
 
-        // The settings panel shows the help info's version (007's HelpService, from the package).
+        // The settings panel shows the help info's version (TalteNor.Droid's HelpService, from the package).
         app.Home();
         app.Tap("Slide out menu");
         app.WaitFor(s => s.Contains("SETTINGS"));
