@@ -163,8 +163,7 @@ namespace TalteNor.Droid
                     var imageUrl = data.FirstOrDefault(q => q.Key == "image_url").Value?.ToString();
                     try
                     {
-                        var img = await GetImageBitmapFromUrl(imageUrl);
-                        imageBitmap = img;
+                        imageBitmap = await GetImageBitmapFromUrl(imageUrl);
                     }
                     catch (Exception exImg)
                     {
