@@ -15,14 +15,14 @@ public partial class RewardAllOffersPage : MyBasePage
 	/// </summary>
 	private DataTemplate CreateOfferTileTemplate() => new DataTemplate(() =>
 	{
-		var tile2 = new RewardTile
+		var tile = new RewardTile
 		{
 			VerticalOptions = LayoutOptions.Start
 		};
-		tile2.SetBinding(RewardTile.ItemProperty, static (Offer offer) => offer);
+		tile.SetBinding(RewardTile.ItemProperty, static (Offer offer) => offer);
 
 		var widthConverter = (IValueConverter)FindResource("GetWidthByNoOfColumnsConverter");
-		tile2.SetBinding(VisualElement.WidthRequestProperty,
+		tile.SetBinding(VisualElement.WidthRequestProperty,
 			new Binding("Width", converter: widthConverter, converterParameter: "2", source: flexLayout));
 
 		var showOfferBehavior = new EventToCommandBehavior
@@ -35,10 +35,10 @@ public partial class RewardAllOffersPage : MyBasePage
 			new Binding("BindingContext.ShowOfferCmd", source: ScrollContainer));
 		// Passes the tile's bound Offer to the command.
 		showOfferBehavior.SetBinding(EventToCommandBehavior.CommandParameterProperty,
-			new Binding("Item", source: tile2));
-		tile2.Behaviors.Add(showOfferBehavior);
+			new Binding("Item", source: tile));
+		tile.Behaviors.Add(showOfferBehavior);
 
-		return tile2;
+		return tile;
 	});
 
 	private object FindResource(string key)

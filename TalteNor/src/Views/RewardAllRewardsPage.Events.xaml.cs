@@ -58,16 +58,16 @@ public partial class RewardAllRewardsPage : MyBasePage, IDisposable
 	{
 		return new DataTemplate(() =>
 		{
-			var rewardTile2 = new RewardTile();
-			rewardTile2.SetBinding(RewardTile.ItemProperty, new Binding("."));
-			rewardTile2.VerticalOptions = LayoutOptions.Start;
+			var tile = new RewardTile();
+			tile.SetBinding(RewardTile.ItemProperty, new Binding("."));
+			tile.VerticalOptions = LayoutOptions.Start;
 
 			Resources.TryGetValue("GetWidthByNoOfColumnsConverter", out var widthConverter);
 			if (widthConverter is null)
 				Application.Current?.Resources.TryGetValue("GetWidthByNoOfColumnsConverter", out widthConverter);
 			// Converter parameter "2" gives two columns: each tile's width is derived from the
 			// flexLayout width.
-			rewardTile2.SetBinding(VisualElement.WidthRequestProperty,
+			tile.SetBinding(VisualElement.WidthRequestProperty,
 				new Binding("Width", converter: widthConverter as IValueConverter, converterParameter: "2", source: flexLayout));
 
 			var itemPressedBehavior = new EventToCommandBehavior
@@ -79,10 +79,10 @@ public partial class RewardAllRewardsPage : MyBasePage, IDisposable
 			itemPressedBehavior.SetBinding(EventToCommandBehavior.CommandProperty,
 				new Binding("BindingContext.ShowRewardCmd", source: ScrollContainer));
 			itemPressedBehavior.SetBinding(EventToCommandBehavior.CommandParameterProperty,
-				new Binding("Item", source: rewardTile2));
-			rewardTile2.Behaviors.Add(itemPressedBehavior);
+				new Binding("Item", source: tile));
+			tile.Behaviors.Add(itemPressedBehavior);
 
-			return rewardTile2;
+			return tile;
 		});
 	}
 }
