@@ -213,7 +213,7 @@ namespace TalteNor.ViewModel
 				var list = fav.OnlineFavoriteItems.Where(q => q.nlPackageGroup == g.nlAssociatedGroupCode).ToList();
                 foreach (var child in list)
                 {
-					var pItem2 = g.PackageObjects.OfType<OnlinePackageItem>().FirstOrDefault(q => q.nlPLUCode == child.nlWebMenuCode2);
+					var pItem2 = g.PackageObjects.OfType<OnlinePackageItem>().Concat(g.PackageObjects.OfType<PackageProductGroup>().SelectMany(q => q.Items)).FirstOrDefault(q => q.nlPLUCode == child.nlWebMenuCode2);
 					var parentItem = fav.OnlineFavoriteItems.FirstOrDefault(q => q.nlOrderItemNumber == child.nlParentOrderItemNumber);
 
 					int multiplier = 1;
@@ -276,7 +276,7 @@ namespace TalteNor.ViewModel
 				var list = OriginalItem.ChildItems.Where(q => q.nlPackageGroup == g.nlAssociatedGroupCode).ToList();
 				foreach (var child in list)
 				{
-					var pItem2 = g.PackageObjects.OfType<OnlinePackageItem>().FirstOrDefault(q => q.nlPLUCode == child.nlWebMenuCode2);
+					var pItem2 = g.PackageObjects.OfType<OnlinePackageItem>().Concat(g.PackageObjects.OfType<PackageProductGroup>().SelectMany(q => q.Items)).FirstOrDefault(q => q.nlPLUCode == child.nlWebMenuCode2);
 
 					if (pItem2 != null)
 					{
@@ -534,10 +534,10 @@ namespace TalteNor.ViewModel
 					return;
 				}
 
-                // During an edit, OriginalItem is replaced by the first line of the returned
-                // order.
+                // During an edit, OriginalItem becomes the line just added, so a retry replaces
+                // it.
                 if (IsEdit)
-					OriginalItem = result.Order.OpenOrderItems.FirstOrDefault();
+					OriginalItem = result.ItemAdded;
 
 				ServiceProvider.GetService<OrderViewModel>().CurrentOrder = result.Order;
 
@@ -677,7 +677,7 @@ namespace TalteNor.ViewModel
 				pItem.SelectedItems.ForEach(q => q.IsDefaultExpanded = false);
 				// Only the first selected item opens expanded on the customise page. The minimum
 				// check above guarantees at least one item when the minimum is positive.
-				pItem.SelectedItems.FirstOrDefault().IsDefaultExpanded = true;
+				pItem.SelectedItems.FirstOrDefault()?.IsDefaultExpanded = true;
 
 				SelectedPackageInfo = pItem;
 
@@ -811,12 +811,11 @@ namespace TalteNor.ViewModel
 					{
 						// Items are collected into product sub-groups by their group description.
 						// Each sub-group takes the lowest group sequence among its items as its
-						// order.
+						// order; items without one leave it unset.
 						var group = g.PackageObjects.OfType<PackageProductGroup>().FirstOrDefault(q => q.GroupDescription == pItem.tGroupDescription);
 						if (group == null)
 						{
-							if (pItem.nlGroupSequence.HasValue)
-								group = new PackageProductGroup { GroupDescription = pItem.tGroupDescription, Order = pItem.nlGroupSequence.Value };
+							group = new PackageProductGroup { GroupDescription = pItem.tGroupDescription, Order = pItem.nlGroupSequence ?? int.MaxValue };
 
 							g.PackageObjects.Add(group);
 						}

@@ -39,9 +39,14 @@ public class ComboTests
         app.WaitFor(s => s.Contains("Chocolate Milkshake") && !s.Contains("Medium Iced Tea"));
         app.Tap("GO BACK");
 
-        // Another drink than the default, and the optional dessert (it adds its price).
+        // Another drink than the default, and the optional dessert: it goes on with nothing chosen, then
+        // with the Apple Pie (which has no group sequence; it adds its price).
         app.Tap("+", after: "Medium Iced Tea");
         app.Tap("CONTINUE");
+        app.Tap("DONE");
+        app.Tap("CHANGE", after: "Add a dessert");
+        app.Tap("CONTINUE");
+        app.WaitFor(s => s.Contains("=== PackageCustomizePage ==="));
         app.Tap("DONE");
         app.Tap("CHANGE", after: "Add a dessert");
         app.Tap("+", after: "Apple Pie");

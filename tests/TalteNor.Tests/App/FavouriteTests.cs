@@ -42,5 +42,14 @@ public class FavouriteTests
         screen = app.OpenOrder();
         Assert.Contains("Cheeseburger", screen);
         Assert.Contains("Bacon", screen);
+
+        // A combo favourite (Evanston's) opens with its drink from the shakes sub-group.
+        app.ChooseStore(AppSteps.Evanston);
+        app.Home();
+        app.Tap("Your favourite orders");
+        app.WaitFor(s => s.Contains("=== FavPage ===") && s.Contains("BURGER COMBO"));
+        app.Tap("FavItemControl");
+        Assert.Contains("Chocolate Milkshake", app.WaitFor(s => s.Contains("=== ComboPage ===") && s.Contains("Add a dessert")));
+        app.Tap("Back");
     }
 }

@@ -7,7 +7,7 @@ namespace TalteNor.Tests.DataLayer;
 [Collection("ordering server")]
 public class FavouriteAndAddressTests(ServerFixture server)
 {
-    /// <summary>The seed's demo user, who has four favourites.</summary>
+    /// <summary>The seed's demo user, who has five favourites.</summary>
     private static readonly Guid Demo = Guid.Parse("6f1c2b1e-3d4a-4c8e-9b7a-2a5e8d9c1f01");
 
     [Fact]
