@@ -429,7 +429,7 @@ namespace TalteNor.ViewModel
 
                         // Completed challenges get the same tier data as open ones, so both lists
                         // sort and color alike.
-                        foreach (var v in CompletedChallenges.Where(q => q.Challenge.Categories != null && q.Challenge.Categories.Contains(g.Key)).OrderBy(q => q.Challenge.Rank))
+                        foreach (var v in CompletedChallenges.Where(q => q.Challenge?.Categories != null && q.Challenge.Categories.Contains(g.Key)).OrderBy(q => q.Challenge.Rank))
                         {
                             v.Challenge.TierId = g?.Tier?.Id ?? 0;
                             v.Challenge.TierColor = g?.Tier?.Description ?? "";
@@ -474,18 +474,24 @@ namespace TalteNor.ViewModel
         private async Task<bool> LoadAlerts()
         {
             try {
-            // IsBusy is set before the user check. If there is no current user, the method returns
-            // false and leaves IsBusy set to true.
+            // IsBusy is set before the user check. If there is no current user, the method clears
+            // it and returns false.
             IsBusy = true;
             if (_authenticationViewModel?.CurrentUser == null)
+            {
+                IsBusy = false;
                 return false;
+            }
             var alertResult = await _dataService.Cheetah_GetOffers(_authenticationViewModel.CurrentUser, "alerts");
             if(alertResult.HasError)
                 throw alertResult.Error;
             
-            // A result with no offer list returns false and leaves Alerts unchanged.
+            // A result with no offer list clears IsBusy, returns false and leaves Alerts unchanged.
             if(alertResult?.Result?.OffersList == null)
+            {
+                IsBusy = false;
                 return false;
+            }
             
             // Alerts is set, and IsBusy cleared, on the main thread before true is returned.
             await MainThread.InvokeOnMainThreadAsync(() => {
@@ -553,7 +559,7 @@ namespace TalteNor.ViewModel
                         {
                             if (q.ExtraJson.ChallengeID.HasValue)
                             {
-                                var response = CompletedChallenges.Where(s => s.Challenge.Id == q.ExtraJson.ChallengeID.Value).FirstOrDefault();
+                                var response = CompletedChallenges.Where(s => s.Challenge?.Id == q.ExtraJson.ChallengeID.Value).FirstOrDefault();
                                 if (response is not null)
                                 {
                                     q.ResponseStartDate = response?.UsageStartDate;
@@ -580,7 +586,7 @@ namespace TalteNor.ViewModel
                         {
                             if (q.ExtraJson.ChallengeID.HasValue)
                             {
-                                var response = CompletedChallenges.Where(s => s.Challenge.Id == q.ExtraJson.ChallengeID.Value).FirstOrDefault();
+                                var response = CompletedChallenges.Where(s => s.Challenge?.Id == q.ExtraJson.ChallengeID.Value).FirstOrDefault();
                                 if (response is not null)
                                 {
                                     q.ResponseStartDate = response?.UsageStartDate;

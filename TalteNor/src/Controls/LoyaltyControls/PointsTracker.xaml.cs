@@ -363,10 +363,10 @@ public partial class PointsTracker : ContentView
                         ctrlEllips1.Fill = Microsoft.Maui.Graphics.Color.FromArgb("#d96a37");
                         ctrlEllips2.Fill = Microsoft.Maui.Graphics.Color.FromArgb("#d96a37");
                         ctrlEllips3.Fill = Microsoft.Maui.Graphics.Color.FromArgb("#d96a37");
-                        // FromArgb parses the tier's Description as a colour string. A null tier
-                        // throws into the catch below, which happens when fewer than three tiers
-                        // were loaded.
-                        CurrentColor = Microsoft.Maui.Graphics.Color.FromArgb(Tier3.Description);
+                        // FromArgb parses the tier's Description as a colour string. A tier that
+                        // was not loaded (fewer than three tiers) leaves the colour as it was.
+                        if (Tier3 != null)
+                            CurrentColor = Microsoft.Maui.Graphics.Color.FromArgb(Tier3.Description);
 
                     }
                     else if (localNewValue >= 300)
@@ -376,7 +376,8 @@ public partial class PointsTracker : ContentView
                         ctrlEllips1.Fill = Microsoft.Maui.Graphics.Color.FromArgb("#d96a37");
                         ctrlEllips2.Fill = Microsoft.Maui.Graphics.Color.FromArgb("#d96a37");
                         ctrlEllips3.Fill = Microsoft.Maui.Graphics.Color.FromArgb("#facf8d");
-                        CurrentColor = Microsoft.Maui.Graphics.Color.FromArgb(Tier2.Description);
+                        if (Tier2 != null)
+                            CurrentColor = Microsoft.Maui.Graphics.Color.FromArgb(Tier2.Description);
 
 
                     }
@@ -387,7 +388,8 @@ public partial class PointsTracker : ContentView
                         ctrlEllips1.Fill = Microsoft.Maui.Graphics.Color.FromArgb("#d96a37");
                         ctrlEllips2.Fill = Microsoft.Maui.Graphics.Color.FromArgb("#facf8d");
                         ctrlEllips3.Fill = Microsoft.Maui.Graphics.Color.FromArgb("#facf8d");
-                        CurrentColor = Microsoft.Maui.Graphics.Color.FromArgb(Tier1.Description);
+                        if (Tier1 != null)
+                            CurrentColor = Microsoft.Maui.Graphics.Color.FromArgb(Tier1.Description);
 
 
                     }
@@ -398,7 +400,8 @@ public partial class PointsTracker : ContentView
                         ctrlEllips1.Fill = Microsoft.Maui.Graphics.Color.FromArgb("#facf8d");
                         ctrlEllips2.Fill = Microsoft.Maui.Graphics.Color.FromArgb("#facf8d");
                         ctrlEllips3.Fill = Microsoft.Maui.Graphics.Color.FromArgb("#facf8d");
-                        CurrentColor = Microsoft.Maui.Graphics.Color.FromArgb(Tier1.Description);
+                        if (Tier1 != null)
+                            CurrentColor = Microsoft.Maui.Graphics.Color.FromArgb(Tier1.Description);
                     }
 
                     var barGrowthAnimation = new Animation(v => progressBarGrid.WidthRequest = v, 0, tempValue);
