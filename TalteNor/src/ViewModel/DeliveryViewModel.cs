@@ -261,17 +261,18 @@ public class DeliveryViewModel : MobileViewModelBase, IRecipient<OutletChangedMe
                 var current = Common.GetLocalDateTime(DateTime.Now, Math.Abs(_orderVm.CurrentOrder.nlUtcOffset));
                 // For ASAP orders, if prep is shorter than the courier's pickup lead time, the
                 // kitchen start is pushed back so food is not ready long before the courier comes.
-                // For example, 10 prep minutes with a 25 minute pickup delays the start by 15
-                // minutes and sets pickup at now plus 10.
+                // Pickup is when the food is ready, the later of the two. For example, 10 prep
+                // minutes with a 25 minute pickup delays the start by 15 minutes and sets pickup at
+                // now plus 25.
                 if (PrepMinutes < CurrentQuote.nlPickupDurationMinutes)
                 {
                     _orderVm.CurrentOrder.dDelayedOrderTime = current.AddMinutes(CurrentQuote.nlPickupDurationMinutes - PrepMinutes);
-                    _orderVm.CurrentOrder.dPickupDateTime = current.AddMinutes(PrepMinutes);
+                    _orderVm.CurrentOrder.dPickupDateTime = current.AddMinutes(CurrentQuote.nlPickupDurationMinutes);
                 }
                 else
                 {
                     _orderVm.CurrentOrder.dDelayedOrderTime = current;
-                    _orderVm.CurrentOrder.dPickupDateTime = current.AddMinutes(CurrentQuote.nlPickupDurationMinutes);
+                    _orderVm.CurrentOrder.dPickupDateTime = current.AddMinutes(PrepMinutes);
                 }
             }
         
@@ -485,7 +486,9 @@ public class DeliveryViewModel : MobileViewModelBase, IRecipient<OutletChangedMe
             // The address is stored as one comma-joined string. ChangeAddress splits it back on
             // commas, so a comma typed into any field moves the later parts into the wrong fields.
             DeliveryAddress.tAddress = $"{ Address },{City },{State },{ZipCode }";
-            await SaveAddress(false);
+            // A failed save has shown its error and ends this step.
+            if (!await SaveAddress(false))
+                return;
             // SaveAddress sets IsBusy to false when it finishes, so it is set again here for the
             // rest of this step.
             IsBusy = true;
@@ -707,7 +710,7 @@ public class DeliveryViewModel : MobileViewModelBase, IRecipient<OutletChangedMe
         }
     }
 
-    private async Task SaveAddress(bool validate = false)
+    private async Task<bool> SaveAddress(bool validate = false)
     {
         try
         {
@@ -721,7 +724,7 @@ public class DeliveryViewModel : MobileViewModelBase, IRecipient<OutletChangedMe
                 {
                     IsBusy = false;
                     await _dialog.ShowDialog("Validation", validateResult.Error.Message, false);
-                    return;
+                    return false;
                 }
             }
 
@@ -764,11 +767,13 @@ public class DeliveryViewModel : MobileViewModelBase, IRecipient<OutletChangedMe
 
             OriginalAddress = DeliveryAddress.Clone();
             IsBusy = false;
+            return true;
         }
         catch (Exception ex)
         {
             IsBusy = false;
             await _dialog.ShowDialog("Save Address Error", ex, false);
+            return false;
         }
     }
 
