@@ -811,7 +811,7 @@ namespace TalteNor.ViewModel
 					{
 						// Items are collected into product sub-groups by their group description.
 						// Each sub-group takes the lowest group sequence among its items as its
-						// order; items without one leave it unset.
+						// order; items without one do not count.
 						var group = g.PackageObjects.OfType<PackageProductGroup>().FirstOrDefault(q => q.GroupDescription == pItem.tGroupDescription);
 						if (group == null)
 						{
